@@ -1,0 +1,7 @@
+using System.Windows.Forms;
+
+using GalleRex.Browsers.Supervisor;
+
+namespace GalleRex.Browsers.Supervisor.Sections
+{
+}

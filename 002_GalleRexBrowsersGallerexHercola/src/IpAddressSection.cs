@@ -1,0 +1,23 @@
+using GalleRex.Browsers.Devices;
+using GalleRex.Browsers.Devices.ByteArraySections;
+
+namespace GalleRex.Browsers.GallerexHercola
+{
+    /// <summary>
+    /// One IPv4 address stored as four single bytes.
+    /// </summary>
+    public class IpAddressSection : ByteIndexedSection
+    {
+        public const uint NETWORK_ADDRESS_SIZE = 4;
+
+        public IpAddressSection(ISectionContainer array, string name)
+            : base(array, NETWORK_ADDRESS_SIZE, name)
+        {
+        }
+
+        public string AsString()
+        {
+            return this[0] + "." + this[1] + "." + this[2] + "." + this[3];
+        }
+    }
+}
