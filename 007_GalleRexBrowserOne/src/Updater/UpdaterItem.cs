@@ -16,7 +16,7 @@ using GalleRex.Browsers.Filesystem;
 
 namespace GalleRex.BrowserOne.Updater
 {
-	public class UpdaterItem : UserControl, IStringManaged
+	public partial class UpdaterItem : UserControl, IStringManaged
 	{
 		#region EventHandler
 		//avverte del cambio di selezione

@@ -1,0 +1,13 @@
+namespace GalleRex.BrowserOne.Updater
+{
+    /// <summary>
+    /// Stato del task di aggiornamento di un modulo.
+    /// </summary>
+    public enum UpdaterStatus
+    {
+        Unknown,
+        Updated,
+        UpdateAvailable,
+        ReadyToInstall
+    }
+}
