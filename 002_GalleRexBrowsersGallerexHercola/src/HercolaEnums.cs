@@ -1,0 +1,226 @@
+namespace GalleRex.Browsers.GallerexHercola
+{
+    /// <summary>
+    /// Panel generation handled by a module; BrowserHercola selects Hercola_v8x.
+    /// </summary>
+    public enum HercolaVersion
+    {
+        Hercola,
+        Hercola_v8x
+    }
+
+    /// <summary>
+    /// Input type byte of a zone. 0 is a zone with nothing acquired.
+    /// </summary>
+    public enum InputType : byte
+    {
+        NotAcquired = 0,
+        Wired,
+        Radio,
+        Fast,
+        TransponderRadio,
+        TransponderCable,
+        River8Bal,
+        River8Na,
+        River8Nc,
+        River4Bal,
+        River4Na,
+        River4Nc,
+        River2Bal,
+        River2Na,
+        River2Nc
+    }
+
+    /// <summary>
+    /// Sectors per area, as stored in the SectorPerArea byte and in the top two bits of a history
+    /// record's scenario byte. The Scenario values are the four predefined scenarios.
+    /// </summary>
+    public enum ScenarioType
+    {
+        Area4Sector4 = 0,
+        Area2Sector8 = 1,
+        Area1Sector16 = 2,
+        Area8Sector1 = 3,
+        Scenario1 = 4,
+        Scenario2 = 5,
+        Scenario3 = 6,
+        Scenario4 = 7,
+        Unknown = 0xFF
+    }
+
+    /// <summary>
+    /// Predefined scenario of a control device: the low two bits of its flag byte.
+    /// </summary>
+    public enum ScenarioEnum
+    {
+        Scenario1 = 0,
+        Scenario2 = 1,
+        Scenario3 = 2,
+        Scenario4 = 3
+    }
+
+    public enum ScenarioModeEnum
+    {
+        PanelLevel = 0,
+        AreaLevel = 1,
+        SectorLevel = 2
+    }
+
+    public enum RfCodeTypes : byte
+    {
+        Alarm = 0,
+        AlarmReset = 1,
+        H24 = 2
+    }
+
+    public enum TempRfCodeTypes : byte
+    {
+    }
+
+    public enum PitCodeTypes
+    {
+        NotAcquired,
+        Pit,
+        Keypad
+    }
+
+    public enum PitMode : byte
+    {
+    }
+
+    public enum RfSupervision : byte
+    {
+        RfSupervisionOff = 0,
+        RfSupervision30min,
+        RfSupervision90min,
+        RfSupervision3h,
+        RfSupervision12h,
+        RfSupervision24h
+    }
+
+    public enum ProgrammableRele : byte
+    {
+        NotActive = 0,
+        Off,
+        GeneralAlarm,
+        Tamper,
+        MinTemperature,
+        MaxTemperature,
+        Thermostat,
+        FollowProgrammableOut1,
+        FollowProgrammableOut63 = FollowProgrammableOut1 + 62
+    }
+
+    public enum SirenStatus
+    {
+        Disabled,
+        Enabled,
+        Enabled24h
+    }
+
+    public enum OutputFunctionUsage
+    {
+        OutputFunction,
+        LogicFunction
+    }
+
+    public enum ThermostatSelectorValues
+    {
+        Value0,
+        Value1,
+        Value2
+    }
+
+    /// <summary>
+    /// Bit position of an analog sensor inside each byte of the analog sensor status.
+    /// </summary>
+    public enum AnalogSensors
+    {
+        EnvironmentTempSensor = 0
+    }
+
+    public enum Device485Type : byte
+    {
+    }
+
+    public enum InputStatusValue : byte
+    {
+    }
+
+    // Flag enums: each value is the bit index inside the wrapper's bitmap.
+
+    public enum InputFlag : byte
+    {
+        Connected, Delayed, MultiGroup, H24, OutputPath, PreAlarm, AutoExclusion, DinDon,
+        WalkTest, OutputPort, FollowOn, Dual, Anomaly, KeySetReset
+    }
+
+    public enum UserFlagFast : byte
+    {
+        LearnedCodeFlag, CodeSelection, EnableLearnedCode, DenyArmAuth, DenyDisarmAuth,
+        SimplyArmFor6ButtonKeypad, EnableMaxSecurity
+    }
+
+    public enum UserFlagSlow : byte
+    {
+        KeyboardCodeOn, BasicMaintenance, NoSmsForArmAndDisarmEvent, EnablePartialFromPit,
+        EnableUserAuthManagement
+    }
+
+    public enum SystemFlag : byte
+    {
+        DisableKeypadTamper, ResetPeriodicCallTime, BlockDialerAtShutdown, SilenceKeyboard,
+        RepeatTamperOnGeneralAlarm, DisablePhoneNumberEdit, InternalSirenDisabled, SirenEnabled24h,
+        SupervisedSiren, AntiscrambleKeyboard, AntiscrambleOnTamper, DetectRfInterference,
+        InvertProgrammableRele, CustomBacklightEnabled, EcoArmAndDisarmOnSiren, InvertSendLogic,
+        SendAllInsDisinsArea, PanicOnSiren, FireGasFloodingOnSiren, YellowLedOffIfNoAnomalies,
+        RfInterferenceOnTamper, KeyOffForInactivity, ArmLedOffForInactivity, EnablePhysicalOut,
+        DisableAutoDaylightSavingTime
+    }
+
+    public enum SystemFlag2 : byte
+    {
+        EnableFastArming, DisableEchoOnRadioSirens, FastArmPressingSectorKeyTwice,
+        DisableInputTimeOnBuzzer, SingleDinDon, CancelAutoExclusionAtZoneReset,
+        ShowOnLCDForActiveScenario, DisableAutoexclusionOnAnomaly, EnableGPRSInRoaming,
+        DisableGreenLedForNotIntrusionAlarm, ExcludingTamper, DoNotDisarmMaxSecurity
+    }
+
+    public enum EN50131Flag : byte
+    {
+        EnableArmingStopping, EnableGeneralAlarmIfPlantArmed, LimitHistoryEventNumber,
+        ProtectVisualization, ExceededLoginAttempts, DialerDelayOnPrealarm, DetectI66Tamper
+    }
+
+    public enum IpConnectionFlag : byte
+    {
+        EnableGprsToGallerexConnect, GallerexConnectRegistered, DisableDnsForGallerexConnect,
+        EnableCustomMobileGallerexURL, SetDefaultServer, SetCustomUrl, ServerStaticIP
+    }
+
+    public enum CallFlag : byte
+    {
+        NoSmsForArmAndDisarmCalendar
+    }
+
+    public enum SystemAnomalies : byte
+    {
+        SystemTamper, GSMAnomaly, PowerFailure, LowBattery, RfInterference, KeypadAntiscramble,
+        BoilerAnomaly
+    }
+
+    public enum AreaFlag : byte { }
+    public enum BalanceCheckFlag : byte { }
+    public enum ControlDeviceFlag : byte { }
+    public enum ScenarioFlag : byte { }
+    public enum ThermostatFlag : byte { }
+    public enum WifiFlagsEnum : byte { }
+    public enum AreaStatus : byte { }
+    public enum AreaStatusMemory : byte { }
+    public enum AreaWithoutMemoryStatus : byte { }
+    public enum AreaAnomalies : byte { }
+    public enum InputStatusFlag : byte { }
+    public enum InputMemory : byte { }
+    public enum SystemTamper : byte { }
+    public enum GenericFlags : byte { }
+}
