@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using GalleRex.Browsers;
-using GalleRex.Utilities.Data;
 using GalleRex.Browsers.Modules;
 using GalleRex.Localization.Controls;
 

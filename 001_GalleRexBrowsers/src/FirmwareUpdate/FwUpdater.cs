@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
 using System.Globalization;
-using Localization;
 using GalleRex.Utilities;
 using GalleRex.Browsers.Filesystem;
 

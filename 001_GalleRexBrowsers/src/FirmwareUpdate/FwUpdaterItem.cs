@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Localization;
 using GalleRex.Utilities;
 
 namespace GalleRex.Browsers.FirmwareUpdate

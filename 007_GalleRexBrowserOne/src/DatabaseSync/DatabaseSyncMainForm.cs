@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GalleRex.Forms;
 using GalleRex.Utilities;
-using GalleRex.Utilities.Debug;
 using GalleRex.Browsers;
 using GalleRex.Browsers.ProtocolLayer;
 using GalleRex.Database;

@@ -1,7 +1,6 @@
 using System;
 using GalleRex.Browsers.Devices.ByteArraySections;
 using GalleRex.Browsers.Devices.Device485Setup;
-using Localization.BrowsersSystem;
 
 namespace GalleRex.Browsers.Devices.Bindings
 {

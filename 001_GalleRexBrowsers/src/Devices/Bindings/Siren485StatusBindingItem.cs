@@ -4,7 +4,6 @@ using System.ComponentModel.Design;
 using GalleRex.Browsers.Devices.Device485Status;
 using GalleRex.Browsers.Modules;
 using GalleRex.Localization;
-using Localization.BrowsersSystem;
 
 
 using GalleRex.Browsers.Devices.Device485Setup;

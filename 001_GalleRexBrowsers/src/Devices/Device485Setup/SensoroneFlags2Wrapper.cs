@@ -1,5 +1,4 @@
 using GalleRex.Browsers.Devices.ByteArraySections;
-using GalleRex.Browsers.Localization;
 
 namespace GalleRex.Browsers.Devices.Device485Setup
 {

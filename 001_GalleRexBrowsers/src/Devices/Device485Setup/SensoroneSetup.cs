@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using GalleRex.Browsers.Devices.ByteArraySections;
-using GalleRex.Browsers.Localization;
 
 namespace GalleRex.Browsers.Devices.Device485Setup
 {

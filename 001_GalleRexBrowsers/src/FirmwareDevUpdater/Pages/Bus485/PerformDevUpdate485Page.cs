@@ -54,7 +54,7 @@ namespace GalleRex.Browsers.FirmwareDevUpdater.Pages.Bus485
 
     public virtual GalleRex.Localization.StringManager StringManager
     {
-      get { return GalleRex.Browsers.Localization.BSLocalization.getInstance().StringManager; }
+      get { return GalleRex.Browsers.BSLocalization.getInstance().StringManager; }
     }
     #endregion
 
