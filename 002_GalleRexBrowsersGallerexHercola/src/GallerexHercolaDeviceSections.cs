@@ -160,7 +160,7 @@ namespace GalleRex.Browsers.GallerexHercola
 
 
         public Device485Wrapper(ISectionContainer array, uint elementSize, string name, int index)            
-            : base(array, NibbleSizes.itLength8_4, 2, name)
+            : base(array, NibbleSizes.FourBits, 2, name)
         {
             _index = index;
             AreaCount = 4;            

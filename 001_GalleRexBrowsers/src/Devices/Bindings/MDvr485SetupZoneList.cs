@@ -34,11 +34,11 @@ namespace GalleRex.Browsers.Devices.Bindings
 		protected override void OnSetupChanged()
 		{
 			base.OnSetupChanged ();
-			Setup.EventToInputCentrale.OnElementModified += new GalleRex.Browsers.Devices.ByteArraySections.IndexedElementModifiedEventHandler(EventToInputCentrale_OnElementModified);
+			Setup.EventToInputCentrale.OnElementModified += new GalleRex.Browsers.Devices.IndexedElementModifiedEventHandler(EventToInputCentrale_OnElementModified);
 		}
 
 		private void EventToInputCentrale_OnElementModified(
-			GalleRex.Browsers.Devices.ByteArraySections.ByteArraySection section, 
+			GalleRex.Browsers.Devices.ByteArraySection section, 
 			int index)
 		{
 			// Each row's position equals its Index, so the element index selects the row directly.

@@ -31,35 +31,35 @@ namespace GalleRex.Browsers.Devices.Bindings
 //------------------------------------------------------------
 		#region ByteArraySection event handlers.
 
-		private void Address_OnSectionModified(ByteArraySections.ByteArraySection section, uint offset, uint length)
+		private void Address_OnSectionModified(ByteArraySection section, uint offset, uint length)
 		{
 			// StringAddress is built from Address, so both are notified.
 			OnNotifyPropertyChanged("Address");
 			OnNotifyPropertyChanged("StringAddress");
 		}
 		
-		private void Flags_OnSectionModified(ByteArraySections.ByteArraySection section, uint offset, uint length)
+		private void Flags_OnSectionModified(ByteArraySection section, uint offset, uint length)
 		{
 			// TamperType lives in bits 1 and 2 of Flags, so any change to Flags notifies it.
 			OnNotifyPropertyChanged("TamperType");
 		}
 		
-		private void PowerAlarmDelay_OnSectionModified(ByteArraySections.ByteArraySection section, uint offset, uint length)
+		private void PowerAlarmDelay_OnSectionModified(ByteArraySection section, uint offset, uint length)
 		{
 			OnNotifyPropertyChanged("PowerAlarmDelay");
 		}
 		
-		private void PowerResetDelay_OnSectionModified(ByteArraySections.ByteArraySection section, uint offset, uint length)
+		private void PowerResetDelay_OnSectionModified(ByteArraySection section, uint offset, uint length)
 		{
 			OnNotifyPropertyChanged("PowerResetDelay");
 		}
 		
-		private void TamperInterval_OnSectionModified(ByteArraySections.ByteArraySection section, uint offset, uint length)
+		private void TamperInterval_OnSectionModified(ByteArraySection section, uint offset, uint length)
 		{
 			OnNotifyPropertyChanged("TamperInterval");
 		}
 		
-		private void BatteryCurrent_OnSectionModified(ByteArraySections.ByteArraySection section, uint offset, uint length)
+		private void BatteryCurrent_OnSectionModified(ByteArraySection section, uint offset, uint length)
 		{
 			OnNotifyPropertyChanged("BatteryCurrent");
 		}
