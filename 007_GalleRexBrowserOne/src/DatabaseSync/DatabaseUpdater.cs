@@ -9,7 +9,7 @@ namespace GalleRex.BrowserOne.DatabaseSync
     using GalleRex.Browsers.PlantManagement;
     using GalleRex.Browsers.Database;
 
-    public class DatabaseUpdater
+    public partial class DatabaseUpdater
     {
         #region constants
 

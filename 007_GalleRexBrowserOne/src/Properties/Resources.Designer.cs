@@ -665,5 +665,89 @@ namespace GalleRex.BrowserOne.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        /// <summary>The sync server's table _sys_global (PostgreSQL script).</summary>
+        internal static string _sys_global {
+            get {
+                return ResourceManager.GetString("_sys_global", resourceCulture);
+            }
+        }
+        
+        /// <summary>The sync server's table _sys_groups (PostgreSQL script).</summary>
+        internal static string _sys_groups {
+            get {
+                return ResourceManager.GetString("_sys_groups", resourceCulture);
+            }
+        }
+        
+        /// <summary>The sync server's table _sys_history_log (PostgreSQL script).</summary>
+        internal static string _sys_history_log {
+            get {
+                return ResourceManager.GetString("_sys_history_log", resourceCulture);
+            }
+        }
+        
+        /// <summary>The sync server's table _sys_plant_log (PostgreSQL script).</summary>
+        internal static string _sys_plant_log {
+            get {
+                return ResourceManager.GetString("_sys_plant_log", resourceCulture);
+            }
+        }
+        
+        /// <summary>The sync server's table _sys_plant_permissions (PostgreSQL script).</summary>
+        internal static string _sys_plant_permissions {
+            get {
+                return ResourceManager.GetString("_sys_plant_permissions", resourceCulture);
+            }
+        }
+        
+        /// <summary>The sync server's table _sys_profiles_log (PostgreSQL script).</summary>
+        internal static string _sys_profiles_log {
+            get {
+                return ResourceManager.GetString("_sys_profiles_log", resourceCulture);
+            }
+        }
+        
+        /// <summary>The sync server's table _sys_setup_log (PostgreSQL script).</summary>
+        internal static string _sys_setup_log {
+            get {
+                return ResourceManager.GetString("_sys_setup_log", resourceCulture);
+            }
+        }
+        
+        /// <summary>The sync server's table _sys_users (PostgreSQL script).</summary>
+        internal static string _sys_users {
+            get {
+                return ResourceManager.GetString("_sys_users", resourceCulture);
+            }
+        }
+        
+        /// <summary>The sync server's table history (PostgreSQL script).</summary>
+        internal static string history {
+            get {
+                return ResourceManager.GetString("history", resourceCulture);
+            }
+        }
+        
+        /// <summary>The sync server's table plant (PostgreSQL script).</summary>
+        internal static string plant {
+            get {
+                return ResourceManager.GetString("plant", resourceCulture);
+            }
+        }
+        
+        /// <summary>The sync server's table profiles (PostgreSQL script).</summary>
+        internal static string profiles {
+            get {
+                return ResourceManager.GetString("profiles", resourceCulture);
+            }
+        }
+        
+        /// <summary>The sync server's table setup (PostgreSQL script).</summary>
+        internal static string setup {
+            get {
+                return ResourceManager.GetString("setup", resourceCulture);
+            }
+        }
     }
 }

@@ -1,0 +1,1 @@
+CREATE TABLE IF NOT EXISTS _sys_profiles_log (log_id serial PRIMARY KEY, profile_id integer, plant_id integer, description varchar(100), settings text, date_created timestamp, date_last_mod timestamp, sync_guid varchar(32), sync_date_added timestamp, log_action varchar(10), log_reversed boolean, log_user varchar(50), log_timestamp timestamp);

@@ -1,0 +1,1 @@
+CREATE TABLE IF NOT EXISTS _sys_setup_log (log_id serial PRIMARY KEY, data_id integer, plant_id integer, data_tag varchar(50), data bytea, date_created timestamp, date_last_mod timestamp, sync_guid varchar(32), sync_date_added timestamp, log_action varchar(10), log_reversed boolean, log_user varchar(50), log_timestamp timestamp);

@@ -1,0 +1,1 @@
+CREATE TABLE IF NOT EXISTS _sys_users (user_id serial PRIMARY KEY, user_name varchar(50), user_password varchar(255), user_info text, user_enabled boolean, group_id integer, expiration_date timestamp, date_last_sync timestamp);

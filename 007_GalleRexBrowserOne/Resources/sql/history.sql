@@ -1,0 +1,1 @@
+CREATE TABLE IF NOT EXISTS history (history_id serial PRIMARY KEY, plant_id integer, history_data bytea, date_created timestamp, date_last_mod timestamp, sync_guid varchar(32), sync_date_added timestamp);

@@ -1,0 +1,1 @@
+CREATE TABLE IF NOT EXISTS plant (plant_id serial PRIMARY KEY, plant_name varchar(100), module_name varchar(100), customer_name varchar(100), customer_address varchar(100), customer_phone varchar(50), customer_note text, date_created timestamp, date_last_mod timestamp, sync_guid varchar(32), sync_date_added timestamp);

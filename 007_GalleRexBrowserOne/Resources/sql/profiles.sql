@@ -1,0 +1,1 @@
+CREATE TABLE IF NOT EXISTS profiles (profile_id serial PRIMARY KEY, plant_id integer, description varchar(100), settings text, date_created timestamp, date_last_mod timestamp, sync_guid varchar(32), sync_date_added timestamp);

@@ -1,0 +1,1 @@
+CREATE TABLE IF NOT EXISTS setup (data_id serial PRIMARY KEY, plant_id integer, data_tag varchar(50), data bytea, date_created timestamp, date_last_mod timestamp, sync_guid varchar(32), sync_date_added timestamp);
