@@ -1,5 +1,4 @@
 using System;
-using GalleRex.Browsers.Localization;
 
 namespace GalleRex.Browsers.Printing {
     /// <summary>

@@ -6,10 +6,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 
-using GalleRex.Browsers.Functions;
 
-using GalleRex.Utilities.Printing;
-using GalleRex.Utilities.Printing.Items;
 
 namespace GalleRex.Browsers.Printing
 {
