@@ -619,7 +619,6 @@ namespace GalleRex.Browsers.Printing
                 List<PrintTableStepArrangement> normalFitting = new List<PrintTableStepArrangement>();
 
 
-                int i;
 
 
 
@@ -628,7 +627,7 @@ namespace GalleRex.Browsers.Printing
                 // column 0 always takes one more column, so a single step may be wider than the
                 // page. i is advanced only by the inner loop, so the next step starts at the first
                 // column left out.
-                for (i = 1; i < stepLength; /* no i++*/)
+                for (int i = 1; i < stepLength; /* no i++*/)
                 {
                     // Column 0 is always placed at its full width, in both passes.
                     float columnWidth = Math.Max(headerMaxWidths[0], cellMaxWidths[0]);
@@ -672,7 +671,7 @@ namespace GalleRex.Browsers.Printing
 
                 // This is the same pass with reduced widths, never below the widest header word.
                 // Each column asks for no more than in the full-width pass.
-                for (i = 1; i < stepLength; /* no i++*/)
+                for (int i = 1; i < stepLength; /* no i++*/)
                 {
                     float columnWidth = Math.Max(headerMaxWidths[0], cellMaxWidths[0]);
 
