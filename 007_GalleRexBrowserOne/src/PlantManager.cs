@@ -19,7 +19,7 @@ namespace GalleRex.BrowserOne
         private PlantConnection _connection;
         private PlantData _current;
         private UserData _user;
-        private DdeManagement _ddeManager;
+        private WinAssistServer _ddeManager;
 
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace GalleRex.BrowserOne
         public void Init()
         {
             Connection = new PlantConnection();
-            DdeManagement = new DdeManagement();
+            DdeManagement = new WinAssistServer();
             DdeManagement.Connection = Connection;
         }
 
@@ -190,7 +190,7 @@ namespace GalleRex.BrowserOne
             }
         }
 
-        public DdeManagement DdeManagement
+        public WinAssistServer DdeManagement
         {
             get { return _ddeManager; }
             protected set

@@ -15,7 +15,7 @@ namespace GalleRex.Browsers.PlantManagement
 	/// <summary>
 	/// Server DDE per il dialogo con Winassist.
 	/// </summary>
-	internal class WinAssistServer:DdeServer
+	public class WinAssistServer:DdeServer
 	{
 		private const string GET_COMMAND = "GetDatabaseField";
 		private const string SAVE_COMMAND = "SaveDatabaseField";
