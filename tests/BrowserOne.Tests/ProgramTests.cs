@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Specialized;
+using System.Diagnostics;
 using System.Drawing.Printing;
+using System.IO;
+using System.Net;
 using GalleRex.BrowserOne.Properties;
 using Xunit;
 
@@ -7,6 +11,33 @@ namespace BrowserOne.Tests
 {
     public class ProgramTests
     {
+        private static string RepoRoot
+        {
+            get
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
+                return dir;
+            }
+        }
+
+        /// <summary>
+        /// Starts the update file server stand-in on a free port and returns the process; port gets
+        /// the port it listens on.
+        /// </summary>
+        private static Process StartUpdateServer(out int port)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("python3");
+            info.Arguments = "\"" + Path.Combine(RepoRoot, "stubs", "updateserver", "update_server.py") + "\" \""
+                + Path.Combine(RepoRoot, "stubs", "updateserver", "www") + "\" 0";
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            Process server = Process.Start(info);
+            string line = server.StandardOutput.ReadLine();
+            port = int.Parse(line.Substring(line.LastIndexOf(':') + 1));
+            return server;
+        }
+
         [Fact]
         public void SettingsSavedComeBackOnTheNextLoad()
         {
@@ -14,17 +45,42 @@ namespace BrowserOne.Tests
             saved.Language = "it";
             saved.ModuleHistory = new StringCollection { "Hercola", "Other" };
             saved.PrintMargins = new Margins(10, 20, 30, 40);
-            saved.LastUpdaterRelease = 7;
+            saved.LastTcpIpSettings = "192.168.1.10:3001";
             saved.Save();
 
             Settings read = new Settings();
             Assert.Equal("it", read.Language);
             Assert.Equal(new[] { "Hercola", "Other" }, new[] { read.ModuleHistory[0], read.ModuleHistory[1] });
             Assert.Equal(new Margins(10, 20, 30, 40), read.PrintMargins);
-            Assert.Equal(7, read.LastUpdaterRelease);
+            Assert.Equal("192.168.1.10:3001", read.LastTcpIpSettings);
 
             read.Reset();
             Assert.Equal(string.Empty, new Settings().Language);
+        }
+
+        [Fact]
+        public void UpdateListFromTheServerFlagsANewerRelease()
+        {
+            int port;
+            Process server = StartUpdateServer(out port);
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            try
+            {
+                WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+                Settings.Default.LastUpdaterRelease = 1;
+
+                GalleRex.BrowserOne.Updater.Updater updater = GalleRex.BrowserOne.Updater.Updater.GetInstance();
+                updater.CheckForUpdate();
+
+                Assert.True(updater.NewVersionAvailable);
+                Assert.Contains("BrowserOne_v2", updater.Modules);
+                Assert.Equal(2, new Settings().LastUpdaterRelease);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                server.Kill();
+            }
         }
     }
 }
