@@ -1,6 +1,6 @@
 -- The empty local plant database (data/plant_db.mdb beside the program, copied to Directories.DatabaseFilename
 -- on first use). Read through the OleDb stand-in, so it is an SQLite file with Jet's column types:
--- Text(n), Memo, LONGBINARY (OLE object), DATETIME, and INTEGER PRIMARY KEY AUTOINCREMENT for COUNTER keys.
+-- Text(n), Memo, OLEOBJECT, DATETIME, and INTEGER PRIMARY KEY AUTOINCREMENT for COUNTER keys.
 CREATE TABLE plant (plant_id INTEGER PRIMARY KEY AUTOINCREMENT, plant_name Text(100), module_name Text(100),
   customer_name Text(100), customer_address Text(100), customer_phone Text(50), customer_note Memo,
   date_created DATETIME, date_last_mod DATETIME, sync_guid Text(32), sync_date_added DATETIME);
@@ -8,9 +8,9 @@ CREATE TABLE plant (plant_id INTEGER PRIMARY KEY AUTOINCREMENT, plant_name Text(
 CREATE TABLE _sys_plant_ref (plant_id INTEGER PRIMARY KEY AUTOINCREMENT, plant_name Text(100), module_name Text(100),
   customer_name Text(100), customer_address Text(100), customer_phone Text(50), customer_note Memo,
   date_created DATETIME, date_last_mod DATETIME, sync_guid Text(32), sync_date_added DATETIME);
-CREATE TABLE setup (data_id INTEGER PRIMARY KEY AUTOINCREMENT, plant_id INTEGER, data_tag Text(50), data LONGBINARY,
+CREATE TABLE setup (data_id INTEGER PRIMARY KEY AUTOINCREMENT, plant_id INTEGER, data_tag Text(50), data OLEOBJECT,
   date_created DATETIME, date_last_mod DATETIME, sync_guid Text(32), sync_date_added DATETIME);
-CREATE TABLE history (history_id INTEGER PRIMARY KEY AUTOINCREMENT, plant_id INTEGER, history_data LONGBINARY,
+CREATE TABLE history (history_id INTEGER PRIMARY KEY AUTOINCREMENT, plant_id INTEGER, history_data OLEOBJECT,
   date_created DATETIME, date_last_mod DATETIME, sync_guid Text(32), sync_date_added DATETIME);
 CREATE TABLE profiles (profile_id INTEGER PRIMARY KEY AUTOINCREMENT, plant_id INTEGER, description Text(100), settings Memo,
   date_created DATETIME, date_last_mod DATETIME, sync_guid Text(32), sync_date_added DATETIME);

@@ -127,7 +127,7 @@ namespace System.Data.OleDb
                     break;
                 case "MEMO": case "LONGTEXT":
                     type = OleDbType.WChar; length = 0; break;
-                case "BINARY": case "VARBINARY": case "LONGBINARY": case "BLOB": case "IMAGE":
+                case "BINARY": case "VARBINARY": case "LONGBINARY": case "OLEOBJECT": case "BLOB": case "IMAGE":
                     type = OleDbType.Binary; length = m.Groups[2].Success ? int.Parse(m.Groups[2].Value) : 0; break;
                 case "DATETIME": case "DATE": type = OleDbType.Date; break;
                 case "YESNO": case "BIT": case "BOOLEAN": type = OleDbType.Boolean; break;

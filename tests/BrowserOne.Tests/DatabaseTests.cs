@@ -1,0 +1,132 @@
+using System;
+using System.Data;
+using System.IO;
+using GalleRex.Browsers.Database;
+using GalleRex.Browsers.PlantManagement;
+using GalleRex.Browsers.PlantManagement.Users;
+using GalleRex.BrowserOne.DatabaseSync;
+using Xunit;
+
+namespace BrowserOne.Tests
+{
+    /// <summary>
+    /// The plant archive on the local database (the Jet stand-in over SQLite). Plant management sits
+    /// behind a licence flag that the communication control's stand-in never grants, so these tests
+    /// begin below that check, with the classes that the plant manager uses.
+    /// </summary>
+    public class DatabaseTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "db_tests_" + Guid.NewGuid().ToString("N"));
+
+        public DatabaseTests()
+        {
+            Directory.CreateDirectory(_folder);
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_folder, true); } catch (IOException) { }
+        }
+
+        /// <summary>The default database that the build lays beside the program.</summary>
+        internal static string DefaultDatabase
+        {
+            get
+            {
+                DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                while (!File.Exists(Path.Combine(dir.FullName, "BrowserOne.slnx")))
+                    dir = dir.Parent;
+                return Path.Combine(dir.FullName, "bin", "data", "plant_db.mdb");
+            }
+        }
+
+        private string NewDatabase(string name)
+        {
+            string path = Path.Combine(_folder, name);
+            File.Copy(DefaultDatabase, path);
+            return path;
+        }
+
+        [Fact]
+        public void PlantWithItsSetupIsSavedAndReadBack()
+        {
+            string path = NewDatabase("plants.mdb");
+            PlantConnection connection = new PlantConnection(path);
+            DataBindingManager plants = connection.GetPlantList();
+            DataRow plant = plants.NewRow();
+            plant[PlantConnection.PLANT_NAME] = "Villa Rossi";
+            plant[PlantConnection.MODULE_NAME] = "Hercola";
+            plants.Update();
+            int plantId = (int)plant[PlantConnection.PLANT_ID];
+
+            connection.SetSetup(connection.GetSetupFromID(plantId), plantId, "Setup", new byte[] { 1, 2, 3 });
+            // A second save of the same tag replaces the row instead of adding one.
+            connection.SetSetup(connection.GetSetupFromID(plantId), plantId, "Setup", new byte[] { 4, 5 });
+
+            PlantConnection reopened = new PlantConnection(path);
+            DataRow read = reopened.GetPlantFromId(plantId).DataTable.Rows[0];
+            Assert.Equal("Villa Rossi", read[PlantConnection.PLANT_NAME]);
+            Assert.IsType<DateTime>(read[PlantConnection.DATE_CREATED]);
+            Assert.Equal(32, read[PlantConnection.SYNC_GUID].ToString().Length);
+            DataBindingManager setup = reopened.GetSetupFromID(plantId);
+            Assert.Single(setup.DataTable.Rows);
+            Assert.Equal(new byte[] { 4, 5 }, reopened.GetSetup(setup, "Setup"));
+
+            reopened.DeleteSetup(plantId);
+            reopened.DeletePlant(plantId);
+            Assert.Empty(new PlantConnection(path).GetPlantList().DataTable.Rows);
+        }
+
+        [Fact]
+        public void UserAddedIsFoundByNameWithItsPassword()
+        {
+            PlantConnection connection = new PlantConnection(NewDatabase("users.mdb"));
+            Assert.False(connection.IsUserEnabled);
+
+            // As the user form does: the name is bound to the row, the password goes through its setter.
+            UserData user = new UserData(connection);
+            user.Info.DataTable.Rows[0]["user_name"] = "mario";
+            user.Password = "secret1";
+            user.Save();
+
+            Assert.True(connection.IsUserEnabled);
+            UserData found = new UserData("mario", "secret1", string.Empty, connection);
+            Assert.Equal(user.UserID, found.UserID);
+            Assert.False(found.VerifyPassword("wrong", string.Empty));
+        }
+
+        [Fact]
+        public void LocalDatabaseIsUpdatedToTheDefaultOnesColumns()
+        {
+            // An older local database: without the profiles table and the server_id column, with a
+            // text customer_note where the default has a memo, and a plant saved before sync_guid.
+            string oldPath = NewDatabase("old.mdb");
+            DbOleConnection old = new DbOleConnection(oldPath);
+            old.ExecuteNonQuery("DROP TABLE profiles");
+            old.ExecuteNonQuery("ALTER TABLE _sys_localuser DROP COLUMN server_id");
+            old.ExecuteNonQuery("ALTER TABLE _sys_plant_ref DROP COLUMN customer_note");
+            old.ExecuteNonQuery("ALTER TABLE _sys_plant_ref ADD COLUMN customer_note Text(255)");
+            old.ExecuteNonQuery("INSERT INTO plant (plant_name) VALUES ('Old plant')");
+
+            PlantConnection oldDb = new PlantConnection(oldPath);
+            DatabaseUpdater updater = new DatabaseUpdater();
+            Assert.False(updater.ColumnExists("_sys_localuser", "server_id", oldDb));
+
+            updater.UpdateDatabase(oldDb, new PlantConnection(NewDatabase("default.mdb")), Path.Combine(_folder, "update.log"));
+
+            Assert.Equal(DatabaseUpdater.Results.OK, updater.ReturnValue);
+            Assert.True(updater.TableExists("profiles", oldDb));
+            Assert.True(updater.ColumnExists("_sys_localuser", "server_id", oldDb));
+            Assert.True(updater.ColumnMaxLength("_sys_plant_ref", "customer_note", 0, oldDb));
+            Assert.Equal(32, oldDb.GetPlantList().DataTable.Rows[0]["sync_guid"].ToString().Length);
+
+            // The copied table works as the default's: its key is given by the database.
+            DataBindingManager profiles = oldDb.GetProfilesList();
+            DataRow profile = profiles.NewRow();
+            profile["plant_id"] = 1;
+            profile["description"] = "TCP";
+            profiles.Update();
+            Assert.True((int)profile["profile_id"] > 0);
+        }
+    }
+}
