@@ -4,10 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using GalleRex.Forms;
 using GalleRex.Utilities;
-using GalleRex.Utilities.Debug;
 using GalleRex.Browsers;
-using GalleRex.Browsers.ProtocolLayer;
-using GalleRex.Database;
 using GalleRex.Localization;
 
 namespace GalleRex.BrowserOne.DatabaseSync

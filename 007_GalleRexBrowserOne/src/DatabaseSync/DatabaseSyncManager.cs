@@ -6,7 +6,6 @@ using GalleRex.Browsers.Database;
 using System.Collections.Generic;
 using System.Net;
 using System.Threading;
-using GalleRex.Browsers.Utility;
 
 namespace GalleRex.BrowserOne.DatabaseSync
 {

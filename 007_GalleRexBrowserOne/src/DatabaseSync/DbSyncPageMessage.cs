@@ -3,11 +3,7 @@ using System.Windows.Forms;
 using GalleRex.Forms;
 using GalleRex.Forms.Wizard;
 using GalleRex.Utilities;
-using GalleRex.Utilities.Debug;
 using GalleRex.Browsers;
-using GalleRex.Browsers.ProtocolLayer;
-using GalleRex.Database;
-using GallerexModuleGrafics;
 
 namespace GalleRex.BrowserOne.DatabaseSync
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using GalleRex.Localization;
 using GalleRex.Utilities;
-using GalleRex.Browsers.DatabaseSync;
 using GalleRex.Browsers;
 using System.Globalization;
 

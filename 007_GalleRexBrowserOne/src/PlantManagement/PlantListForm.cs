@@ -14,7 +14,6 @@ using GalleRex.Forms;
 using GalleRex.BrowserOne.Properties;
 using GalleRex.Browsers;
 using GalleRex.Browsers.Database;
-using GalleRex.Browsers.CryptoToken;
 using GalleRex.Browsers.PlantManagement;
 using GalleRex.Browsers.PlantManagement.Users;
 using GalleRex.Browsers.Printing;
