@@ -1,37 +1,72 @@
 using System.Collections.Generic;
 using GalleRex.Browsers.Devices;
 using GalleRex.Browsers.Devices.ByteArraySections;
+using GalleRex.Browsers.Devices.Device485History;
+using GalleRex.Browsers.Devices.Device485Setup;
+using GalleRex.Browsers.Devices.Device485Status;
 using Xunit;
 
 namespace BrowserOne.Tests
 {
     public class DevicesTests
     {
-        class LittleEndianArray : ByteArray
-        {
-            public LittleEndianArray(byte[] data) : base(data) { Endianess = Endianess.LittleEndian; }
-        }
-
         [Fact]
         public void ElementsAreReadAndWrittenAtTheirOffsetInBothByteOrders()
         {
-            ByteArray big = new ByteArray(new byte[] { 0xAA, 0x12, 0x34, 0xFF, 0xFF, 0xFF, 0xFE, 0 });
-            new ByteElement(big);
-            Int16Element word = new Int16Element(big);
-            Int32Element dword = new Int32Element(big);
-            Assert.Equal(1u, word.Offset);
-            Assert.Equal(0x1234, word.Value);
-            Assert.Equal(-2, dword.Value);
-            word.Value = -2;
-            Assert.Equal(new byte[] { 0xAA, 0xFF, 0xFE, 0xFF, 0xFF, 0xFF, 0xFE, 0 }, big.Data);
+            byte[] record = new byte[NebulaEvent.EVENT_SIZE];
+            record[2] = 0x07;
+            record[3] = 0xE3;
+            NebulaEvent nebulaEvent = new NebulaEvent(record);
+            Assert.Equal(2019, nebulaEvent.Year.Value);
+            nebulaEvent.Id.Value = 0x1234;
+            Assert.Equal(new byte[] { 0x12, 0x34 }, nebulaEvent.GetBytes(nebulaEvent.Id.Offset, 2));
 
-            ByteArray little = new LittleEndianArray(new byte[] { 0xAA, 0x12, 0x34, 0 });
-            new ByteElement(little);
-            Int16Element lword = new Int16Element(little);
-            Assert.Equal(0x3412, lword.Value);
-            lword.Value = 0x0102;
-            Assert.Equal(new byte[] { 0xAA, 0x02, 0x01, 0 }, little.Data);
-            Assert.Throws<OutOfSectionException>(() => lword.GetBytes(1, 2));
+            MDvr485Setup mdvr = new MDvr485Setup(new byte[MDvr485Setup.SETUP_SIZE]);
+            UInt16Element output = mdvr.OutToCmd[1].NumeroUscitaCentrale;
+            Assert.Equal(1151u, output.RealOffset);
+            output.Value = 0x0102;
+            Assert.Equal(new byte[] { 0x02, 0x01 }, mdvr.GetBytes(1151, 2));
+            mdvr.SetBytes(1152, new byte[] { 0xFF });
+            Assert.Equal(0xFF02, output.Value);
+            Assert.Throws<OutOfSectionException>(() => output.GetBytes(1, 2));
+        }
+
+        [Fact]
+        public void BitmapFlagsCountFromTheLowBitOfTheLastByte()
+        {
+            byte[] status = new byte[Siren485Status.STATUS_SIZE];
+            status[3] = 0x01;
+            status[0] = 0x80;
+            Siren485Status siren = new Siren485Status(status);
+            Assert.True(siren.Flags[Siren485StatusFlags.MEMORIA]);
+            Assert.True(siren.Flags[Siren485StatusFlags.NO_ALIMENTAZIONE]);
+            Assert.False(siren.Flags[Siren485StatusFlags.INSTALLAZIONE]);
+
+            List<int> range = new List<int>();
+            siren.Flags.OnElementsModified += delegate(BitmapSection section, int first, int last) { range.Add(first); range.Add(last); };
+            siren.Flags[Siren485StatusFlags.LED_ESISTENZA_VITA] = true;
+            Assert.Equal(0x01, siren.GetBytes(2, 1)[0]);
+            Assert.Equal(new[] { 8, 15 }, range);
+            Assert.Throws<DataValidationException>(() => siren.Flags.SetFlag(32, true));
+        }
+
+        [Fact]
+        public void NibblesArePackedInReadingOrder()
+        {
+            ByteArray data = new ByteArray(new byte[] { 0x42, 0x1B, 0xFF });
+            NibbleIndexedSection fours = new NibbleIndexedSection(data, NibbleSizes.FourBits, 2);
+            NibbleIndexedSection twos = new NibbleIndexedSection(data, NibbleSizes.TwoBits, 5);
+            Assert.Equal(2u, twos.Length);
+            Assert.Equal(new byte[] { 4, 2 }, fours.ToArray());
+            Assert.Equal(new byte[] { 0, 1, 2, 3, 3 }, twos.ToArray());
+
+            List<int> modified = new List<int>();
+            twos.OnElementModified += delegate(ByteArraySection section, int index) { modified.Add(index); };
+            twos[2] = 0x7;
+            Assert.Equal(new byte[] { 0x42, 0x1F, 0xFF }, data.Data);
+            Assert.Equal(new[] { 0, 1, 2, 3 }, modified);
+            fours[1] = 9;
+            Assert.Equal(0x49, data[0]);
         }
 
         [Fact]
