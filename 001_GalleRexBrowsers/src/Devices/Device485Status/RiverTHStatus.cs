@@ -38,7 +38,7 @@ namespace GalleRex.Browsers.Devices.Device485Status
 			{
 				short value = _items[index];
 
-				if (RiverType == RiverTypesEnum._4_20mAinput)
+				if (RiverType == RiverTypesEnum.Th420ma)
 				{
 					// Int16.MinValue and Int16.MaxValue mark readings below and above range. Other
 					// values are tenths, so 123 reads 12.3mA.
@@ -52,7 +52,7 @@ namespace GalleRex.Browsers.Devices.Device485Status
 						return decValue.ToString("0.0mA");
 					}
 				}
-				else if (RiverType == RiverTypesEnum.TempTKinput)
+				else if (RiverType == RiverTypesEnum.ThTemperature)
 				{
 					if (value == Int16.MinValue)
 						return "<-35.0°C " + BSLocalization.getInstance().StringManager.GetString("RiverTHLow");
