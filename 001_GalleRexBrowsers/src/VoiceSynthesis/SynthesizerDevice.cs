@@ -21,9 +21,6 @@ namespace GalleRex.Browsers.VoiceSynthesis{
 	}
 
 
-	public delegate void WriteSyntRequestDelegate(object sender, string syntFile);
-
-
 	public static class EP3
 	{
 		public const int MAX_FILENAME_LEN = 256;

@@ -6,7 +6,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using GalleRex.Browsers.VoiceSynthesis;
-using GalleRex.Browsers.VoiceSynthesis.EP3;
+using static GalleRex.Browsers.VoiceSynthesis.EP3;
 using System.Resources;
 using System.Collections;
 using System.Reflection;
