@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using Localization;
 using MultiDRX.Controls;
 
 namespace MultiDRX.Settings
