@@ -139,12 +139,12 @@ namespace GalleRex.Browsers.GallerexHercola
         EnvironmentTempSensor = 0
     }
 
-    public enum Device485Type : byte
-    {
-    }
-
+    /// <summary>
+    /// Stato di una zona: nibble basso del suo byte di stato
+    /// </summary>
     public enum InputStatusValue : byte
     {
+        Rest = 0, Alarm, Tamper, Failure, LowBattery, SensorNotLearned
     }
 
     // Flag enums: each value is the bit index inside the wrapper's bitmap.
@@ -209,18 +209,44 @@ namespace GalleRex.Browsers.GallerexHercola
         BoilerAnomaly
     }
 
-    public enum AreaFlag : byte { }
+    public enum AreaFlag : byte { VisPartialIns, VisInsSector }
     public enum BalanceCheckFlag : byte { }
     public enum ControlDeviceFlag : byte { }
     public enum ScenarioFlag : byte { }
     public enum ThermostatFlag : byte { }
     public enum WifiFlagsEnum : byte { }
-    public enum AreaStatus : byte { }
-    public enum AreaStatusMemory : byte { }
+    public enum AreaStatus : byte { InputNotInOutputPathAlarm, InputInOutputPathAlarm, InputTamper, OutputTime, InputTime }
+    public enum AreaStatusMemory : byte { InputNotInOutputPathAlarm, InputInOutputPathAlarm, InputTamper }
     public enum AreaWithoutMemoryStatus : byte { }
-    public enum AreaAnomalies : byte { }
+    public enum AreaAnomalies : byte
+    {
+        SystemTamper, GSMAnomaly, PowerFailure, LowBattery, ZoneAnomaly, KeypadAnomaly, DeviceAnomaly,
+        RfInteference, KeypadAntiscramble, CommunicationFailed, PlantTest, SimBalanceAnomaly, BoilerAnomaly
+    }
     public enum InputStatusFlag : byte { }
-    public enum InputMemory : byte { }
+    public enum InputMemory : byte { Alarm, Tamper, Failure, LowBattery }
     public enum SystemTamper : byte { }
     public enum GenericFlags : byte { }
+    public enum I2CModule : byte { }
+}
+
+namespace GalleRex.Browsers.GallerexHercola
+{
+    /// <summary>
+    /// Modo di una funzione d'uscita o logica: nibble alto del secondo byte della funzione.
+    /// None è il valore mostrato per una funzione senza modi.
+    /// </summary>
+    public enum OutputModeValues : byte
+    {
+        S = 0, SN, C, NRTP, RTP, NRTN, RTN, SR, RS,
+        None = 0x0F
+    }
+
+    /// <summary>
+    /// Operatore di un'equazione logica
+    /// </summary>
+    public enum OperatorType : byte
+    {
+        None = 0, Or, And, Xor
+    }
 }
