@@ -1,0 +1,148 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using GalleRex.Browsers;
+using GalleRex.Localization;
+using GalleRex.Localization.Controls;
+using GalleRex.Utilities;
+using Xunit;
+
+namespace BrowserOne.Tests
+{
+    public class SharedTests
+    {
+        private static string TempFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "SharedTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        private static void WriteLanguage(string dir, string id, string strings)
+        {
+            File.WriteAllText(Path.Combine(dir, "Test_" + id + ".lang"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><Language ID=\"" + id + "\" Name=\"" + id + "\">" + strings + "</Language>");
+        }
+
+        [Fact]
+        public void ShippedStringsAreFormattedWithTheCallersArguments()
+        {
+            StringManager strings = new StringManager("BrowserOne", Directories.BrowsersDataDirectory);
+            Assert.Equal("Connecting to COM1...", strings.GetString("WIZCONN_CONNECTING", "COM1"));
+            Assert.Equal("Setup files", new StringManager("Browsers", Directories.BrowsersDataDirectory).GetString("GEN_SetupFiles"));
+        }
+
+        [Fact]
+        public void MissingKeysFallBackToEnglishThenToTheKey()
+        {
+            string dir = TempFolder();
+            WriteLanguage(dir, "en", "<String Key=\"A\">One</String><String Key=\"B\">Two {0}</String>");
+            WriteLanguage(dir, "it", "<String Key=\"A\">Uno</String>");
+            StringManager strings = new StringManager("Test", dir);
+            strings.LanguageID = "it";
+
+            Assert.Equal("Uno", strings.GetString("A"));
+            Assert.Equal("Two 2", strings.GetString("B", 2));
+            Assert.Equal("NO_SUCH_KEY", strings.GetString("NO_SUCH_KEY"));
+            Assert.Throws<FileNotFoundException>(() => new StringManager("Missing", dir));
+        }
+
+        [Fact]
+        public void LanguageChangeRaisesTheEventAndRetranslatesTaggedControls()
+        {
+            string dir = TempFolder();
+            WriteLanguage(dir, "en", "<String Key=\"OK\">OK</String><String Key=\"MENU\">File</String>");
+            WriteLanguage(dir, "it", "<String Key=\"OK\">Conferma</String><String Key=\"MENU\">Archivio</String>");
+            StringManager strings = new StringManager("Test", dir);
+            int raised = 0;
+            strings.LanguadeIDChanged += delegate { raised++; };
+
+            strings.LanguageID = "it";
+            strings.LanguageID = "it";
+            Assert.Equal(1, raised);
+            Assert.Equal(2, strings.Languages.Count);
+
+            using (Form form = new Form())
+            {
+                Button button = new Button { Tag = "OK" };
+                Label fixedLabel = new Label { Tag = "NO_TRAN_it", Text = "it" };
+                MenuStrip menu = new MenuStrip();
+                ToolStripMenuItem item = new ToolStripMenuItem { Tag = "MENU" };
+                menu.Items.Add(item);
+                form.Controls.AddRange(new Control[] { button, fixedLabel, menu });
+                strings.SetControlText(form);
+                Assert.Equal("Conferma", button.Text);
+                Assert.Equal("Archivio", item.Text);
+                Assert.Equal("it", fixedLabel.Text);
+            }
+        }
+
+        [Fact]
+        public void TextFileWrittenIsReadBack()
+        {
+            string file = Path.Combine(TempFolder(), "test.txt");
+            using (TextFileWriter writer = new TextFileWriter(file, Encoding.UTF8))
+            {
+                writer.CreateSection("Main");
+                writer.WriteStringParameter("Name", "Panel = one", true);
+                writer.WriteIntParameter("Class", 0x1234, true);
+                writer.WriteByteArrayParameter("Key", new byte[] { 1, 0xAB });
+                writer.WriteByteArraySection("Setup", new byte[70]);
+                writer.CreateSection("Info");
+                writer.WriteStringParameter("First", "1", false);
+                writer.WriteStringParameter("Second", "2", false);
+            }
+
+            using (TextFileReader reader = new TextFileReader(file, Encoding.UTF8))
+            {
+                reader.FindSection("Main", true);
+                Assert.Equal("Panel = one", reader.ReadStringParameter("Name", true, true));
+                Assert.Equal(0x1234u, reader.ReadIntParameter("Class", true));
+                Assert.Equal(new byte[] { 1, 0xAB }, reader.ReadByteArrayParameter("Key", true));
+                Assert.Null(reader.ReadStringParameter("Absent", false, false));
+                Assert.Throws<InvalidDataException>(() => reader.ReadIntParameter("Absent", true));
+                Assert.Equal(70, reader.ReadByteArraySection("Setup", true).Length);
+                Assert.False(reader.FindSection("None", false));
+
+                string key, value;
+                reader.FindSection("Info", true);
+                Assert.Equal("1", reader.ReadStringParameter("First", false, true));
+                Assert.True(reader.ReadAnyParameter(out key, out value));
+                Assert.Equal("Second", key);
+                Assert.False(reader.ReadAnyParameter(out key, out value));
+            }
+
+            RegistrationInfo saved = new RegistrationInfo { ControlCode = "ABC-123", UnlockCode = "0" };
+            saved.Save(file);
+            RegistrationInfo read = new RegistrationInfo();
+            read.Load(file);
+            Assert.Equal("ABC-123", read.ControlCode);
+        }
+
+        [Fact]
+        public void VersionsCompareByNumberAndBadTextIsRefusedOrZero()
+        {
+            Assert.True(new VersionData("1.10.0").CompareTo(new VersionData(1, 9, 9, 9)) > 0);
+            Assert.Equal("2.1.0", new VersionData("2.1").AsString(3));
+            Assert.Equal(new VersionData(0, 0, 0, 0), new VersionData("1.0-beta", false));
+            Assert.Throws<FormatException>(() => new VersionData("setup"));
+        }
+
+        [Fact]
+        public void BcdCodesRoundTripAndStopAtTheTerminator()
+        {
+            byte[] phone = BcdUtilities.StringToBcd("*12#", 8, BCDTextBoxMode.Extended);
+            Assert.Equal(new byte[] { 0xB1, 0x2C, 0xFF, 0xFF }, phone);
+            Assert.Equal("*12#", BcdUtilities.BcdToString(phone, 8, BCDTextBoxMode.Extended));
+            Assert.Equal(new byte[] { 0x10, 0x00, 0xFF }, BcdUtilities.StringToBcd("1000FF", 6, BCDTextBoxMode.Normal));
+
+            ExtendedComboBox combo = new ExtendedComboBox();
+            combo.Items.Add(new StringItem("a", (byte)1));
+            combo.Items.Add(new StringItem("b", (byte)2));
+            combo.SelectedData = (byte)2;
+            Assert.Equal(1, combo.SelectedIndex);
+            Assert.Equal((byte)2, combo.SelectedData);
+        }
+    }
+}
