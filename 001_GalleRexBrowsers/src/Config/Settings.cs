@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using GalleRex.Browsers.Config;
-using GalleRex.Browsers.Localization;
 using GalleRex.Utilities;
 
 namespace GalleRex.Browsers.Config

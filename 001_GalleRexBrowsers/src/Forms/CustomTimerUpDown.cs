@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using GalleRex.Localization;
-using GalleRex.Browsers.Localization;
 using Utilities;
 
 namespace GalleRex.Browsers.Forms

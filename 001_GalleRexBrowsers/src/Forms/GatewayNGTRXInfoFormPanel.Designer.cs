@@ -34,12 +34,12 @@ namespace GalleRex.Browsers.Forms
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GatewayNGTRXInfoFormPanel));
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.pnlError = new System.Windows.Forms.Panel();
-            this.blinkingImage1 = new global::GalleRex.Browsers.BlinkingImage();
+            this.blinkingImage1 = new global::GalleRex.Browsers.Forms.BlinkingImage();
             this.label1 = new System.Windows.Forms.Label();
             this.pnlVersion = new System.Windows.Forms.Panel();
             this.pnlBootloading = new System.Windows.Forms.Panel();
             this.lblWizPanelCompleteUpdateWarning = new System.Windows.Forms.Label();
-            this.blinkingImage2 = new global::GalleRex.Browsers.BlinkingImage();
+            this.blinkingImage2 = new global::GalleRex.Browsers.Forms.BlinkingImage();
             this.lblVersioneBootloaderValue = new System.Windows.Forms.Label();
             this.lblVersioneBootloader = new System.Windows.Forms.Label();
             this.lblVersioneRadioValue = new System.Windows.Forms.Label();

@@ -76,7 +76,7 @@ namespace GalleRex.Browsers.Forms
             set
             {
                 aGauge1.Value = value;
-                if (m_type == AGaugeControlType.VOLTMETER)
+                if (m_type == AGaugeControlType.Volmeter)
                     lblVoltage.Text = value.ToString("0.0# V");
                 else
                     lblVoltage.Text = value.ToString("0.0# A");
