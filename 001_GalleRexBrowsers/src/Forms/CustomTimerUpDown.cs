@@ -4,10 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using GalleRex.Localization;
-<<<<<<< HEAD
-using Utilities;
-=======
->>>>>>> main
 
 namespace GalleRex.Browsers.Forms
 {
