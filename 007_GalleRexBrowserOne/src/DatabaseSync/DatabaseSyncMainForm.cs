@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using GalleRex.Forms;
 using GalleRex.Utilities;
 using GalleRex.Browsers;
-using GalleRex.Browsers.ProtocolLayer;
-using GalleRex.Database;
 using GalleRex.Localization;
 
 namespace GalleRex.BrowserOne.DatabaseSync
