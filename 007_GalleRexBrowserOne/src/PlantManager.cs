@@ -31,6 +31,7 @@ namespace GalleRex.BrowserOne
             Connection = new PlantConnection();
             DdeManagement = new WinAssistServer();
             DdeManagement.Connection = Connection;
+            DdeManagement.Register();
         }
 
 
