@@ -265,8 +265,11 @@ namespace AxMultiDRXLib {
             return this.ocx.GetAuthorizationLevel(ref accessLevel, ref availableConnections, ref availableProtocols, ref aux);
         }
 
-        public virtual short GenericRequest(short resourceID, int deviceID, short srtParam, ref object varParam, short requestID) {
-            return this.ocx.GenericRequest(resourceID, deviceID, srtParam, ref varParam, requestID);
+        /// <summary>
+        /// Callers pass the resource id as an int; the control takes it as a short.
+        /// </summary>
+        public virtual short GenericRequest(int resourceID, int deviceID, short srtParam, ref object varParam, short requestID) {
+            return this.ocx.GenericRequest((short)resourceID, deviceID, srtParam, ref varParam, requestID);
         }
 
         public virtual short FirmwareUpdateRequest(short resourceID, int deviceID, ref object info, ref object fwData, short requestID) {

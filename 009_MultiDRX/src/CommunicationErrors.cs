@@ -18,6 +18,7 @@ namespace MultiDRX
         InvalidArgument,
         ArgumentSizeMismatch,
         AbortedByUser,
+        Abort = AbortedByUser,
         /// <summary>
         /// Explicit again from here on so that the implicit run above ends at 8 and does not
         /// collide with 9.
@@ -60,6 +61,7 @@ namespace MultiDRX
         /// </summary>
         SlaveAck = 200,
         SlaveNak = 203,
+        NACK = SlaveNak,
         SlaveBel = 206,
         SlaveEnq = 207,
         SlaveDc1 = 208,
@@ -101,6 +103,7 @@ namespace MultiDRX
         RemoteAssistanceCommandIsDisabled = 10002,
         // Remote assistance command is disabled in device 
         DeviceTypeMismatch = 10003,
+        DeviceMissmatch = DeviceTypeMismatch,
         // Device type mismatch
     }
 }

@@ -45,13 +45,13 @@ namespace MultiDRX
             // Code 5 looks up the key "MDXRC_ERROR_5".
             string lookFor = "MDXRC_ERROR_"+((int)error).ToString();
 
-            string ret = Localization.MultiDRXLocalization.getInstance().StringManager.GetString(lookFor);
+            string ret = MultiDRXLocalization.getInstance().StringManager.GetString(lookFor);
             // Getting the key itself back is treated as "not found". The numeric code is appended
             // in either case, as in "... (5)".
             if (!ret.Equals(lookFor))
                 return ret + " (" + (int)error + ")";
 
-            return Localization.MultiDRXLocalization.getInstance().StringManager.GetString("MDXRC_ERROR_UNKNOWN") + " (" + (int)error + ")";
+            return MultiDRXLocalization.getInstance().StringManager.GetString("MDXRC_ERROR_UNKNOWN") + " (" + (int)error + ")";
         }
     }
 };

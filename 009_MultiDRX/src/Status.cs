@@ -40,6 +40,7 @@ namespace MultiDRX
         /// The zones armable bitmap type
         /// </summary>
         ZonesArmable,
+        Panel = ReducedStatus,
     }
 
     /// <summary>

@@ -208,7 +208,7 @@ namespace MultiDRX.Controls
             dialog.OnDefault += new EventHandler(dialog_OnDefault);
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
-                Settings = dialog.Settings;
+                Settings = (ModemSettings)dialog.Settings;
             }
         }
 

@@ -47,7 +47,8 @@ namespace MultiDRX.Groups
         /// <summary>
         /// Encryotion configuration and control Commands Group
         /// </summary>
-        Encryption = 8
+        Encryption = 8,
+        Configuration = 9
     }
 
 
@@ -99,7 +100,9 @@ namespace MultiDRX.Groups
         GetInputBitmap = 4,
         GetStatusBitmap = 5,
         GetNewEvent = 6,
-        GetStatus = 7
+        GetStatus = 7,
+        ReadStatus = GetStatus,
+        Configuration = 8
     }
 
 }

@@ -35,7 +35,9 @@ namespace MultiDRX.Settings
 
         LiveModemConnection,
 
-        GallerexConnect
+        GallerexConnect,
+
+        Bluetooth
     }
 
 }

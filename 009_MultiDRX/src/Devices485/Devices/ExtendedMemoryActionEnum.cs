@@ -11,6 +11,8 @@ namespace MultiDRX.Devices485.Devices
         InizioScrittura = 2,
         FineScrittura = 3,
         InizioScritturaParziale = 4,
-        FineScritturaParziale = 5
+        FineScritturaParziale = 5,
+        Open = InizioLettura,
+        Close = FineLettura
     }
 }

@@ -220,7 +220,7 @@ namespace MultiDRX.Devices485.Devices {
      if (this._deviceTypeMismatch) {
        this.ReadFwVersion();
      }
-     Command485 command = new Command485(65, new byte[] { (arm ?0x01 :(byte)0x00) }, this);
+     Command485 command = new Command485(65, new byte[] { (arm ?(byte)0x01 :(byte)0x00) }, this);
      command.CommandExecuted += new EventHandler<DataEventArgs>(this.command_ReadBaseStatusExecuted);
      SendCommand(command);
    }
