@@ -4,9 +4,6 @@ using GalleRex.Forms;
 using GalleRex.Forms.Wizard;
 using GalleRex.Utilities;
 using GalleRex.Browsers;
-using GalleRex.Browsers.ProtocolLayer;
-using GalleRex.Database;
-using GallerexModuleGrafics;
 
 namespace GalleRex.BrowserOne.DatabaseSync
 {
