@@ -33,6 +33,15 @@ namespace GalleRex.Localization
 
         public object Data { get { return _data; } }
 
+        /// <summary>
+        /// The text is read from the StringManager on each use, so it already follows the current
+        /// language; gives the item itself.
+        /// </summary>
+        public StringItem UpdateText()
+        {
+            return this;
+        }
+
         public override string ToString()
         {
             return Text;
