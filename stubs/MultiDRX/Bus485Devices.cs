@@ -1,13 +1,150 @@
 // STAND-IN, not the real thing: the RS485 bus of the simulated panel (SimulatedPanel.cs) of the
-// communication control's stand-in, with the devices that answer on it.
+// communication control's stand-in, with one device of each kind that the program reads at address 1:
+// power supply, siren, Sensorone, MDVR, Nebula, RiverTH and the radio gateway. Each device keeps one
+// memory for its EPROM setup and its extended memory: what is written is read back. Version commands
+// answer with the device's identity, status commands with a device at rest (all zero), firmware
+// update commands are accepted; an unknown command is refused (NAK) and an absent device does not answer.
+using System;
+using System.Collections.Generic;
+using System.Text;
+
 namespace MultiDRXLib
 {
     internal class Bus485Devices
     {
+        const byte ACK = 0x06;
+        const byte NAK = 0x15;
+        const int MEMORY_SIZE = 0x40000;
+
+        class Device
+        {
+            public string Name;
+            public byte[] Version;
+            public byte[] ShortVersion;
+            public Dictionary<short, int> Status = new Dictionary<short, int>();
+            public bool Updatable;
+            public byte[] Memory;
+        }
+
+        readonly Dictionary<int, Device> _devices = new Dictionary<int, Device>();
+
+        public Bus485Devices()
+        {
+            Device power = Add("PowerSupply485", 0x41, Version(0x16, "PowerSupply485"), null);
+            _devices[Key(0x40, 1)] = power;
+            power.Status[83] = 0x57;
+            power.Status[67] = 2;
+            power.Status[71] = 2;
+            Device siren = Add("Leda485", 0x42, Version(10, "Leda485"), null);
+            siren.Status[0x43] = 12;
+            Device sensorone = Add("Tres", 128, null, new byte[] { 1, 1, 0x10, 0x10 });
+            sensorone.Status[65] = 8;
+            sensorone.Status[67] = 8;
+            sensorone.Status[73] = 16;
+            Add("MDDVR485", 0x91, Version(0x19, "MDDVR485"), null);
+            Device nebula = Add("Nebula", 0x58, null, new byte[] { 0, 0, 0x10, 0x10 });
+            nebula.Status[67] = 41;
+            nebula.Status[73] = 16;
+            Device riverTH = Add("RiverTH", 0x73, Version(0, "RiverTH"), null);
+            riverTH.Status[0x4A] = 8;
+            Device gateway = Add("GatewayNGTRX", 0x51, Version(0, "GatewayNGTRX"), null);
+            gateway.Updatable = true;
+        }
+
+        static int Key(int deviceClass, int address)
+        {
+            return (deviceClass << 16) | address;
+        }
+
+        Device Add(string name, int deviceClass, byte[] version, byte[] shortVersion)
+        {
+            Device device = new Device();
+            device.Name = name;
+            device.Version = version;
+            device.ShortVersion = shortVersion;
+            _devices[Key(deviceClass, 1)] = device;
+            return device;
+        }
+
+        /// <summary>Model (two bytes), version 1.0.0.0, brand, language, description and its terminator.</summary>
+        static byte[] Version(int model, string description)
+        {
+            List<byte> version = new List<byte> { (byte)(model >> 8), (byte)model, 1, 0, 0, 0, 1, 1 };
+            version.AddRange(Encoding.ASCII.GetBytes(description));
+            version.Add(0);
+            return version.ToArray();
+        }
+
         public short Execute(short deviceClass, short address, short command, byte[] data, out byte[] reply)
         {
             reply = null;
-            return (short)mdxResultCodes.mdxrcPacketNoAnswer;
+            Device device;
+            if (!_devices.TryGetValue(Key(deviceClass, address), out device)) {
+                return (short)mdxResultCodes.mdxrcPacketTimeout;
+            }
+            if (device.Memory == null) {
+                device.Memory = new byte[MEMORY_SIZE];
+            }
+            try {
+                reply = Answer(device, command, data);
+            }
+            catch (IndexOutOfRangeException) {
+                // A command too short for its kind is refused.
+                reply = new byte[] { NAK };
+            }
+            return (short)mdxResultCodes.mdxrcOk;
+        }
+
+        static byte[] Answer(Device device, short command, byte[] data)
+        {
+            int length;
+            switch (command) {
+                case 118:           // version
+                case 0x7A:          // radio module version
+                case 0x75:          // bootloader version
+                    return device.Version ?? new byte[] { NAK };
+                case 86:            // short version of the sensors
+                    return device.ShortVersion ?? device.Version ?? new byte[] { NAK };
+                case 69:            // read EPROM: offset, length
+                    return Read(device, data[0], data[1]);
+                case 101:           // read EPROM, two offset bytes
+                    return Read(device, data[0] | (data[1] << 8), data[2]);
+                case 70:            // write EPROM: offset, data
+                    return Write(device, data[0], data, 1);
+                case 102:           // write EPROM, two offset bytes
+                    return Write(device, data[0] | (data[1] << 8), data, 2);
+                case 0x52:          // read memory: three offset bytes, length
+                    return Read(device, data[0] | (data[1] << 8) | (data[2] << 16), data[3]);
+                case 0x57:          // write memory: three offset bytes, length, data
+                    if (data.Length < 4) return new byte[] { ACK };
+                    return Write(device, data[0] | (data[1] << 8) | (data[2] << 16), data, 4);
+                case 0x4D:          // memory operation (open, close)
+                    return new byte[] { ACK };
+            }
+            if (device.Updatable && command >= 0xE0 && command <= 0xE4) {
+                return new byte[] { ACK, 0 };
+            }
+            if (device.Status.TryGetValue(command, out length)) {
+                byte[] status = new byte[length];
+                if (length == 2) status[0] = ACK;
+                return status;
+            }
+            return new byte[] { NAK };
+        }
+
+        static byte[] Read(Device device, int offset, int length)
+        {
+            if (offset + length > MEMORY_SIZE) return new byte[] { NAK };
+            byte[] part = new byte[length];
+            Array.Copy(device.Memory, offset, part, 0, length);
+            return part;
+        }
+
+        static byte[] Write(Device device, int offset, byte[] data, int start)
+        {
+            if (offset + data.Length - start > MEMORY_SIZE) return new byte[] { NAK };
+            Array.Copy(data, start, device.Memory, offset, data.Length - start);
+            return new byte[] { ACK };
         }
     }
 }
