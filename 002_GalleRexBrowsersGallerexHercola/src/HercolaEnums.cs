@@ -211,7 +211,12 @@ namespace GalleRex.Browsers.GallerexHercola
 
     public enum AreaFlag : byte { VisPartialIns, VisInsSector }
     public enum BalanceCheckFlag : byte { }
-    public enum ControlDeviceFlag : byte { }
+    /// <summary>
+    /// Opzioni di un organo di comando: bit 2-7 del suo byte di flag (i bit 0-1 sono lo scenario predefinito)
+    /// </summary>
+    public enum ControlDeviceFlag : byte { Flag1 = 2, Flag2, Flag3, Flag4, Flag5, Flag6 }
+
+    public enum ControlDeviceTypes : byte { None, ETRZenith, NirvaMidas, I8 }
     public enum ScenarioFlag : byte { }
     public enum ThermostatFlag : byte { }
     public enum WifiFlagsEnum : byte { }

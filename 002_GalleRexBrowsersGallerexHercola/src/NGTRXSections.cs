@@ -83,3 +83,17 @@ namespace GalleRex.Browsers.GallerexHercola
         }
     }
 }
+
+namespace GalleRex.Browsers.GallerexHercola
+{
+    /// <summary>
+    /// Configurazione degli organi di comando (tastiere), un elemento per organo di comando
+    /// </summary>
+    public class KeypadSectionWrapper : ArrayIndexedSection
+    {
+        public KeypadSectionWrapper(ISectionContainer array, uint elementSize, uint count, string name)
+            : base(array, elementSize, count, name)
+        {
+        }
+    }
+}
