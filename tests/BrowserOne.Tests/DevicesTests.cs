@@ -53,20 +53,22 @@ namespace BrowserOne.Tests
         [Fact]
         public void NibblesArePackedInReadingOrder()
         {
-            ByteArray data = new ByteArray(new byte[] { 0x42, 0x1B, 0xFF });
-            NibbleIndexedSection fours = new NibbleIndexedSection(data, NibbleSizes.FourBits, 2);
-            NibbleIndexedSection twos = new NibbleIndexedSection(data, NibbleSizes.TwoBits, 5);
-            Assert.Equal(2u, twos.Length);
-            Assert.Equal(new byte[] { 4, 2 }, fours.ToArray());
-            Assert.Equal(new byte[] { 0, 1, 2, 3, 3 }, twos.ToArray());
+            SensoroneSetup sensor = new SensoroneSetup(SensoroneSetup.GetDefaultSetup(1, 0));
+            Assert.Equal(3u, sensor.Integration.Offset);
+            Assert.Equal(new byte[] { 2, 1 }, sensor.Integration.ToArray());
+            Assert.True(sensor.Flags[SensoroneFlags.SingoloIr]);
+            Assert.False(sensor.Flags[SensoroneFlags.WalkTest]);
 
             List<int> modified = new List<int>();
-            twos.OnElementModified += delegate(ByteArraySection section, int index) { modified.Add(index); };
-            twos[2] = 0x7;
-            Assert.Equal(new byte[] { 0x42, 0x1F, 0xFF }, data.Data);
-            Assert.Equal(new[] { 0, 1, 2, 3 }, modified);
-            fours[1] = 9;
-            Assert.Equal(0x49, data[0]);
+            sensor.Integration.OnElementModified += delegate(ByteArraySection section, int index) { modified.Add(index); };
+            sensor.Integration[1] = 0x1C;
+            Assert.Equal(0x2C, sensor[3]);
+            Assert.Equal(new[] { 0, 1 }, modified);
+
+            ByteArray data = new ByteArray(new byte[] { 0x1B, 0xFF });
+            NibbleIndexedSection twos = new NibbleIndexedSection(data, NibbleSizes.TwoBits, 5);
+            Assert.Equal(2u, twos.Length);
+            Assert.Equal(new byte[] { 0, 1, 2, 3, 3 }, twos.ToArray());
         }
 
         [Fact]
