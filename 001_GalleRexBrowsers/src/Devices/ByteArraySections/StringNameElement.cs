@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using MultiDRX;
-using GalleRex.Log;
 
 namespace GalleRex.Browsers.Devices.ByteArraySections 
 {
