@@ -9,7 +9,6 @@ namespace GalleRex.BrowserOne
 	using MultiDRX.Settings;
 	using GalleRex.Localization;
 	using GalleRex.Forms;
-	using GalleRex.Windows.Forms;
 	using GalleRex.Browsers.PlantManagement;
 	using GalleRex.Browsers.Devices;
 	using GalleRex.Browsers.Filesystem;

@@ -7,7 +7,6 @@ using GalleRex.Browsers.Common;
 using GalleRex.Browsers.Devices;
 using GalleRex.Browsers.Forms.Wizard;
 using GalleRex.Browsers.Properties;
-using GalleRex.FormStructure.Core;
 using GalleRex.Forms;
 using GalleRex.Forms.Wizard;
 using GalleRex.Localization;
