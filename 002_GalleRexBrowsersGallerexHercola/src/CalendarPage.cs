@@ -12,7 +12,6 @@ using GalleRex.Browsers.Modules.Pages;
 using GalleRex.Localization;
 using GalleRex.Localization.Controls;
 using GalleRex.Forms;
-using GalleRex.Resources;
 using GalleRex.Forms.DataGridViewColumns;
 using GalleRex.Browsers.Printing;
 using GalleRex.Browsers.PlantManagement.Users;
