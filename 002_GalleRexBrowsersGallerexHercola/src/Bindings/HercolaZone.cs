@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using GalleRex.Browsers.Devices.Twinflex;
 using GalleRex.Browsers.Modules;
 using GalleRex.Browsers.GallerexHercola.Bindings;
 using System.Windows.Forms;
 using GalleRex.Localization;
-using GalleRex.Browsers.Devices.Hercola;
 using GalleRex.Browsers.Devices.ByteArraySections;
 
 namespace GalleRex.Browsers.GallerexHercola.Bindings
