@@ -5,9 +5,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using GalleRex.Browsers.Core;
-using GalleRex.Browsers.Configuration;
-using GalleRex.Browsers.GallerexHercola.Core;
 using GalleRex.Browsers.Modules.Groups;
 using GalleRex.Browsers.Modules.Pages;
 using GalleRex.Browsers.GallerexHercola.Pages;

@@ -343,7 +343,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusOutputTime
 			// 
-			this.ledStatusOutputTime.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusOutputTime.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusOutputTime.Location = new System.Drawing.Point(19, 93);
 			this.ledStatusOutputTime.Name = "ledStatusOutputTime";
 			this.ledStatusOutputTime.Size = new System.Drawing.Size(291, 16);
@@ -353,7 +353,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusInputNotInOutputPathAlarm
 			// 
-			this.ledStatusInputNotInOutputPathAlarm.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusInputNotInOutputPathAlarm.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusInputNotInOutputPathAlarm.Location = new System.Drawing.Point(19, 27);
 			this.ledStatusInputNotInOutputPathAlarm.Name = "ledStatusInputNotInOutputPathAlarm";
 			this.ledStatusInputNotInOutputPathAlarm.Size = new System.Drawing.Size(294, 16);
@@ -363,7 +363,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusInputTime
 			// 
-			this.ledStatusInputTime.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusInputTime.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusInputTime.Location = new System.Drawing.Point(19, 115);
 			this.ledStatusInputTime.Name = "ledStatusInputTime";
 			this.ledStatusInputTime.Size = new System.Drawing.Size(291, 16);
@@ -373,7 +373,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusInputTamper
 			// 
-			this.ledStatusInputTamper.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusInputTamper.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusInputTamper.Location = new System.Drawing.Point(19, 71);
 			this.ledStatusInputTamper.Name = "ledStatusInputTamper";
 			this.ledStatusInputTamper.Size = new System.Drawing.Size(294, 16);
@@ -383,7 +383,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusInputInOutputPathAlarm
 			// 
-			this.ledStatusInputInOutputPathAlarm.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusInputInOutputPathAlarm.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusInputInOutputPathAlarm.Location = new System.Drawing.Point(19, 49);
 			this.ledStatusInputInOutputPathAlarm.Name = "ledStatusInputInOutputPathAlarm";
 			this.ledStatusInputInOutputPathAlarm.Size = new System.Drawing.Size(294, 16);
@@ -428,7 +428,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusBoilerAnomaly
 			// 
-			this.ledStatusBoilerAnomaly.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusBoilerAnomaly.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusBoilerAnomaly.Location = new System.Drawing.Point(20, 112);
 			this.ledStatusBoilerAnomaly.Name = "ledStatusBoilerAnomaly";
 			this.ledStatusBoilerAnomaly.Size = new System.Drawing.Size(220, 16);
@@ -438,7 +438,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusSimBalanceAnomaly
 			// 
-			this.ledStatusSimBalanceAnomaly.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusSimBalanceAnomaly.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusSimBalanceAnomaly.Location = new System.Drawing.Point(283, 90);
 			this.ledStatusSimBalanceAnomaly.Name = "ledStatusSimBalanceAnomaly";
 			this.ledStatusSimBalanceAnomaly.Size = new System.Drawing.Size(247, 16);
@@ -448,7 +448,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusPlantTest
 			// 
-			this.ledStatusPlantTest.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusPlantTest.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusPlantTest.Location = new System.Drawing.Point(283, 112);
 			this.ledStatusPlantTest.Name = "ledStatusPlantTest";
 			this.ledStatusPlantTest.Size = new System.Drawing.Size(247, 16);
@@ -458,7 +458,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusAreaCommunicationFailed
 			// 
-			this.ledStatusAreaCommunicationFailed.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusAreaCommunicationFailed.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusAreaCommunicationFailed.Location = new System.Drawing.Point(283, 68);
 			this.ledStatusAreaCommunicationFailed.Name = "ledStatusAreaCommunicationFailed";
 			this.ledStatusAreaCommunicationFailed.Size = new System.Drawing.Size(247, 16);
@@ -468,7 +468,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusDeviceAnomaly
 			// 
-			this.ledStatusDeviceAnomaly.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusDeviceAnomaly.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusDeviceAnomaly.Location = new System.Drawing.Point(594, 68);
 			this.ledStatusDeviceAnomaly.Name = "ledStatusDeviceAnomaly";
 			this.ledStatusDeviceAnomaly.Size = new System.Drawing.Size(220, 16);
@@ -478,7 +478,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusAreaKeypadAntiscramble
 			// 
-			this.ledStatusAreaKeypadAntiscramble.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusAreaKeypadAntiscramble.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusAreaKeypadAntiscramble.Location = new System.Drawing.Point(283, 46);
 			this.ledStatusAreaKeypadAntiscramble.Name = "ledStatusAreaKeypadAntiscramble";
 			this.ledStatusAreaKeypadAntiscramble.Size = new System.Drawing.Size(247, 16);
@@ -488,7 +488,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusKeypadAnomaly
 			// 
-			this.ledStatusKeypadAnomaly.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusKeypadAnomaly.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusKeypadAnomaly.Location = new System.Drawing.Point(594, 46);
 			this.ledStatusKeypadAnomaly.Name = "ledStatusKeypadAnomaly";
 			this.ledStatusKeypadAnomaly.Size = new System.Drawing.Size(220, 16);
@@ -498,7 +498,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusAreaRfInterference
 			// 
-			this.ledStatusAreaRfInterference.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusAreaRfInterference.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusAreaRfInterference.Location = new System.Drawing.Point(283, 24);
 			this.ledStatusAreaRfInterference.Name = "ledStatusAreaRfInterference";
 			this.ledStatusAreaRfInterference.Size = new System.Drawing.Size(247, 16);
@@ -508,7 +508,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusZoneAnomaly
 			// 
-			this.ledStatusZoneAnomaly.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusZoneAnomaly.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusZoneAnomaly.Location = new System.Drawing.Point(594, 24);
 			this.ledStatusZoneAnomaly.Name = "ledStatusZoneAnomaly";
 			this.ledStatusZoneAnomaly.Size = new System.Drawing.Size(220, 16);
@@ -518,7 +518,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusAreaPowerFailure
 			// 
-			this.ledStatusAreaPowerFailure.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusAreaPowerFailure.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusAreaPowerFailure.Location = new System.Drawing.Point(20, 68);
 			this.ledStatusAreaPowerFailure.Name = "ledStatusAreaPowerFailure";
 			this.ledStatusAreaPowerFailure.Size = new System.Drawing.Size(232, 16);
@@ -528,7 +528,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusAreaLowBattery
 			// 
-			this.ledStatusAreaLowBattery.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusAreaLowBattery.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusAreaLowBattery.Location = new System.Drawing.Point(20, 46);
 			this.ledStatusAreaLowBattery.Name = "ledStatusAreaLowBattery";
 			this.ledStatusAreaLowBattery.Size = new System.Drawing.Size(232, 16);
@@ -538,7 +538,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusAreaGSMAnomaly
 			// 
-			this.ledStatusAreaGSMAnomaly.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusAreaGSMAnomaly.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusAreaGSMAnomaly.Location = new System.Drawing.Point(20, 90);
 			this.ledStatusAreaGSMAnomaly.Name = "ledStatusAreaGSMAnomaly";
 			this.ledStatusAreaGSMAnomaly.Size = new System.Drawing.Size(232, 16);
@@ -548,7 +548,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusAreaSystemTamper
 			// 
-			this.ledStatusAreaSystemTamper.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusAreaSystemTamper.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusAreaSystemTamper.Location = new System.Drawing.Point(20, 24);
 			this.ledStatusAreaSystemTamper.Name = "ledStatusAreaSystemTamper";
 			this.ledStatusAreaSystemTamper.Size = new System.Drawing.Size(232, 16);
@@ -799,7 +799,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusSystemBoilerAnomaly
 			// 
-			this.ledStatusSystemBoilerAnomaly.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusSystemBoilerAnomaly.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusSystemBoilerAnomaly.Location = new System.Drawing.Point(41, 47);
 			this.ledStatusSystemBoilerAnomaly.Name = "ledStatusSystemBoilerAnomaly";
 			this.ledStatusSystemBoilerAnomaly.Size = new System.Drawing.Size(508, 16);
@@ -809,7 +809,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusEnvironmentTempSensorNoSupervision
 			// 
-			this.ledStatusEnvironmentTempSensorNoSupervision.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusEnvironmentTempSensorNoSupervision.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusEnvironmentTempSensorNoSupervision.Location = new System.Drawing.Point(41, 101);
 			this.ledStatusEnvironmentTempSensorNoSupervision.Name = "ledStatusEnvironmentTempSensorNoSupervision";
 			this.ledStatusEnvironmentTempSensorNoSupervision.Size = new System.Drawing.Size(508, 16);
@@ -819,7 +819,7 @@ namespace GalleRex.Browsers.GallerexHercola
 			// 
 			// ledStatusEnvironmentTempSensorLowBattery
 			// 
-			this.ledStatusEnvironmentTempSensorLowBattery.Color = GalleRex.Browsers.Forms.LedColor.Off;
+			this.ledStatusEnvironmentTempSensorLowBattery.Color = GalleRex.Browsers.Forms.LedColor.OFF;
 			this.ledStatusEnvironmentTempSensorLowBattery.Location = new System.Drawing.Point(41, 74);
 			this.ledStatusEnvironmentTempSensorLowBattery.Name = "ledStatusEnvironmentTempSensorLowBattery";
 			this.ledStatusEnvironmentTempSensorLowBattery.Size = new System.Drawing.Size(508, 16);

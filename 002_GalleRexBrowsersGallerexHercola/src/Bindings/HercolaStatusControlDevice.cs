@@ -4,7 +4,6 @@ using System.Drawing;
 using GalleRex.Utilities;
 using GalleRex.Forms.Wizard;
 using GalleRex.Browsers.GallerexHercola;
-using GalleRex.Browsers.GallerexHercola.SetupPages;
 using GalleRex.Browsers.Devices.ByteArraySections;
 using GalleRex.Browsers.GallerexHercola.Bindings;
 using GalleRex.Browsers.Forms;
@@ -26,7 +25,7 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
         }
 
         /// <summary>
-        /// Lit when active, blinking-off when only the memory flag is set, otherwise off.
+        /// Lit when active, red memory when only the memory flag is set, otherwise off.
         /// </summary>
         private LedColor GetLedWithMemoryColor(LedColor color, bool value, bool memory)
         {
@@ -34,9 +33,9 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
                 return color;
 
             if (memory)
-                return LedColor.BlinkOff;
+                return LedColor.REDMEMORY;
 
-            return LedColor.Off;
+            return LedColor.OFF;
         }
 
         public string Name
@@ -51,7 +50,7 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
         {
             get
             {
-                return GetLedWithMemoryColor(LedColor.Red, Status.KeypadTamper[_index], TamperMemory);
+                return GetLedWithMemoryColor(LedColor.RED, Status.KeypadTamper[_index], TamperMemory);
             }
         }
 
@@ -180,10 +179,10 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
 
                 for (int i = 0; i < Count; i++)
                 {
-                    if (this[i].Tamper == LedColor.Red)
+                    if (this[i].Tamper == LedColor.RED)
                         return Color.Red;
 
-                    if (this[i].Tamper == LedColor.BlinkOff)
+                    if (this[i].Tamper == LedColor.REDMEMORY)
                         hasTamperMemory = true;
                 }
 

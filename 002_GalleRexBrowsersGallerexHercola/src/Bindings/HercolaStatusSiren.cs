@@ -26,9 +26,9 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
             if (value)
                 return color;
             else if (memory)
-                return LedColor.Yellow;
+                return LedColor.YELLOW;
             else
-                return LedColor.Off;
+                return LedColor.OFF;
         }
 
         public string Name
@@ -39,17 +39,17 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
         public LedColor TamperMemory
         {
             // Only memory is passed, so this light is never red, just yellow or off.
-            get { return GetLedWithMemoryColor(LedColor.Red, false, Status.SirenTamperMemory.GetFlag(_index)); }
+            get { return GetLedWithMemoryColor(LedColor.RED, false, Status.SirenTamperMemory.GetFlag(_index)); }
         }
 
         public LedColor LowBattery
         {
-            get { return GetLedWithMemoryColor(LedColor.Red, Status.SirenLowBattery.GetFlag(_index), Status.SirenLowBatteryMemory.GetFlag(_index)); }
+            get { return GetLedWithMemoryColor(LedColor.RED, Status.SirenLowBattery.GetFlag(_index), Status.SirenLowBatteryMemory.GetFlag(_index)); }
         }
 
         public LedColor NoSupervisionMemory
         {
-            get { return GetLedWithMemoryColor(LedColor.Red, false, Status.SirenNoSupervisionMemory.GetFlag(_index)); }
+            get { return GetLedWithMemoryColor(LedColor.RED, false, Status.SirenNoSupervisionMemory.GetFlag(_index)); }
         }
     }
 }

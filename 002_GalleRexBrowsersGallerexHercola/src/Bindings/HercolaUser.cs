@@ -2,7 +2,6 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
 {
     using System;
 
-    using GalleRex.Background;
     using GalleRex.Browsers.Devices.ByteArraySections;
     using GalleRex.Localization;
 

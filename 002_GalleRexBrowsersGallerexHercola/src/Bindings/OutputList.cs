@@ -1,7 +1,6 @@
 using System;
 using GalleRex.Browsers.Devices;
 using GalleRex.Browsers.Forms;
-using GalleRex.Browsers.Pages;
 
 using DrawingColor = System.Drawing.Color;
 using SystemColors = System.Drawing.SystemColors;
@@ -14,7 +13,7 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings {
         }
 
         /// <summary>
-        /// A live value shows the given colour; otherwise a set memory flag shows RedGreen, and
+        /// A live value shows the given colour; otherwise a set memory flag shows REDMEMORY, and
         /// neither shows no LED.
         /// </summary>
         private LedColor GetLedWithMemoryColor (LedColor color, bool value, bool memory) {
@@ -22,9 +21,9 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings {
                 return color;
             }
             if (memory) {
-                return LedColor.RedGreen;
+                return LedColor.REDMEMORY;
             }
-            return LedColor.None;
+            return LedColor.OFF;
         }
 
         public String Name {
@@ -33,8 +32,8 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings {
 
         public LedColor OutputStatus {
             get {
-                // Memory is always passed as false here, so this only yields Red or None.
-                return GetLedWithMemoryColor (LedColor.Red, Status.OutputStatus.GetFlag (_index), false);
+                // Memory is always passed as false here, so this only yields RED or OFF.
+                return GetLedWithMemoryColor (LedColor.RED, Status.OutputStatus.GetFlag (_index), false);
             }
         }
 
@@ -103,7 +102,7 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings {
         public DrawingColor HeaderStatusColor {
             get {
                 for (int i = 0; i < Count; i++) {
-                    if (this[i].OutputStatus == LedColor.Red) {
+                    if (this[i].OutputStatus == LedColor.RED) {
                         return DrawingColor.Green;
                     }
                 }

@@ -68,21 +68,21 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings {
             if (value)
                 return color;
             else if (memory)
-                return LedColor.RedBlink;
+                return LedColor.REDBLINKING;
             else
-                return LedColor.Off;
+                return LedColor.OFF;
         }
 
         /// <summary>
-        /// The anomaly LEDs pass no memory, so they only show On or Off.
+        /// The anomaly LEDs pass no memory, so they only show RED or OFF.
         /// </summary>
-        public LedColor SystemTamper { get { return GetLedWithMemoryColor(LedColor.On, Status.SystemAnomalies[SystemAnomalies.SystemTamper], false); } }
-        public LedColor GSMAnomaly { get { return GetLedWithMemoryColor(LedColor.On, Status.SystemAnomalies[SystemAnomalies.GSMAnomaly], false); } }
-        public LedColor PowerFailure { get { return GetLedWithMemoryColor(LedColor.On, Status.SystemAnomalies[SystemAnomalies.PowerFailure], false); } }
-        public LedColor LowBattery { get { return GetLedWithMemoryColor(LedColor.On, Status.SystemAnomalies[SystemAnomalies.LowBattery], false); } }
-        public LedColor RfInterference { get { return GetLedWithMemoryColor(LedColor.On, Status.SystemAnomalies[SystemAnomalies.RfInterference], false); } }
-        public LedColor KeypadAntiscramble { get { return GetLedWithMemoryColor(LedColor.On, Status.SystemAnomalies[SystemAnomalies.KeypadAntiscramble], false); } }
-        public LedColor BoilerAnomaly { get { return GetLedWithMemoryColor(LedColor.On, Status.SystemAnomalies[SystemAnomalies.BoilerAnomaly], false); } }
+        public LedColor SystemTamper { get { return GetLedWithMemoryColor(LedColor.RED, Status.SystemAnomalies[SystemAnomalies.SystemTamper], false); } }
+        public LedColor GSMAnomaly { get { return GetLedWithMemoryColor(LedColor.RED, Status.SystemAnomalies[SystemAnomalies.GSMAnomaly], false); } }
+        public LedColor PowerFailure { get { return GetLedWithMemoryColor(LedColor.RED, Status.SystemAnomalies[SystemAnomalies.PowerFailure], false); } }
+        public LedColor LowBattery { get { return GetLedWithMemoryColor(LedColor.RED, Status.SystemAnomalies[SystemAnomalies.LowBattery], false); } }
+        public LedColor RfInterference { get { return GetLedWithMemoryColor(LedColor.RED, Status.SystemAnomalies[SystemAnomalies.RfInterference], false); } }
+        public LedColor KeypadAntiscramble { get { return GetLedWithMemoryColor(LedColor.RED, Status.SystemAnomalies[SystemAnomalies.KeypadAntiscramble], false); } }
+        public LedColor BoilerAnomaly { get { return GetLedWithMemoryColor(LedColor.RED, Status.SystemAnomalies[SystemAnomalies.BoilerAnomaly], false); } }
         public string Temperature {
             get {
                 // The raw value is read as a signed 16-bit count of tenths of a degree, with
@@ -167,10 +167,10 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings {
                 return GetRssiSignal(Status.RssiRxRadio.Value);
             }
         }
-        public LedColor EnvironmentTempSensorLowBattery { get { return GetLedWithMemoryColor(LedColor.On, Status.AnalogSensor.LowBattery(AnalogSensors.EnvironmentTempSensor), Status.AnalogSensor.LowBatteryMemory(AnalogSensors.EnvironmentTempSensor)); } }
+        public LedColor EnvironmentTempSensorLowBattery { get { return GetLedWithMemoryColor(LedColor.RED, Status.AnalogSensor.LowBattery(AnalogSensors.EnvironmentTempSensor), Status.AnalogSensor.LowBatteryMemory(AnalogSensors.EnvironmentTempSensor)); } }
         /// <summary>
-        /// The live value is fixed to false, so this LED only ever shows RedBlink or Off.
+        /// The live value is fixed to false, so this LED only ever shows REDBLINKING or OFF.
         /// </summary>
-        public LedColor EnvironmentTempSensorNoSupervision { get { return GetLedWithMemoryColor(LedColor.On, false, Status.AnalogSensor.NoSupervisionMemory(AnalogSensors.EnvironmentTempSensor)); } }
+        public LedColor EnvironmentTempSensorNoSupervision { get { return GetLedWithMemoryColor(LedColor.RED, false, Status.AnalogSensor.NoSupervisionMemory(AnalogSensors.EnvironmentTempSensor)); } }
     }
 }

@@ -132,8 +132,8 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
                 bool _Warning = false;
                 for (int i = 0; i < Count; i++)
                 {
-                    if (this[i].Alarm == LedColor.Red) { return Color.Red; }
-                    if (this[i].Alarm == LedColor.Yellow) { _Warning = true; }
+                    if (this[i].Alarm == LedColor.RED) { return Color.Red; }
+                    if (this[i].Alarm == LedColor.YELLOW) { _Warning = true; }
                 }
                 if (_Warning) { return Color.Yellow; } else { return SystemColors.Control; }
             }
@@ -148,8 +148,8 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
                 bool _Warning = false;
                 for (int i = 0; i < Count; i++)
                 {
-                    if (this[i].Tamper == LedColor.Red) { return Color.Red; }
-                    if (this[i].Tamper == LedColor.Yellow) { _Warning = true; }
+                    if (this[i].Tamper == LedColor.RED) { return Color.Red; }
+                    if (this[i].Tamper == LedColor.YELLOW) { _Warning = true; }
                 }
                 if (_Warning) { return Color.Yellow; } else { return SystemColors.Control; }
             }
@@ -161,8 +161,8 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
                 bool _Warning = false;
                 for (int i = 0; i < Count; i++)
                 {
-                    if (this[i].InputExclusion == LedColor.Red) { return Color.Red; }
-                    if (this[i].InputExclusion == LedColor.Yellow) { _Warning = true; }
+                    if (this[i].InputExclusion == LedColor.RED) { return Color.Red; }
+                    if (this[i].InputExclusion == LedColor.YELLOW) { _Warning = true; }
                 }
                 if (_Warning) { return Color.Yellow; } else { return SystemColors.Control; }
             }
@@ -174,8 +174,8 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
                 bool _Warning = false;
                 for (int i = 0; i < Count; i++)
                 {
-                    if (this[i].Failure == LedColor.Red) { return Color.Red; }
-                    if (this[i].Failure == LedColor.Yellow) { _Warning = true; }
+                    if (this[i].Failure == LedColor.RED) { return Color.Red; }
+                    if (this[i].Failure == LedColor.YELLOW) { _Warning = true; }
                 }
                 if (_Warning) { return Color.Yellow; } else { return SystemColors.Control; }
             }
@@ -187,8 +187,8 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
                 bool _Warning = false;
                 for (int i = 0; i < Count; i++)
                 {
-                    if (this[i].LowBattery == LedColor.Red) { return Color.Red; }
-                    if (this[i].LowBattery == LedColor.Yellow) { _Warning = true; }
+                    if (this[i].LowBattery == LedColor.RED) { return Color.Red; }
+                    if (this[i].LowBattery == LedColor.YELLOW) { _Warning = true; }
                 }
                 if (_Warning) { return Color.Yellow; } else { return SystemColors.Control; }
             }
@@ -203,8 +203,8 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
                 bool _Warning = false;
                 for (int i = 0; i < Count; i++)
                 {
-                    if (this[i].SensorNotLearned == LedColor.Red) { return Color.Red; }
-                    if (this[i].SensorNotLearned == LedColor.Yellow) { _Warning = true; }
+                    if (this[i].SensorNotLearned == LedColor.RED) { return Color.Red; }
+                    if (this[i].SensorNotLearned == LedColor.YELLOW) { _Warning = true; }
                 }
                 if (_Warning) { return Color.Yellow; } else { return SystemColors.Control; }
             }
@@ -216,8 +216,8 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
                 bool _Warning = false;
                 for (int i = 0; i < Count; i++)
                 {
-                    if (this[i].NoSupervisionMemory == LedColor.Red) { return Color.Red; }
-                    if (this[i].NoSupervisionMemory == LedColor.Yellow) { _Warning = true; }
+                    if (this[i].NoSupervisionMemory == LedColor.RED) { return Color.Red; }
+                    if (this[i].NoSupervisionMemory == LedColor.YELLOW) { _Warning = true; }
                 }
                 if (_Warning) { return Color.Yellow; } else { return SystemColors.Control; }
             }

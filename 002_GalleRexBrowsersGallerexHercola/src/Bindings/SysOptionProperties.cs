@@ -4,7 +4,6 @@ using System.Drawing;
 using GalleRex.Browsers.Devices;
 using GalleRex.Browsers.Devices.ByteArraySections;
 using GalleRex.Browsers.GallerexHercola.Pages.CustomControls;
-using GalleRex.Browsers.GallerexHercola.ParserNInterpreter.Utils;
 using GalleRex.Localization;
 
 namespace GalleRex.Browsers.GallerexHercola.Bindings

@@ -1,6 +1,5 @@
 namespace GalleRex.Browsers.GallerexHercola.Bindings
 {
-    using GalleRex.Background;
     using GalleRex.Browsers;
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using GalleRex.Utility;
 using GalleRex.Localization;
 using GalleRex.Browsers.GallerexHercola;
 using System.ComponentModel;

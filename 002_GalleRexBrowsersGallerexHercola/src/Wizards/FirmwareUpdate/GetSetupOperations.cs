@@ -289,7 +289,7 @@ namespace GalleRex.Browsers.GallerexHercola.Wizards.FirmwareUpdate
 			}
 
 			_wizard.Device = new Devices.Device();
-			_wizard.Device.Type = DeviceTypes.Hercola;
+			_wizard.Device.Type = DeviceTypes.GallerexIntrusionPanel;
 			_wizard.Device.Version = new VersionData((uint)args.Major, (uint)args.Minor, 0, 0);
 			// The class is fixed at 0x53 whatever was reported, so later memory reads use that
 			// class.
