@@ -1,10 +1,13 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Text;
 using GalleRex.Browsers.Database;
 using GalleRex.Browsers.PlantManagement;
 using GalleRex.Browsers.PlantManagement.Users;
+using GalleRex.Browsers.WinAssImportTool;
 using GalleRex.BrowserOne.DatabaseSync;
+using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
 namespace BrowserOne.Tests
@@ -127,6 +130,56 @@ namespace BrowserOne.Tests
             profile["description"] = "TCP";
             profiles.Update();
             Assert.True((int)profile["profile_id"] > 0);
+        }
+
+        [Fact]
+        public void WinAssistArchiveIsImportedIntoTheLocalDatabase()
+        {
+            // A WinAssist export: its customer (uservar), plant (impianti) and history (storico)
+            // records, each "n," and a six-digit id, ended by CR LF.
+            string export = Path.Combine(_folder, "export");
+            Directory.CreateDirectory(export);
+            File.WriteAllText(Path.Combine(export, "winass.ini"), "[Browsers]\r\n");
+            File.WriteAllText(Path.Combine(export, "uservar.b1"),
+                "1,000042" + "Villa Rossi".PadRight(60) + "[PROPRIETARIO]Mario Rossi[INDIRIZZO]Via Roma 1[NOTES]Cancello\r\n");
+            // Plant fields are separated by 0xFF: no dictionary fields, one setup object whose
+            // record (field 26) is in hex.
+            string[] fields = new string[28];
+            for (int i = 0; i < fields.Length; i++)
+                fields[i] = "x";
+            fields[7] = "0";
+            fields[9] = "1";
+            fields[26] = "0A0B0C";
+            using (FileStream plants = File.Create(Path.Combine(export, "impianti.b1")))
+            {
+                byte[] head = Encoding.ASCII.GetBytes("1,000042" + "Hercola".PadRight(64));
+                plants.Write(head, 0, head.Length);
+                foreach (string field in fields)
+                {
+                    byte[] text = Encoding.ASCII.GetBytes(field);
+                    plants.Write(text, 0, text.Length);
+                    plants.WriteByte(0xFF);
+                }
+                plants.Write(new byte[] { (byte)'e', 13, 10 }, 0, 3);
+            }
+            File.WriteAllText(Path.Combine(export, "storico.b1"),
+                "1," + "0000420000000001" + "history".PadRight(32) + "01/02/2020 10:00:00".PadRight(32) + "EVENTS\r\n");
+            string zip = Path.Combine(_folder, "winassist.zip");
+            new FastZip().CreateZip(zip, export, false, null);
+
+            PlantConnection connection = new PlantConnection(NewDatabase("import.mdb"));
+            new WinassDbImportManager(connection).StartImport(zip);
+
+            DataRow plant = connection.GetPlantList().DataTable.Rows[0];
+            Assert.Equal("Villa Rossi", plant[PlantConnection.PLANT_NAME]);
+            Assert.Equal("Hercola", plant[PlantConnection.MODULE_NAME]);
+            Assert.Equal("Mario Rossi", plant[PlantConnection.CUSTOMER_NAME]);
+            Assert.Equal("Via Roma 1", plant[PlantConnection.CUSTOMER_ADDR]);
+            int plantId = (int)plant[PlantConnection.PLANT_ID];
+            Assert.Equal(new byte[] { 0x0A, 0x0B, 0x0C }, connection.GetSetup(connection.GetSetupFromID(plantId), "1setup"));
+            DataRow history = connection.GetHistoryFromID(plantId).DataTable.Rows[0];
+            Assert.Equal(new DateTime(2020, 1, 2, 10, 0, 0), history["date_created"]);
+            Assert.Equal(Encoding.ASCII.GetBytes("EVENTS"), (byte[])history["history_data"]);
         }
     }
 }
