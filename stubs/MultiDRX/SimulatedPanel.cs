@@ -32,6 +32,8 @@ namespace MultiDRXLib
         const int EV_FIRMWARE_UPDATED = 4;
         const int EV_REMOTE_COMMAND = 5;
 
+        const short VOICE_MEMORY = 0x53;
+
         // Selectors of GenericRequest.
         const short GET_VERSION_EXTENDED = 3;
 
@@ -60,6 +62,10 @@ namespace MultiDRXLib
             // A panel fresh from the factory: blank setup with a valid magic, and the installer code.
             SetMagic(1);
             _passwords[0] = "0000";
+            // The voice memory (type 0x53): a header whose bytes 1-2 give the page of the info
+            // block plus 65, and the info block with the voice data version (1.0.0.0).
+            WriteMemory(VOICE_MEMORY, 0, new byte[] { 0, 66, 0 });
+            WriteMemory(VOICE_MEMORY, 0x1000, Encoding.ASCII.GetBytes("===== Villeggio info data =====\r\nVer=0001000000\r\n"));
             AddEvent(EV_PROGRAMMING, 0);
         }
 
