@@ -63,17 +63,12 @@ namespace MultiDRXLib
             });
         }
 
-        void FindConnectionPoint(ref Guid riid, out IConnectionPoint ppCP)
+        void IConnectionPointContainer.FindConnectionPoint(ref Guid riid, out IConnectionPoint ppCP)
         {
             if (riid != typeof(_DMultiDRXEvents).GUID) {
                 throw new COMException("No such connection point", unchecked((int)0x80040200));
             }
             ppCP = this;
-        }
-
-        void IConnectionPointContainer.FindConnectionPoint(ref Guid riid, out IConnectionPoint ppCP)
-        {
-            FindConnectionPoint(ref riid, out ppCP);
         }
 
         void IConnectionPointContainer.EnumConnectionPoints(out IEnumConnectionPoints ppEnum)
@@ -835,16 +830,18 @@ namespace MultiDRXLib
             return OK;
         }
 
-        /// <summary>The control key identifies this computer to the one who hands out unlock codes.</summary>
+        /// <summary>
+        /// The control key identifies this computer to the one who hands out unlock codes; the
+        /// simplified form, asked for with "GetSimplifiedKey", has no separator.
+        /// </summary>
         public short GetControlKey(ref string Key)
         {
-            string simplified = Key;
             int hash = 17;
-            foreach (char c in Environment.MachineName + Environment.UserName) {
+            foreach (char c in Environment.MachineName) {
                 hash = unchecked(hash * 31 + c);
             }
             string key = (hash & 0x7FFFFFFF).ToString("X8");
-            Key = simplified == "GetSimplifiedKey" ? key : key.Substring(0, 4) + "-" + key.Substring(4, 4);
+            Key = Key == "GetSimplifiedKey" ? key : key.Substring(0, 4) + "-" + key.Substring(4);
             return OK;
         }
 

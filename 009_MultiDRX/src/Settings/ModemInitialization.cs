@@ -23,20 +23,20 @@ namespace MultiDRX.Settings
         {
         }
 
+        /// <summary>
+        /// Reads an init string: the parts it lacks keep their defaults, and what follows them is
+        /// kept as custom parameters.
+        /// </summary>
         public ModemInitialization(string initString)
         {
-            Match match = Regex.Match(initString ?? string.Empty, @"^AT(&F)?M(\d)L(\d)X(\d)(.*)$");
-            if (!match.Success)
-            {
-                // Not built by this class: kept whole as custom parameters.
-                _reset = false;
-                _customParameters = (initString ?? string.Empty).StartsWith("AT") ? initString.Substring(2) : initString ?? string.Empty;
-                return;
-            }
+            Match match = Regex.Match(initString ?? string.Empty, @"^(?:AT)?(&F)?(?:M(\d))?(?:L(\d))?(?:X(\d))?(.*)$");
             _reset = match.Groups[1].Success;
-            _speakerMode = (SpeakerMode)int.Parse(match.Groups[2].Value);
-            _speakerVolume = (SpeakerVolume)(int.Parse(match.Groups[3].Value) - 1);
-            _responseMode = (ResponseMode)int.Parse(match.Groups[4].Value);
+            if (match.Groups[2].Success)
+                _speakerMode = (SpeakerMode)int.Parse(match.Groups[2].Value);
+            if (match.Groups[3].Success)
+                _speakerVolume = (SpeakerVolume)(int.Parse(match.Groups[3].Value) - 1);
+            if (match.Groups[4].Success)
+                _responseMode = (ResponseMode)int.Parse(match.Groups[4].Value);
             _customParameters = match.Groups[5].Value;
         }
 
