@@ -1,0 +1,12 @@
+// Namespaces that files of this part import without using any type of them.
+namespace GalleRex.Browsers.MultiDRXCompatibilityLayer
+{
+}
+
+namespace GalleRex.Browsers.Wizards
+{
+}
+
+namespace GalleRex.Windows.Forms
+{
+}
