@@ -5,6 +5,14 @@ using Xunit;
 
 namespace BrowserOne.Tests
 {
+    /// <summary>
+    /// Printing matches fonts through fontconfig, which crashes when other tests match fonts at
+    /// the same time: these tests run alone.
+    /// </summary>
+    [CollectionDefinition("Printing", DisableParallelization = true)]
+    public class PrintingCollection { }
+
+    [Collection("Printing")]
     public class BrowsersTests
     {
         static ModulePagePrintData PageData(string zoneName, int rows)
