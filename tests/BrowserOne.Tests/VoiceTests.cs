@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using GalleRex.Browsers.VoiceSynthesis;
+using GalleRex.Browsers.VoiceSynthesisLeda;
+using NAudio.Wave;
+using RegistratoreAudio;
+using Xunit;
+
+namespace BrowserOne.Tests
+{
+    public class VoiceTests
+    {
+        private static string TempFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "voice" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        [Fact]
+        public void MessageIsMadeFromTextIntoAWaveFileOfTheMessageFormat()
+        {
+            string file = Path.Combine(TempFolder(), "message.wav");
+            using (SyntMainForm form = new SyntMainForm(SyntProjectType.VilleggioV5))
+            {
+                form.Show();
+                ComboBox voices = (ComboBox)Field(form, "cmbSyntLanguages");
+                Assert.NotNull(voices.SelectedItem);
+                ((TextBox)Field(form, "txtSyntMessage")).Text = "Alarm in the garage";
+
+                // The same steps as the Create button: the form's provider written to a wave file.
+                IWaveProvider provider = (IWaveProvider)form.GetType()
+                    .GetMethod("GetWaveProvider", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                WaveFileWriter.CreateWaveFile(file, provider);
+            }
+            Assert.True(new FileInfo(file).Length > 8000);
+            Assert.True(AudioRecDriver.CheckAudioTrackFormat(file, AudioRecSampleRate.SAMPLERATE_8000HZ, AudioRecChannel.MONO));
+        }
+
+        [Fact]
+        public void ProjectIsSavedAndLoadedAgain()
+        {
+            string projectFile = Path.Combine(TempFolder(), "house.synt");
+            SyntProjectManager project = SyntProjectManager.CreateProject(SyntProjectType.VilleggioV5, projectFile);
+            using (WaveFileWriter writer = new WaveFileWriter(Path.Combine(project.ProjectFolder, "door.wav"), new WaveFormat(8000, 16, 1)))
+            {
+                writer.Write(new byte[32000], 0, 32000);
+            }
+            string[] tracks = new string[project.MaxTrackNumber];
+            for (int i = 0; i < tracks.Length; i++) { tracks[i] = string.Empty; }
+            tracks[2] = "door";
+
+            Assert.True(project.SaveProject(tracks));
+
+            SyntProjectManager loaded = SyntProjectManager.CreateProject(SyntProjectType.VilleggioV5, projectFile);
+            Assert.NotEqual(project.ProjectFolder, loaded.ProjectFolder);
+            Assert.Equal(tracks, loaded.GetTrackListFromInfoFile());
+            Assert.Equal(2, AudioRecDriver.GetAudioTrackLength(Path.Combine(loaded.ProjectFolder, "door.wav")));
+        }
+
+        [Fact]
+        public void MacrosOfADeletedMessageLeaveTheTable()
+        {
+            VoiceMacroTable table = new VoiceMacroTable();
+            table.CreateDefault();
+            VoiceMacro doorMacro = new VoiceMacro();
+            doorMacro.Name = "Door";
+            doorMacro.AddCmd(new VoiceMacroCommandPlayMsg(7));
+            doorMacro.AddCmd(new VoiceMacroCommandSilence(320));
+            table.SetItem(3, doorMacro);
+
+            using (VMTableEditor editor = new VMTableEditor())
+            {
+                editor.VoiceMacroTable = table;
+                Assert.True(editor.CheckVoiceMessagePresence(7));
+                editor.DeleteVoiceMacroFromVoicePrompt(7);
+                Assert.False(editor.CheckVoiceMessagePresence(7));
+            }
+            Assert.Equal(string.Empty, table.GetNames()[3]);
+            Assert.NotEqual(string.Empty, table.GetNames()[0]);
+            Assert.Equal(12, VMTableEditor.GetVoiceMacroTableEntry(table).Count);
+        }
+    }
+}
