@@ -5,7 +5,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using GalleRex.Browsers.GallerexHercola.Pages.CustomControls;
-using GalleRex.Browsers.Globalization;
 using GalleRex.Browsers.GallerexHercola.Bindings;
 using GalleRex.Browsers.Modules;
 using GalleRex.Browsers.Modules.Pages;
