@@ -144,5 +144,21 @@ namespace BrowserOne.Tests
             Assert.Equal(1, combo.SelectedIndex);
             Assert.Equal((byte)2, combo.SelectedData);
         }
+
+        [Fact]
+        public void TimerUpDownShowsStepsAsTimeAndReadsTypedTimeBack()
+        {
+            using (Form form = new Form())
+            {
+                ExtendedTimerUpDown timer = new ExtendedTimerUpDown { Maximum = 100, Step = 60, ShowDays = false };
+                form.Controls.Add(timer);
+                timer.Value = 75;
+                Assert.Equal("01h 15m 00s", timer.Text);
+
+                timer.Text = "0:30:00";
+                Assert.Equal(30m, timer.Value);
+                Assert.Equal("00h 30m 00s", timer.Text);
+            }
+        }
     }
 }

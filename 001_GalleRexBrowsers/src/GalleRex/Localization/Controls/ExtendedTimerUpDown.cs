@@ -56,9 +56,11 @@ namespace GalleRex.Localization.Controls
 
         protected override void ValidateEditText()
         {
+            string text = Text;
+            UserEdit = false;
             try
             {
-                decimal value = TextToTimer(Text, _step);
+                decimal value = TextToTimer(text, _step);
                 Value = Math.Max(Minimum, Math.Min(Maximum, value));
             }
             catch (FormatException) { }
