@@ -18,6 +18,12 @@ namespace GalleRex.Browsers.VoiceSynthesis{
 		ETR = 2,
 		TitaniaV4 = 4,
 		Leda = 8,
+		// The names the main form uses: GE projects are VilleggioV5 ones, and ETR2 is the
+		// recorder without the ETR bit (the SIC confirmation of VoiceSynthEtrForm).
+		GE = VilleggioV5,
+		ETR1 = ETR,
+		ETR2 = 16,
+		LEDA = Leda,
 	}
 
 
