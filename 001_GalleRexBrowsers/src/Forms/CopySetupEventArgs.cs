@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using GalleRex.Browsers.Devices.Serializers;
 using GalleRex.Browsers.Devices.Device485Setup;
 
 namespace GalleRex.Browsers.Forms

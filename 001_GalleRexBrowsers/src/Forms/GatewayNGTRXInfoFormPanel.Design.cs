@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using GalleRex.Protocol.Utility;
 using GalleRex.Localization;
 using MultiDRX;
 using MultiDRX.Devices485.Devices;

@@ -9,9 +9,6 @@ using GalleRex.Browsers.Devices.Bindings;
 using GalleRex.Browsers.Devices.Device485Setup;
 using GalleRex.Browsers.Devices.Device485Status;
 using GalleRex.Browsers.Forms;
-using Utilities;
-using Localization;
-using GalleRex.Browsers.History;
 
 namespace GalleRex.Browsers.Modules.Pages
 {

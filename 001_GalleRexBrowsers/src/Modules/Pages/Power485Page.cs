@@ -14,7 +14,6 @@ using GalleRex.Browsers.Forms;
 using GalleRex.Localization;
 using GalleRex.Browsers.Devices.Bindings;
 
-using GalleRex.Utils.Logger;
 
 
 namespace GalleRex.Browsers.Modules.Pages

@@ -5,20 +5,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Log4Tres;
 using GalleRex.Browsers.Modules;
 
 using GalleRex.Browsers.Devices.Bindings;
-using GalleRex.Browsers.Forms.Skyper;
-using MediaPlayerPcRs;
 using GalleRex.Localization;
 using GalleRex.Localization.Controls;
 using System.ComponentModel.Design;
 using System.Drawing.Imaging;
-using Utilities.Extensions;
-using Utilities.Log;
-using Utilities;
-using Utilities.DateTimes;
 using VU_MeterLibrary;
 using GalleRex.Browsers.Forms;
 using NPlot ;

@@ -2,15 +2,8 @@ using System;
 using System.Windows.Forms;
 using GalleRex.Browsers.Devices;
 using System.Drawing;
-using GalleRex.Browsers.Devices.Managed;
-using Utilities.Maths;
 using GalleRex.Forms.Wizard;
-using GalleRex.Browsers.Dialogs.Sensorone;
-using Localization.Fonts;
 using GalleRex.Browsers.Devices.Bindings;
-using GalleRex.Browsers.Devices.Providers.Sensorone;
-using GalleRex.Browsers.Dialogs;
-using Localization;
 
 namespace GalleRex.Browsers.Modules.Pages {
     /// <summary>

@@ -11,8 +11,6 @@ using GalleRex.Browsers.Forms;
 using GalleRex.Browsers.Devices;
 using GalleRex.Browsers.Devices.Bindings;
 using GalleRex.Browsers.Devices.Device485Setup;
-using GalleRex.Data;
-using GalleRex.History.Common;
 using GalleRex.Localization;
 
 using NAudio;

@@ -7,11 +7,8 @@ using GalleRex.Browsers.Devices;
 using GalleRex.Browsers.Devices.Bindings;
 using GalleRex.Browsers.Forms;
 using System.Collections.Generic;
-using Utilities;
 using System.Drawing;
 using GalleRex.Browsers.Devices.Device485Setup;
-using GalleRex.Browsers.Forms.BackgroundTask;
-using GalleRex.Browsers.Forms.Systems;
 
 namespace GalleRex.Browsers.Modules.Pages
 {

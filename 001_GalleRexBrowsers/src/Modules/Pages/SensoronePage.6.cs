@@ -8,12 +8,10 @@ using System.Data;
 using System.Timers;
 using System.Media;
 using GalleRex.Browsers.Devices.Device485Setup;
-using MultiDRX.Devices485.Commands.Exceptions;
 using MultiDRX.Devices485.Devices;
 using GalleRex.Browsers.Forms;
 using GalleRex.Browsers.Devices.Bindings;
 using MultiDRX.Devices485.Commands;
-using MultiDRX.Devices485.Commands.Responses;
 using GalleRex.Browsers.Devices;
 using GalleRex.Localization;
 

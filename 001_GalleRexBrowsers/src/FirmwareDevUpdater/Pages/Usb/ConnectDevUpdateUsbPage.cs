@@ -7,7 +7,6 @@ using GalleRex.Forms.Wizard;
 using GalleRex.Localization;
 
 
-using Messages;
 
 
 namespace GalleRex.Browsers.FirmwareDevUpdater.Pages.Usb

@@ -4,7 +4,6 @@ using GalleRex.Browsers.FwDevUpdater;
 using GalleRex.Forms.Wizard;
 using GalleRex.Localization;
 
-using Messages;
 
 
 namespace GalleRex.Browsers.FirmwareDevUpdater.Pages.Usb
