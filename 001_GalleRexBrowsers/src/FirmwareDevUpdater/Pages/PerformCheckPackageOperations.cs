@@ -79,7 +79,7 @@ namespace GalleRex.Browsers.FirmwareDevUpdater.Pages
 
 			#region Versions
 			// A clone update reads no versions; both show "--" and the check completes here.
-			if(_wizard.UpdateType == EnumUpgradeType.FwClone) {
+			if(_wizard.UpdateType == FwDevUpdater.FimrwareDevUpdateTypeEnum.UpdateByUSB) {
 				_wizard.DeviceVersion = "--";
 				_wizard.BootloaderVersion = "--";
 				OnProgress(100);

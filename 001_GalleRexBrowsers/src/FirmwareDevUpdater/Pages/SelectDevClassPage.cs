@@ -56,7 +56,7 @@ namespace GalleRex.Browsers.FirmwareDevUpdater.Pages
 		/// </summary>
 		public override WizardPage GetNextPage()
 		{
-			if ((Wizard.UpdateType) == UpdateType.Upgrade)//if it's an upgrade
+			if ((Wizard.UpdateType) == FimrwareDevUpdateTypeEnum.UpdateByUSB)
 				return nextPages[1];
 			else
 				return nextPages[0];

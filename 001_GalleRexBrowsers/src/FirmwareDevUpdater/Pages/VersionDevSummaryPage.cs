@@ -255,7 +255,7 @@ namespace GalleRex.Browsers.FirmwareDevUpdater.Pages
         {
             // For FirmWorkingSWapp the device group and the address are only disabled. They are
             // still filled in below.
-            if (_wizard.UpdateType == FirmwareDevUpdateWizardForm.Update.FirmWorkingSWapp)
+            if (_wizard.UpdateType == FwDevUpdater.FimrwareDevUpdateTypeEnum.UpdateByUSB)
             {
                 groupWizSummaryDevice.Enabled = false;
                 txtWizSummaryDeviceAddress.Enabled = false;
@@ -282,7 +282,7 @@ namespace GalleRex.Browsers.FirmwareDevUpdater.Pages
         /// </summary>
         public override WizardPage GetNextPage()
         {
-            if (_wizard.UpdateType == FirmwareDevUpdateWizardForm.Update.FirmWorkingSWapp)
+            if (_wizard.UpdateType == FwDevUpdater.FimrwareDevUpdateTypeEnum.UpdateByUSB)
             {
                 return nextPages[1];    
             }
