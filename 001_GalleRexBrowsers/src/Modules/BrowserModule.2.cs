@@ -13,7 +13,6 @@ using MultiDRX.Groups;
 using GalleRex.Localization;
 using GalleRex.Localization.Controls;
 using GalleRex.History;
-using GalleRex.History.Controls;
 using GalleRex.Browsers.Printing;
 using GalleRex.Browsers.Devices;
 using GalleRex.Browsers.Config;

@@ -8,7 +8,6 @@ using GalleRex.Browsers.GallerexHercola.Wizards.FirmwareUpdate;
 using GalleRex.Browsers.FirmwareUpdate;
 using GalleRex.Browsers.Modules;
 using GalleRex.Forms.Wizard;
-using GalleRex.History.HerculesOne;
 using GalleRex.Localization;
 using GalleRex.Utilities;
 
