@@ -6,7 +6,3 @@ namespace GalleRex.Browsers.MultiDRXCompatibilityLayer
 namespace GalleRex.Browsers.Wizards
 {
 }
-
-namespace GalleRex.Windows.Forms
-{
-}
