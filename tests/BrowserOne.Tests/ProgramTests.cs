@@ -4,6 +4,8 @@ using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
 using System.Net;
+using System.Windows.Forms;
+using GalleRex.BrowserOne;
 using GalleRex.BrowserOne.Properties;
 using Xunit;
 
@@ -56,6 +58,31 @@ namespace BrowserOne.Tests
 
             read.Reset();
             Assert.Equal(string.Empty, new Settings().Language);
+        }
+
+        [Fact]
+        public void OptionsSaveThePrintTitleAndShowTheDefaultOneInTheLanguage()
+        {
+            string defaultTitle = BOLocalization.getInstance().StringManager.GetString("PRN_DefaultTitle");
+            using (OptionsForm form = new OptionsForm())
+            {
+                form.Show();
+                TextBox title = (TextBox)form.Controls.Find("printTitleTextBox", true)[0];
+                Assert.Equal(defaultTitle, title.Text);
+                title.Text = "Plant 12";
+                ((Button)form.Controls.Find("okButton", true)[0]).PerformClick();
+            }
+            Assert.Equal("Plant 12", new Settings().PrintTitle);
+
+            using (OptionsForm form = new OptionsForm())
+            {
+                form.Show();
+                TextBox title = (TextBox)form.Controls.Find("printTitleTextBox", true)[0];
+                Assert.Equal("Plant 12", title.Text);
+                ((Button)form.Controls.Find("defaultButton", true)[0]).PerformClick();
+                Assert.Equal(defaultTitle, title.Text);
+            }
+            Assert.Equal(Settings.Default.PrintTitle, new Settings().PrintTitle);
         }
 
         [Fact]
