@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using GalleRex.Browsers.Modules.Groups;
 using GalleRex.Browsers.Modules.Pages;
 using GalleRex.Browsers.GallerexHercola.Pages;
 using GalleRex.Browsers.GallerexHercola.Bindings;

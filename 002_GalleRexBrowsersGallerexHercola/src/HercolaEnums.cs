@@ -167,35 +167,50 @@ namespace GalleRex.Browsers.GallerexHercola
         EnableUserAuthManagement
     }
 
+    /// <summary>
+    /// Bit of the system flags; the number is the one in the name of the option's check box
+    /// (chkSysOptFlagN).
+    /// </summary>
     public enum SystemFlag : byte
     {
-        DisableKeypadTamper, ResetPeriodicCallTime, BlockDialerAtShutdown, SilenceKeyboard,
-        RepeatTamperOnGeneralAlarm, DisablePhoneNumberEdit, InternalSirenDisabled, SirenEnabled24h,
-        SupervisedSiren, AntiscrambleKeyboard, AntiscrambleOnTamper, DetectRfInterference,
-        InvertProgrammableRele, CustomBacklightEnabled, EcoArmAndDisarmOnSiren, InvertSendLogic,
-        SendAllInsDisinsArea, PanicOnSiren, FireGasFloodingOnSiren, YellowLedOffIfNoAnomalies,
-        RfInterferenceOnTamper, KeyOffForInactivity, ArmLedOffForInactivity, EnablePhysicalOut,
-        DisableAutoDaylightSavingTime
+        DisableKeypadTamper = 0, ResetPeriodicCallTime = 1, BlockDialerAtShutdown = 2, SilenceKeyboard = 3,
+        RepeatTamperOnGeneralAlarm = 4, DisablePhoneNumberEdit = 5, SupervisedSiren = 7,
+        AntiscrambleKeyboard = 8, DetectRfInterference = 9, InvertProgrammableRele = 10,
+        DisableAutoDaylightSavingTime = 12, CustomBacklightEnabled = 14, InternalSirenDisabled = 15,
+        SirenEnabled24h = 16, InvertSendLogic = 17, SendAllInsDisinsArea = 18, PanicOnSiren = 20,
+        FireGasFloodingOnSiren = 21, YellowLedOffIfNoAnomalies = 23, AntiscrambleOnTamper = 24,
+        RfInterferenceOnTamper = 25, KeyOffForInactivity = 26, ArmLedOffForInactivity = 27,
+        EnablePhysicalOut = 29, EcoArmAndDisarmOnSiren = 31
     }
 
+    /// <summary>
+    /// Bit of the second system flags (chkSysOptFlag2_N).
+    /// </summary>
     public enum SystemFlag2 : byte
     {
-        EnableFastArming, DisableEchoOnRadioSirens, FastArmPressingSectorKeyTwice,
-        DisableInputTimeOnBuzzer, SingleDinDon, CancelAutoExclusionAtZoneReset,
-        ShowOnLCDForActiveScenario, DisableAutoexclusionOnAnomaly, EnableGPRSInRoaming,
-        DisableGreenLedForNotIntrusionAlarm, ExcludingTamper, DoNotDisarmMaxSecurity
+        EnableFastArming = 2, DisableEchoOnRadioSirens = 3, FastArmPressingSectorKeyTwice = 7,
+        DisableInputTimeOnBuzzer = 8, DoNotDisarmMaxSecurity = 11, SingleDinDon = 13,
+        CancelAutoExclusionAtZoneReset = 14, ShowOnLCDForActiveScenario = 15,
+        DisableAutoexclusionOnAnomaly = 16, EnableGPRSInRoaming = 17,
+        DisableGreenLedForNotIntrusionAlarm = 18, ExcludingTamper = 19
     }
 
+    /// <summary>
+    /// Bit of the EN 50131 options (chkSysOptEnN).
+    /// </summary>
     public enum EN50131Flag : byte
     {
-        EnableArmingStopping, EnableGeneralAlarmIfPlantArmed, LimitHistoryEventNumber,
-        ProtectVisualization, ExceededLoginAttempts, DialerDelayOnPrealarm, DetectI66Tamper
+        ProtectVisualization = 1, EnableGeneralAlarmIfPlantArmed = 2, EnableArmingStopping = 3,
+        LimitHistoryEventNumber = 4, ExceededLoginAttempts = 5, DialerDelayOnPrealarm = 6, DetectI66Tamper = 7
     }
 
+    /// <summary>
+    /// Bit of the IP connection options (chkSysOptIpFlagN for the GPRS connection).
+    /// </summary>
     public enum IpConnectionFlag : byte
     {
-        EnableGprsToGallerexConnect, GallerexConnectRegistered, DisableDnsForGallerexConnect,
-        EnableCustomMobileGallerexURL, SetDefaultServer, SetCustomUrl, ServerStaticIP
+        GallerexConnectRegistered = 0, DisableDnsForGallerexConnect = 1, EnableCustomMobileGallerexURL = 2,
+        SetDefaultServer = 3, SetCustomUrl = 4, ServerStaticIP = 5, EnableGprsToGallerexConnect = 6
     }
 
     public enum CallFlag : byte

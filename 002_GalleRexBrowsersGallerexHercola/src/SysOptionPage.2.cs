@@ -149,7 +149,7 @@ namespace GalleRex.Browsers.GallerexHercola
         {
             // Edits are traced back to the control that changed them and to the tab control that
             // holds it.
-            this.ModificationSource = new SysOptionModuleEditSource(this, sender, this.tabControl1);
+            this.ModificationSource = new ThermostatModuleEditSource(this, sender, this.tabControl1);
         }
 
         #endregion Protected Methods

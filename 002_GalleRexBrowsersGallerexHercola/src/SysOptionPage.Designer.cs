@@ -113,7 +113,7 @@ namespace GalleRex.Browsers.GallerexHercola {
             this.numSysOptAlarm = new GalleRex.Localization.Controls.ExtendedTimerUpDown();
             this.lblExitDelay = new System.Windows.Forms.Label();
             this.lblSysOptPowerFailure = new System.Windows.Forms.Label();
-            this.numSysOptDoubleConfirmTime = new GalleRex.Browsers.GallerexHercola.Pages.CustomControls.CustomTimerUpDown();
+            this.numSysOptDoubleConfirmTime = new GalleRex.Browsers.Forms.CustomTimerUpDown();
             this.lblSysOptTamper = new System.Windows.Forms.Label();
             this.nudExitDelay = new System.Windows.Forms.NumericUpDown();
             this.lblSysOptAlarm = new System.Windows.Forms.Label();

@@ -17,7 +17,6 @@ using GalleRex.Browsers.Printing;
 using GalleRex.Browsers.Devices;
 using GalleRex.Browsers.Config;
 using GalleRex.Browsers.PlantManagement.Users;
-using GalleRex.Browsers.Controls;
 using GalleRex.Browsers.Forms;
 using GalleRex.Browsers.Filesystem;
 using GalleRex.Browsers.VoiceSynthesis;

@@ -12,7 +12,6 @@ using GalleRex.Localization;
 using GalleRex.Utilities;
 
 using MultiDRX;
-using MultiDRX.Devices.Hercola;
 using MultiDRX.Settings;
 
 namespace GalleRex.Browsers.GallerexHercola.Wizards
