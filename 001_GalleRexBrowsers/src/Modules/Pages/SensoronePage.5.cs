@@ -96,26 +96,26 @@ namespace GalleRex.Browsers.Modules.Pages
 
         private void btnPlotReadSetup_Click(object sender, System.EventArgs e)
         {
-            if (this.PlotReadSetupButtonClick != null)
-                this.PlotReadSetupButtonClick(this, new EventArgs());
+            if (this.ReadSetupRequest != null)
+                this.ReadSetupRequest(this, new EventArgs());
         }
 
         private void btnPlotWriteSetup_Click(object sender, System.EventArgs e)
         {
-            if (this.btnPlotWriteSetupButtonClick != null)
-                this.btnPlotWriteSetupButtonClick(this, new EventArgs());
+            if (this.WriteSetupRequest != null)
+                this.WriteSetupRequest(this, new EventArgs());
 
         }
 
         private void btnPlotReadHistory_Click(object sender, System.EventArgs e)
         {
-            if (this.btnPlotReadHistoryButtonClick != null)
-                this.btnPlotReadHistoryButtonClick(this, new EventArgs());
+            if (this.ReadHistoryRequest != null)
+                this.ReadHistoryRequest(this, new EventArgs());
 
             // The live plotting event is raised after the history request. Navigation stays
             // disabled until TotalRecordedSample is set above zero.
-            if (btnStartPlottingLiveData != null)
-                this.btnStartPlottingLiveData(this, EventArgs.Empty);
+            if (HistoryEvent != null)
+                this.HistoryEvent(this, EventArgs.Empty);
 
             buttonPrev.Enabled = false;
             buttonNext.Enabled = false;
@@ -141,8 +141,8 @@ namespace GalleRex.Browsers.Modules.Pages
         {
             PlotEnd(false);
 
-            if (btnExitPlotState != null)
-                btnExitPlotState(this, EventArgs.Empty);
+            if (StopPlotLive != null)
+                StopPlotLive(this, EventArgs.Empty);
         }
 
         private void btnPlotReturn_Click(object sender, EventArgs e)
@@ -169,8 +169,8 @@ namespace GalleRex.Browsers.Modules.Pages
             _offset = 0;
             InitPlotSurface();
             StartPlotting();
-            if (btnPlotStartedCancelled != null)
-                btnPlotStartedCancelled(this, EventArgs.Empty);
+            if (HistoryReturns != null)
+                HistoryReturns(this, EventArgs.Empty);
 
             TotalRecordedSample = 0;
         }
@@ -329,14 +329,14 @@ namespace GalleRex.Browsers.Modules.Pages
 
         private void buttonPrev_Click(object sender, EventArgs e)
         {
-            if (PrevSample != null)
-                PrevSample(this, e);
+            if (PrevScreenEvent != null)
+                PrevScreenEvent(this, e);
         }
 
         private void buttonNext_Click(object sender, EventArgs e)
         {
-            if (NextSample != null)
-                NextSample(this, e);
+            if (NextScreenEvent != null)
+                NextScreenEvent(this, e);
         }
 
         #endregion
@@ -444,8 +444,8 @@ namespace GalleRex.Browsers.Modules.Pages
 
         private void tbPlay_Scroll(object sender, EventArgs e)
         {
-            if (this.BarMove != null)
-                this.BarMove(this, e);
+            if (this.ScrollTrackEvent != null)
+                this.ScrollTrackEvent(this, e);
         }
 
         private void rbTres_CheckedChanged(object sender, EventArgs e)
@@ -475,14 +475,14 @@ namespace GalleRex.Browsers.Modules.Pages
 
         private void btnCopyConfig_Click(object sender, EventArgs e)
         {
-            if (btnPlotCopyClick != null)
-                btnPlotCopyClick(this, EventArgs.Empty);
+            if (CopySetup != null)
+                CopySetup(this, EventArgs.Empty);
         }
 
         private void btnPasteConfig_Click(object sender, EventArgs e)
         {
-            if (btnPlotPasteClick != null)
-                btnPlotPasteClick(this, EventArgs.Empty);
+            if (PasteSetup != null)
+                PasteSetup(this, EventArgs.Empty);
         }
 
 
