@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
+using System.IO;
 using GalleRex.Forms.Wizard;
+using GalleRex.History;
+using GalleRex.Localization;
 using Xunit;
 
 namespace BrowserOne.Tests
@@ -121,6 +124,67 @@ namespace BrowserOne.Tests
                 wizard.MovePrevious();
                 Assert.True(first.Visible);
             }
+        }
+
+        private static HistoryEventDecoder CreateDecoder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "wizhist" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "Panel_en.lang"), "<Language ID=\"en\" Name=\"English\">" +
+                "<String Key=\"EV_ALARM\">Alarm</String><String Key=\"EV_TAMPER\">Tamper</String>" +
+                "<String Key=\"EV_RATIO\">Ratio</String><String Key=\"ZONE_FMT\">Zone {0} of area {1}</String>" +
+                "<String Key=\"OPEN\">open</String><String Key=\"CLOSED\">closed</String></Language>");
+            string hdt = Path.Combine(dir, "Panel.hdt");
+            File.WriteAllText(hdt, "[Constants]\nOFFSET=1\n[ParamClasses]\n" +
+                "PCP0=&\"ZONE_FMT\",[L+OFFSET],[H]&{H==2?\" \"\"OPEN\":\" \"\"CLOSED\"}\nPCE0=1,2\n" +
+                "PCP1=[100/P]\nPCE1=3\n[Events]\n1=EV_ALARM\n2=EV_TAMPER\n3=EV_RATIO\n");
+            return new HistoryEventDecoder(hdt, new StringManager("Panel", dir));
+        }
+
+        private static byte[] Record(int id, int parameter, int day, int hour)
+        {
+            return new byte[] { (byte)(id >> 8), (byte)id, (byte)(parameter >> 8), (byte)parameter, (byte)day, 6, 26, (byte)hour, 30, 15 };
+        }
+
+        [Fact]
+        public void HistoryRecordIsDecodedIntoDescriptionAndDetails()
+        {
+            HistoryEventDecoder decoder = CreateDecoder();
+            byte[] data = new byte[20];
+            Record(1, 0x0204, 12, 8).CopyTo(data, 0);
+            Record(3, 0, 13, 9).CopyTo(data, 10);
+
+            HistoryEvent alarm = new HistoryEvent(data, 0, decoder);
+            Assert.Equal(new DateTime(2026, 6, 12, 8, 30, 15), alarm.DateTime);
+            Assert.Equal("Alarm", alarm.Description);
+            Assert.Equal("Zone 5 of area 2 open", alarm.Details);
+
+            // Division by a zero parameter falls back to the decoding error pattern of Data/History_en.lang.
+            HistoryEvent ratio = new HistoryEvent(data, 1, decoder);
+            Assert.Equal("Ratio", ratio.Description);
+            Assert.Equal("Parameter 0", ratio.Details);
+            Assert.Equal(3, decoder.GetSupportedEvents().Length);
+        }
+
+        [Fact]
+        public void FilterKeepsOnlyTheEventsOfItsIdsAndDates()
+        {
+            HistoryEventDecoder decoder = CreateDecoder();
+            byte[] data = new byte[30];
+            Record(1, 0x0101, 10, 8).CopyTo(data, 0);
+            Record(2, 0x0101, 11, 8).CopyTo(data, 10);
+            Record(1, 0x0101, 20, 8).CopyTo(data, 20);
+            List<HistoryEvent> events = new List<HistoryEvent>();
+            for (int i = 0; i < 3; i++) { events.Add(new HistoryEvent(data, i, decoder)); }
+
+            HistoryEventFilter filter = new HistoryEventFilter();
+            int changes = 0;
+            filter.FilterChanged += delegate { changes++; };
+            filter.ExcludedIds = new uint[] { 2 };
+            filter.DateEnd = new DateTime(2026, 6, 15);
+
+            Assert.Equal(2, changes);
+            Assert.Equal(new[] { true, false, false }, events.ConvertAll(filter.CheckEvent).ToArray());
         }
     }
 }
