@@ -50,7 +50,7 @@ namespace GalleRex.Browsers.Modules.Pages
         private string[] _messages;
         private string[] _macros;
         private float _volume = 1.0F;
-        private Siren485Type _type = Siren485Type.Synthesizer;
+        private Siren485Type _type = Siren485Type.V2;
         #endregion Variables
 
         #region Constructor
@@ -97,14 +97,14 @@ namespace GalleRex.Browsers.Modules.Pages
 
             Int16 v = Int16.Parse(cmbSoundMode.SelectedData.ToString());
 
-            if (type == Siren485Type.IVT)
+            if (type == Siren485Type.V1)
             {
                 if ((v >= (short)MACRO_GALLEREX4) && (v <= (short)MACRO_GALLEREX12))
                     return false;
                 if ((v >= SOUND_GALLEREX5) && (v <= SOUND_GALLEREX12))
                     return false;
             }
-            else if (type == Siren485Type.Synthesizer)
+            else if (type == Siren485Type.V2)
             {
                 return true;
             }
@@ -145,7 +145,7 @@ namespace GalleRex.Browsers.Modules.Pages
             cmbSoundMode.Items.Add(new GalleRex.Localization.StringItem(BSLocalization.getInstance().StringManager, "SYNT_GALLEREX3", (byte)SOUND_GALLEREX3));
             cmbSoundMode.Items.Add(new GalleRex.Localization.StringItem(BSLocalization.getInstance().StringManager, "SYNT_GALLEREX4", (byte)SOUND_GALLEREX4));
 
-            if (_type == Siren485Type.Synthesizer)
+            if (_type == Siren485Type.V2)
             {
 
                 if ((messages == null) || (messages.Length == 0))
@@ -186,7 +186,7 @@ namespace GalleRex.Browsers.Modules.Pages
             cmbSoundMode.Items.Add(new GalleRex.Localization.StringItem(BSLocalization.getInstance().StringManager, "SYNT_VOICEMACRO4", (byte)MACRO_GALLEREX2));
             cmbSoundMode.Items.Add(new GalleRex.Localization.StringItem(BSLocalization.getInstance().StringManager, "SYNT_VOICEMACRO5", (byte)MACRO_GALLEREX3));
 
-            if (_type == Siren485Type.Synthesizer)
+            if (_type == Siren485Type.V2)
             {
                 if ((macros == null) || (macros.Length == 0))
                 {
@@ -393,7 +393,7 @@ namespace GalleRex.Browsers.Modules.Pages
         {
             if (index <= 0) return false;
 
-            if (Siren485Type == Siren485Type.Synthesizer)
+            if (Siren485Type == Siren485Type.V2)
             {
                 if (index < GalleRex.Browsers.Modules.Pages.Siren485Sound.SOUND_GALLEREX5) return true;
                 if ((index > GalleRex.Browsers.Modules.Pages.Siren485Sound.SOUND_GALLEREX12) && (index < 16)) return true;
