@@ -24,6 +24,7 @@ namespace MultiDRX
         Output,
         GroupingOfSensorByType,
         AcousticSignalElement,
-        Operator
+        Operator,
+        Sound = AcousticSignalElement
     }
 }

@@ -87,7 +87,13 @@ namespace MultiDRX
         /// Stands apart from the contiguous run at 0xCA, so it is not reached by counting up from
         /// ResetStat.
         /// </summary>
-        ActivateBackupGSM           = 0xCA
+        ActivateBackupGSM           = 0xCA,
+
+        PlayMessage                 = Play,
+
+        RecMessage                  = RecordStart,
+
+        StopMessage                 = RecordStop
 
     }
 }

@@ -1,0 +1,189 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using System.Windows.Forms;
+using MultiDRX;
+using MultiDRX.Devices485.Devices;
+using MultiDRX.Settings;
+using Xunit;
+
+namespace BrowserOne.Tests
+{
+    /// <summary>
+    /// Part 009's session on the communication control, created as the main form creates it; its
+    /// completions arrive through the message loop, which these tests run while they wait.
+    /// </summary>
+    public class CommunicationTests
+    {
+        static void WaitFor(Func<bool> done)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            Assert.True(done(), "no completion from the communication control");
+        }
+
+        static CommunicationSession Connect(CommunicationControl control)
+        {
+            CommunicationSession session = control.CreateSession();
+            CommunicationEventArgs connected = null;
+            session.OnConnect += delegate(CommunicationEventArgs args) { connected = args; };
+            session.Connect(new SerialSettings());
+            WaitFor(() => connected != null);
+            Assert.True(connected.IsSuccessful);
+            Assert.True(session.IsOpen);
+            return session;
+        }
+
+        static SetupEventArgs ReadSetup(CommunicationSession session)
+        {
+            SetupEventArgs read = null;
+            SetupEvent handler = delegate(SetupEventArgs args) { read = args; };
+            session.Setup.OnReadSetup += handler;
+            session.Setup.ReadSetup();
+            WaitFor(() => read != null);
+            session.Setup.OnReadSetup -= handler;
+            Assert.True(read.IsSuccessful);
+            return read;
+        }
+
+        [Fact]
+        public void SessionOpensAndReadsThePanelsVersionAndSetup()
+        {
+            CommunicationControl control = new CommunicationControl();
+            CommunicationSession session = Connect(control);
+
+            VersionEventArgs version = null;
+            session.System.OnGetVersion += delegate(VersionEventArgs args) { version = args; };
+            session.System.GetVersion();
+            WaitFor(() => version != null);
+            Assert.True(version.IsSuccessful);
+            Assert.Equal(81, version.Class);
+            Assert.Equal(8, version.Major);
+
+            SetupEventArgs setup = ReadSetup(session);
+            Assert.Equal(12288, setup.Data.Length);
+            Assert.Equal((setup.Data[12286] << 8) + setup.Data[12287], setup.Magic);
+
+            CommunicationEventArgs closed = null;
+            session.OnDisconnect += delegate(CommunicationEventArgs args) { closed = args; };
+            session.Disconnect();
+            WaitFor(() => closed != null);
+            Assert.False(session.IsOpen);
+        }
+
+        [Fact]
+        public void WrittenSetupIsReadBackWithANewMagic()
+        {
+            CommunicationControl control = new CommunicationControl();
+            CommunicationSession session = Connect(control);
+            SetupEventArgs before = ReadSetup(session);
+
+            byte[] setup = (byte[])before.Data.Clone();
+            setup[100] = (byte)(setup[100] + 1);
+            SetupEventArgs written = null;
+            session.Setup.OnWriteSetup += delegate(SetupEventArgs args) { written = args; };
+            session.Setup.WriteSetup(setup);
+            WaitFor(() => written != null);
+            Assert.True(written.IsSuccessful);
+            Assert.NotEqual(before.Magic, written.Magic);
+
+            // Another control on the same line reads what was written.
+            SetupEventArgs after = ReadSetup(Connect(new CommunicationControl()));
+            Assert.Equal(setup[100], after.Data[100]);
+            Assert.Equal(written.Magic, after.Magic);
+        }
+
+        [Fact]
+        public void HistoryIsReadAsSixteenByteEvents()
+        {
+            CommunicationSession session = Connect(new CommunicationControl());
+            DataEventArgs history = null;
+            session.History.OnReadHistory += delegate(DataEventArgs args) { history = args; };
+            session.History.ReadHistory();
+            WaitFor(() => history != null);
+            Assert.True(history.IsSuccessful);
+            Assert.NotEmpty(history.Data);
+            Assert.Equal(0, history.Data.Length % 16);
+        }
+
+        [Fact]
+        public void PanelClockIsSetAndReadBack()
+        {
+            CommunicationSession session = Connect(new CommunicationControl());
+            DateTime time = new DateTime(2030, 6, 15, 12, 30, 0);
+            CommunicationEventArgs set = null;
+            session.System.OnSetDateTime += delegate(CommunicationEventArgs args) { set = args; };
+            session.System.SetDateTime(time);
+            WaitFor(() => set != null);
+            Assert.True(set.IsSuccessful);
+
+            DateTimeEventArgs read = null;
+            session.System.OnGetDateTime += delegate(DateTimeEventArgs args) { read = args; };
+            session.System.GetDateTime();
+            WaitFor(() => read != null);
+            Assert.InRange((read.DateTime - time).TotalSeconds, 0, 60);
+        }
+
+        [Fact]
+        public void RequestOnAClosedSessionThrowsCommunicationException()
+        {
+            CommunicationSession session = new CommunicationControl().CreateSession();
+            CommunicationException error = Assert.Throws<CommunicationException>(() => session.Setup.ReadSetup());
+            Assert.Equal(CommunicationErrors.NoResourceOpened, error.ErrorCode);
+        }
+
+        [Fact]
+        public void AuthorizationKeyIsRefusedAndModemStaysLocked()
+        {
+            CommunicationControl control = new CommunicationControl();
+            CommunicationException error = Assert.Throws<CommunicationException>(() => control.SetKey("1234-5678-9ABC-DEF0"));
+            Assert.Equal(CommunicationErrors.AccessDenied, error.ErrorCode);
+            control.GetAuthorizationLevel();
+            Assert.Equal(AccessLevelsEnum.None, control.AccessLevel);
+            Assert.False(control.IsConnectionAvailable(AuthorizedConnectionsEnum.Modem));
+            Assert.Equal(0, control.Aux);
+
+            error = Assert.Throws<CommunicationException>(() => control.CreateSession().Connect(new ModemSettings()));
+            Assert.Equal(CommunicationErrors.AccessDenied, error.ErrorCode);
+        }
+
+        [Fact]
+        public void BusDeviceSetupIsWrittenAndReadBack()
+        {
+            CommunicationSession session = Connect(new CommunicationControl());
+            Power485 device = new Power485(1);
+            device.Session = session;
+            VersionEventArgs version = null;
+            device.ReadFwVersionCompleted += delegate(VersionEventArgs args) { version = args; };
+            device.ReadFwVersion();
+            WaitFor(() => version != null);
+            Assert.True(version.IsSuccessful);
+
+            byte[] setup = new byte[Power485.SETUP_SIZE];
+            for (int i = 0; i < setup.Length; i++) setup[i] = (byte)(i + 1);
+            CommunicationEventArgs written = null;
+            device.EPROMWriteCompleted += delegate(object sender, CommunicationEventArgs args) { written = args; };
+            device.WriteEprom(setup);
+            WaitFor(() => written != null);
+            Assert.True(written.IsSuccessful);
+
+            CommunicationEventArgs read = null;
+            device.EPROMReadCompleted += delegate(object sender, CommunicationEventArgs args) { read = args; };
+            device.ReadEprom();
+            WaitFor(() => read != null);
+            Assert.True(read.IsSuccessful);
+            Assert.Equal(setup, device.EPROM);
+        }
+
+        [Fact]
+        public void ControlVersionIsTheOneTheProgramRequires()
+        {
+            GalleRex.Utilities.VersionData version = new CommunicationControl().GetComControlVersion();
+            Assert.True(version.CompareTo(new GalleRex.Utilities.VersionData(2, 2, 1, 0)) >= 0);
+        }
+    }
+}
