@@ -94,7 +94,7 @@ namespace GalleRex.Browsers.VoiceSynthesisEtr
       {
         // Only an open session whose settings use a network or USB connection counts as ready. Any
         // other connection type is refused.
-        if (Session != null && Session.IsOpen && Session.Settings != null && (Session.Settings.Type == Settings.ConnectionType.Network || Session.Settings.Type == Settings.ConnectionType.Usb))
+        if (Session != null && Session.IsOpen && Session.Settings != null && (Session.Settings.Type == MultiDRX.Settings.ConnectionType.Network || Session.Settings.Type == MultiDRX.Settings.ConnectionType.Usb))
           return true;
         else
         {

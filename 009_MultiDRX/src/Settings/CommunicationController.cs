@@ -37,7 +37,11 @@ namespace MultiDRX.Settings
 
         GallerexConnect,
 
-        Bluetooth
+        Bluetooth,
+
+        Network = TcpIpConnection,
+
+        Usb = SerialConnection
     }
 
 }
