@@ -136,13 +136,30 @@ namespace BrowserOne.Tests
             Assert.Equal(new byte[] { 0xB1, 0x2C, 0xFF, 0xFF }, phone);
             Assert.Equal("*12#", BcdUtilities.BcdToString(phone, 8, BCDTextBoxMode.Extended));
             Assert.Equal(new byte[] { 0x10, 0x00, 0xFF }, BcdUtilities.StringToBcd("1000FF", 6, BCDTextBoxMode.Normal));
+        }
 
-            ExtendedComboBox combo = new ExtendedComboBox();
-            combo.Items.Add(new StringItem("a", (byte)1));
-            combo.Items.Add(new StringItem("b", (byte)2));
-            combo.SelectedData = (byte)2;
-            Assert.Equal(1, combo.SelectedIndex);
-            Assert.Equal((byte)2, combo.SelectedData);
+        public class BoundValue
+        {
+            public object Value { get; set; }
+        }
+
+        [Fact]
+        public void ComboBoxBoundByDataShowsAndWritesBackTheValue()
+        {
+            using (Form form = new Form())
+            {
+                ExtendedComboBox combo = new ExtendedComboBox();
+                combo.Items.Add(new StringItem("a", (byte)1));
+                combo.Items.Add(new StringItem("b", (byte)2));
+                form.Controls.Add(combo);
+                BoundValue source = new BoundValue { Value = (byte)2 };
+                combo.DataBindings.Add("SelectedData", source, "Value", true, DataSourceUpdateMode.OnPropertyChanged);
+                form.Show();
+                Assert.Equal(1, combo.SelectedIndex);
+
+                combo.SelectedIndex = 0;
+                Assert.Equal((byte)1, source.Value);
+            }
         }
 
         [Fact]

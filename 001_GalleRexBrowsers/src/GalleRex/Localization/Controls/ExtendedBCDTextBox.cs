@@ -17,6 +17,11 @@ namespace GalleRex.Localization.Controls
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        /// <summary>
+        /// Raised when BCDValue changes; data bindings listen to it.
+        /// </summary>
+        public event EventHandler BCDValueChanged;
+
         public BCDTextBoxMode Mode
         {
             get { return _mode; }
@@ -67,6 +72,8 @@ namespace GalleRex.Localization.Controls
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
+            if (BCDValueChanged != null)
+                BCDValueChanged(this, EventArgs.Empty);
             if (PropertyChanged != null)
                 PropertyChanged(this, new PropertyChangedEventArgs("BCDValue"));
         }

@@ -13,6 +13,11 @@ namespace GalleRex.Localization.Controls
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
+        /// Raised when SelectedData changes; data bindings listen to it.
+        /// </summary>
+        public event EventHandler SelectedDataChanged;
+
+        /// <summary>
         /// Data of the selected StringItem, null if none. Setting it selects the first item with
         /// equal data, or nothing if no item has it.
         /// </summary>
@@ -47,6 +52,8 @@ namespace GalleRex.Localization.Controls
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
+            if (SelectedDataChanged != null)
+                SelectedDataChanged(this, EventArgs.Empty);
             if (PropertyChanged != null)
                 PropertyChanged(this, new PropertyChangedEventArgs("SelectedData"));
         }
