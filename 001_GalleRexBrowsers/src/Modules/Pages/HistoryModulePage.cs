@@ -14,6 +14,7 @@ using GalleRex.Localization;
 using GalleRex.Browsers.PlantManagement;
 using GalleRex.Browsers.PlantManagement.Users;
 using GalleRex.History;
+using HistoryEvent = GalleRex.History.HistoryEvent;
 using MultiDRX;
 using GalleRex.Utilities;
 using GalleRex.Browsers.Filesystem;
