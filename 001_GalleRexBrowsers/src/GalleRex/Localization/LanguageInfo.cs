@@ -36,10 +36,5 @@ namespace GalleRex.Localization
         {
             return new Bitmap(size.Width, size.Height);
         }
-
-        public override string ToString()
-        {
-            return _text;
-        }
     }
 }

@@ -39,8 +39,6 @@ namespace GalleRex.Utilities
         /// </summary>
         public static event ErrorTrappedEventHandler ErrorTrapped;
 
-        public static string LogFilename { get { return _logFilename; } }
-
         public static void Init(string logFilename)
         {
             _logFilename = logFilename;

@@ -5,7 +5,7 @@ namespace GalleRex.Utilities
     /// <summary>
     /// A version of four numbers, Major.Minor.Build.Revision, compared in that order.
     /// </summary>
-    public class VersionData : IComparable<VersionData>, IComparable
+    public class VersionData : IComparable<VersionData>
     {
         private readonly uint[] _parts = new uint[4];
 
@@ -72,11 +72,6 @@ namespace GalleRex.Utilities
                     return _parts[i].CompareTo(other._parts[i]);
             }
             return 0;
-        }
-
-        public int CompareTo(object obj)
-        {
-            return CompareTo(obj as VersionData);
         }
 
         public override bool Equals(object obj)
