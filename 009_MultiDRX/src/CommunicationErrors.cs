@@ -103,7 +103,22 @@ namespace MultiDRX
         RemoteAssistanceCommandIsDisabled = 10002,
         // Remote assistance command is disabled in device 
         DeviceTypeMismatch = 10003,
-        DeviceMissmatch = DeviceTypeMismatch,
         // Device type mismatch
+        GenericException = 10004,
+        RiverCommandSent = 10005,
+        DeviceValueWrong = 10006,
+        DataOutOfRange = 10007,
+        InvalidFwVersion = 10008,
+        ErrorField = 10009,
+        NotInFactoryDefaultSetup = 10010,
+        /// <summary>
+        /// Other names that callers use for the codes above.
+        /// </summary>
+        NoError = Ok,
+        OK = Ok,
+        Nak = SlaveNak,
+        BadLen = PacketLengthError,
+        FactoryDefaultSetup = DefaultSetup,
+        DeviceMissmatch = DeviceTypeMismatch,
     }
 }

@@ -12,7 +12,8 @@ namespace MultiDRX
         SendingIdentification,
         WaitingCallback,
         IncomingCall,
-        Connected
+        Connected,
+        ConnectionFailed
     }
 
 }

@@ -93,7 +93,21 @@ namespace MultiDRX
 
         RecMessage                  = RecordStart,
 
-        StopMessage                 = RecordStop
+        StopMessage                 = RecordStop,
+
+        Insert                      = Arm,
+
+        InsertMax                   = ArmMaxSecurity,
+
+        DisarmMax                   = DisarmMaxSecurity,
+
+        Include                     = Enable,
+
+        Exclude                     = Disable,
+
+        Activate                    = Enable,
+
+        Deactivate                  = Disable
 
     }
 }

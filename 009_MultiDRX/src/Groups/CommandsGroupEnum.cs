@@ -48,7 +48,8 @@ namespace MultiDRX.Groups
         /// Encryotion configuration and control Commands Group
         /// </summary>
         Encryption = 8,
-        Configuration = 9
+        Configuration = 9,
+        ReadPanel = Setup
     }
 
 
@@ -72,7 +73,10 @@ namespace MultiDRX.Groups
     public enum EncryptionTypeEnum
     {
         None = 0x00,
-        GalleRexConnect = 0x80
+        GalleRexConnect = 0x80,
+        Off = None,
+        Null = None,
+        Aes = GalleRexConnect
     }
 
     /// <summary>

@@ -12,7 +12,10 @@ namespace MultiDRX.Settings
         //Device-PC protocols
         GallerexConnMidiProtocol = 0,
         GallerexConnCP8Protocol = 1,
-        GallerexFirmwareUpgradeProtocol = 2
+        GallerexFirmwareUpgradeProtocol = 2,
+        Modem = 3,
+        Cellular = 4,
+        Usb = GallerexFirmwareUpgradeProtocol
 
     }
 
@@ -39,9 +42,20 @@ namespace MultiDRX.Settings
 
         Bluetooth,
 
-        Network = TcpIpConnection,
+        OvGsm,
 
-        Usb = SerialConnection
+        OvGsmSerial,
+
+        // Other names that callers use for the types above.
+        Serial = SerialConnection,
+        SERIAL = SerialConnection,
+        TcpIp = TcpIpConnection,
+        TCPIP = TcpIpConnection,
+        Tcp = TcpIpConnection,
+        Network = TcpIpConnection,
+        Usb = SerialConnection,
+        Modem = ModemConnection,
+        Gsm = LiveModemConnection
     }
 
 }

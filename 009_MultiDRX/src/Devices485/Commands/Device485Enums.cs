@@ -44,7 +44,8 @@ namespace MultiDRX.Devices485.Commands
     {
         Undefined = 0,
         GalleRex = 1,
-        SELRIVEL = 2
+        SELRIVEL = 2,
+        Pelromex = 3
     }
 
     /// <summary>

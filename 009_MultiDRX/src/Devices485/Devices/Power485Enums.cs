@@ -8,7 +8,10 @@ namespace MultiDRX.Devices485.Devices
         Ok = 0x00,
         Temp = 0x01,
         NoPower = 0x02,
-        Running = 0x03
+        Running = 0x03,
+        ErrorTemperature = Temp,
+        ErrorNoPower = NoPower,
+        ErrorRunning = Running
     }
 
     public enum Power485CommandsEnum
@@ -40,7 +43,10 @@ namespace MultiDRX.Devices485.Devices
         EsegueAutotest = 0xAC,
         DiagnosiAutotest = 0xAE,
         EsciBloccoImpianto = 0xB0,
-        AttivaBloccoImpianto = 0xB1
+        AttivaBloccoImpianto = 0xB1,
+        TestBattery = EseguiTestBatteria,
+        ResetOutEvent = RipristinaUscita,
+        ResetHistory = CancellaStorico
 
     };
 
