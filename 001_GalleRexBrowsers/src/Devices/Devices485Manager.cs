@@ -137,7 +137,7 @@ namespace GalleRex.Browsers.Devices
         }
 
         /// <summary>
-        /// A device is read only when its product is enabled, its mode is not NotAllowed, and, in
+        /// A device is read only when its product is enabled, its mode is not None, and, in
         /// Configured mode, the device itself is configured. The first two lookups may add cache
         /// entries.
         /// </summary>
@@ -147,7 +147,7 @@ namespace GalleRex.Browsers.Devices
                 return false;
 
             ReadWriteMode rM = GetDeviceReadWriteMode(device.Device.ProductName);
-            if (rM == ReadWriteMode.NotAllowed)
+            if (rM == ReadWriteMode.None)
                 return false;
 
             if (rM == ReadWriteMode.Configured && !device.IsConfigured)
@@ -165,7 +165,7 @@ namespace GalleRex.Browsers.Devices
                 return false;
 
             ReadWriteMode rM = GetDeviceReadWriteMode(device.Device.ProductName);
-            if (rM == ReadWriteMode.NotAllowed)
+            if (rM == ReadWriteMode.None)
                 return false;
 
             if (rM == ReadWriteMode.Configured && !device.IsConfigured)
@@ -229,7 +229,7 @@ namespace GalleRex.Browsers.Devices
                     // gives 100 + 8 * 2 = 116, so the device covers zones 116 to 123. The test
                     // below keeps the device when the range starts inside it, ends inside it, or
                     // contains its first zone, which together catch any overlap.
-                    firstInputIndex = (int)(firstPanelSerialZoneIndex + (((ulong)(inputCount * (item.Device.Address - 1))))); // firstPanelSerialZoneIndex indica il primo numero di zona seriale
+                    firstInputIndex = (int)(firstPanelSerialZoneIndex + (((long)(inputCount * (item.Device.Address - 1))))); // firstPanelSerialZoneIndex indica il primo numero di zona seriale
 
                     // controlliamo se il dispositivo appartiene al range passato per parametro
                     if ((firstInputIndex <= FromInput && FromInput < (firstInputIndex + inputCount)) ||
@@ -306,7 +306,7 @@ namespace GalleRex.Browsers.Devices
                     && CheckDeviceAbilitation(item.Device.ProductName) == true)
                 {
                     inputCount = GetDeviceInputCount(item.Device);
-                    firstInputIndex = (int)(firstPanelSerialZoneIndex + (((ulong)(inputCount * (item.Device.Address - 1)))));
+                    firstInputIndex = (int)(firstPanelSerialZoneIndex + (((long)(inputCount * (item.Device.Address - 1)))));
 
                     // controlliamo se il dispositivo appartiene al range passato per parametro
                     if ((firstInputIndex <= FromInput && FromInput < (firstInputIndex + inputCount)) || 
@@ -342,7 +342,7 @@ namespace GalleRex.Browsers.Devices
                     && CheckDeviceAbilitation(item.Device.ProductName)==true)
                 {
                     inputCount = GetDeviceInputCount(item.Device);
-                    firstInputIndex = (int)(firstPanelSerialZoneIndex + (((ulong)(inputCount * (item.Device.Address - 1)))));
+                    firstInputIndex = (int)(firstPanelSerialZoneIndex + (((long)(inputCount * (item.Device.Address - 1)))));
 
                     // controlliamo se il dispositivo appartiene al range passato per parametro
                     if ((firstInputIndex <= FromInput && FromInput < (firstInputIndex + inputCount)) ||
@@ -931,7 +931,7 @@ namespace GalleRex.Browsers.Devices
             switch (productName)
             {
                 case "Tres":
-                    if (sensoroneType == GalleRex.Browsers.Devices.Device485Setup.SensoroneType.Sensorone)
+                    if (sensoroneType == GalleRex.Browsers.Devices.Device485Setup.SensoroneType.Tres)
                         return BSLocalization.getInstance().StringManager.GetString("GEN_TresType0");
                     else if (sensoroneType == GalleRex.Browsers.Devices.Device485Setup.SensoroneType.Trial)
                         return BSLocalization.getInstance().StringManager.GetString("GEN_TresType1");

@@ -89,7 +89,7 @@ namespace GalleRex.Browsers.Devices.ByteArraySections
                     // A zone-name reply carries the area name and the zone name together.
                     // ParentArea gets the first part and this element gets the second. Anything
                     // that does not split into exactly two parts leaves both unchanged.
-                    if (El_class == (int)BoxElementClass.EL_CLASS_ZONE_NAME)
+                    if (El_class == (int)ElementClasses.Area)
                     {
                         string[] comp = Split(args.Description);
                         if (comp != null && comp.Length == 2)
