@@ -6,8 +6,8 @@ namespace GalleRex.Localization.Controls
 {
     /// <summary>
     /// A frame of BorderWidth pixels in BackColor laid over a control to show where an edit was
-    /// undone or redone. ShowPanel(true) makes it blink BlinkNumber times, BlinkInterval ms apart,
-    /// then hides it; it hides also when it loses the focus.
+    /// undone or redone. ShowPanel(true) makes it blink BlinkNumber times, BlinkInterval ms apart;
+    /// it stays until it loses the focus.
     /// </summary>
     public class HighlightPanel : Control
     {
@@ -15,6 +15,7 @@ namespace GalleRex.Localization.Controls
         private int _borderWidth = 3;
         private int _blinkNumber = 3;
         private int _blinks;
+        private bool _on = true;
 
         public HighlightPanel()
         {
@@ -47,19 +48,20 @@ namespace GalleRex.Localization.Controls
         public void ShowPanel(bool blink)
         {
             _timer.Stop();
+            _on = true;
+            _blinks = 0;
+            UpdateRegion();
             Visible = true;
             if (blink)
-            {
-                _blinks = 0;
                 _timer.Start();
-            }
         }
 
         private void _timer_Tick(object sender, EventArgs e)
         {
-            Visible = !Visible;
-            if (!Visible && ++_blinks >= _blinkNumber)
+            _on = !_on;
+            if (_on && ++_blinks >= _blinkNumber)
                 _timer.Stop();
+            UpdateRegion();
         }
 
         protected override void OnSizeChanged(EventArgs e)
@@ -77,7 +79,7 @@ namespace GalleRex.Localization.Controls
 
         private void UpdateRegion()
         {
-            Region frame = new Region(new Rectangle(Point.Empty, Size));
+            Region frame = new Region(new Rectangle(Point.Empty, _on ? Size : Size.Empty));
             if (Width > 2 * _borderWidth && Height > 2 * _borderWidth)
                 frame.Exclude(new Rectangle(_borderWidth, _borderWidth, Width - 2 * _borderWidth, Height - 2 * _borderWidth));
             Region = frame;
