@@ -4,6 +4,8 @@ using MultiDRX;
 using MultiDRX.Devices485.Devices;
 using System;
 using System.Windows.Forms;
+using Device485Setup = GalleRex.Browsers.Devices.Device485Setup;
+using Device485Status = GalleRex.Browsers.Devices.Device485Status;
 
 namespace GalleRex.Browsers.Forms
 {

@@ -7,6 +7,7 @@ using GalleRex.Browsers.Devices;
 using GalleRex.Forms;
 using GalleRex.Localization;
 using GalleRex.Browsers.Forms;
+using Device485Setup = GalleRex.Browsers.Devices.Device485Setup;
 
 namespace GalleRex.Browsers.Modules.Pages
 {

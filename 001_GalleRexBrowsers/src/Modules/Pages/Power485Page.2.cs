@@ -9,6 +9,8 @@ using GalleRex.Browsers.Devices.Bindings;
 using GalleRex.Browsers.Devices.Device485Setup;
 using GalleRex.Browsers.Devices.Device485Status;
 using GalleRex.Browsers.Forms;
+using Device485Setup = GalleRex.Browsers.Devices.Device485Setup;
+using Device485Status = GalleRex.Browsers.Devices.Device485Status;
 
 namespace GalleRex.Browsers.Modules.Pages
 {
