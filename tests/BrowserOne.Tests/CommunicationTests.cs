@@ -152,6 +152,19 @@ namespace BrowserOne.Tests
         }
 
         [Fact]
+        public void PanelOnTheLineIsDetected()
+        {
+            GalleRex.BrowserOne.DetectionEventArgs found = null;
+            GalleRex.BrowserOne.DetectPanel panel = new GalleRex.BrowserOne.DetectPanel();
+            panel.DetectionFinished += delegate(object sender, GalleRex.BrowserOne.DetectionEventArgs e) { found = e; };
+            panel.Detect(new CommunicationControl().CreateSession(), "/dev/ttyS0");
+            WaitFor(() => found != null);
+            Assert.True(found.Detected);
+            Assert.Equal("/dev/ttyS0", found.ComPort);
+            Assert.Equal("Hercola", found.DetectionResult);
+        }
+
+        [Fact]
         public void BusDeviceSetupIsWrittenAndReadBack()
         {
             CommunicationSession session = Connect(new CommunicationControl());
