@@ -43,6 +43,8 @@ namespace GalleRex.Utilities
 
         public uint Major { get { return _parts[0]; } }
         public uint Minor { get { return _parts[1]; } }
+        public uint MajorVersion { get { return Major; } }
+        public uint MinorVersion { get { return Minor; } }
         public uint Build { get { return _parts[2]; } }
         public uint Revision { get { return _parts[3]; } }
 
