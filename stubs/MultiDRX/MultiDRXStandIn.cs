@@ -142,12 +142,18 @@ namespace MultiDRXLib
             return OK;
         }
 
+        /// <summary>
+        /// Carries out the request on the panel once the current message has been handled, then
+        /// raises its completion on every sink.
+        /// </summary>
         void Complete(short resourceID, int deviceID, short requestID, Func<short> request, Action<_DMultiDRXEvents, short, int, short, short> completion)
         {
-            Raise(delegate(_DMultiDRXEvents s) {
+            _window.BeginInvoke((MethodInvoker)delegate {
                 // The panel answers only while the line is open.
                 short result = _resources.ContainsKey(resourceID) ? request() : (short)mdxResultCodes.mdxrcCommPortClosed;
-                completion(s, resourceID, deviceID, result, requestID);
+                foreach (_DMultiDRXEvents sink in new List<_DMultiDRXEvents>(_sinks.Values)) {
+                    completion(sink, resourceID, deviceID, result, requestID);
+                }
             });
         }
         #endregion helpers
