@@ -52,7 +52,7 @@ namespace GalleRex.BrowserOne.PlantManagement.Wizard
         public StringManager StringManager
         {
             // Text comes from the shared BOLocalization instance.
-            get { return BrowserOne.BOLocalization.getInstance().StringManager; }
+            get { return BOLocalization.getInstance().StringManager; }
         }
         #endregion
 
