@@ -140,6 +140,7 @@ void *EP3LoadLibrary(const char *path)
     return dlopen(LocalPath(path, local, sizeof(local)), RTLD_NOW);
 }
 
-void *EP3GetProcAddress(void *module, const char *name) { return dlsym(module, name); }
+/* Like GetProcAddress, no module gives no function (dlsym would search every loaded library). */
+void *EP3GetProcAddress(void *module, const char *name) { return module == NULL ? NULL : dlsym(module, name); }
 
 int EP3FreeLibrary(void *module) { return dlclose(module) == 0; }
