@@ -1,4 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using System.Drawing.Printing;
+using GalleRex.Browsers.FwDevUpdater;
+using ICSharpCode.SharpZipLib.Zip;
 using System.Windows.Forms;
 using GalleRex.Browsers.Printing;
 using Xunit;
@@ -59,6 +65,62 @@ namespace BrowserOne.Tests
             Assert.Equal(1, options.ItemCount);
             Assert.Equal("Zone name", ((PrintParamItem)options.GetItem(0)).Name);
             Assert.Equal(1, PrintedPages(diff));
+        }
+        const string FW_PACKAGE_PASSWORD = "ZIP_PASSWORD_PLACEHOLDER";
+
+        static string HexRecord(int address, byte[] data)
+        {
+            List<byte> bytes = new List<byte> { (byte)data.Length, (byte)(address >> 8), (byte)address, 0 };
+            bytes.AddRange(data);
+            byte sum = 0;
+            foreach (byte b in bytes) sum += b;
+            bytes.Add((byte)(-sum));
+            return ":" + BitConverter.ToString(bytes.ToArray()).Replace("-", "");
+        }
+
+        static string FirmwarePackage(string hex, uint crc)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "dev" + Guid.NewGuid().ToString("N") + ".prgd");
+            string header = "[UpdateCommonData]\r\nUpdateVersion=1.2.0.0\r\nReleaseDate=2026-01-01\r\nDeviceName=NGTRX\r\nDeviceType=1\r\nDeviceClass=81\r\n"
+                          + "[DeviceFirmwareFile]\r\nDeviceFileName=NGTRX.HEX\r\nDeviceFileVersion=1.0.3.0\r\nDeviceFileCRC=" + crc + "\r\n";
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(path)))
+            {
+                zip.Password = FW_PACKAGE_PASSWORD;
+                foreach (KeyValuePair<string, string> entry in new Dictionary<string, string> { { "NGTRX.FW", header }, { "NGTRX.HEX", hex } })
+                {
+                    byte[] data = Encoding.ASCII.GetBytes(entry.Value);
+                    zip.PutNextEntry(new ZipEntry(entry.Key));
+                    zip.Write(data, 0, data.Length);
+                }
+            }
+            return path;
+        }
+
+        [Fact]
+        public void DeviceFirmwarePackageIsCheckedAndADamagedOneRefused()
+        {
+            byte[] firmware = { 0x10, 0x20, 0x30, 0x40, 0xFF, 0xFE };
+            uint crc = 0;
+            foreach (byte b in firmware) crc += b;
+            string hex = HexRecord(0, firmware) + "\r\n:00000001FF\r\n";
+
+            FwDevUpdatePackage package = new FwDevUpdatePackage();
+            string good = FirmwarePackage(hex, crc);
+            Assert.True(package.LoadUpdatePackage(good));
+            Assert.Equal(81u, package.DeviceData.Class);
+            Assert.Equal(firmware, package.DeviceFirmwareData());
+            Assert.True(package.IsDeviceFileCrcCorrect);
+
+            string damaged = FirmwarePackage(hex.Replace("10203040", "10203041"), crc);
+            Assert.True(package.LoadUpdatePackage(damaged));
+            Assert.Null(package.DeviceFirmwareData());
+            Assert.False(package.IsDeviceFileCrcCorrect);
+
+            File.WriteAllBytes(damaged, new byte[] { 1, 2, 3 });
+            Assert.False(package.LoadUpdatePackage(damaged));
+            package.DeletePackageDir();
+            File.Delete(good);
+            File.Delete(damaged);
         }
     }
 }
