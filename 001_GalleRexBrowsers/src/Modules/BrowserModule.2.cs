@@ -15,6 +15,7 @@ using GalleRex.Localization.Controls;
 using GalleRex.History;
 using GalleRex.Browsers.Printing;
 using GalleRex.Browsers.Devices;
+using ByteArraySections = GalleRex.Browsers.Devices.ByteArraySections;
 using GalleRex.Browsers.Config;
 using GalleRex.Browsers.PlantManagement.Users;
 using GalleRex.Browsers.Forms;

@@ -7,6 +7,7 @@ using System.Collections;
 
 using GalleRex.Browsers.Devices;
 using GalleRex.Localization;
+using GalleRex.Utilities;
 using System.Reflection;
 using System.Windows.Forms;
 using System.IO;
