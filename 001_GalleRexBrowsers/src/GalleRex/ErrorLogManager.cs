@@ -3,7 +3,7 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 
-namespace GalleRex.Utilities
+namespace GalleRex
 {
     /// <summary>
     /// Handler of ErrorLogManager.ErrorTrapped.
