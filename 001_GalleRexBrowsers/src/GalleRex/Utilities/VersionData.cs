@@ -18,6 +18,17 @@ namespace GalleRex.Utilities
         }
 
         /// <summary>
+        /// From the signed numbers that the communication events carry.
+        /// </summary>
+        public VersionData(int major, int minor, int build, int revision)
+            : this((uint)major, (uint)minor, (uint)build, (uint)revision) { }
+
+        /// <summary>
+        /// Major.Minor.0.0, as a device reports it at connection.
+        /// </summary>
+        public VersionData(int major, int minor) : this(major, minor, 0, 0) { }
+
+        /// <summary>
         /// Parses "1.2.3.4"; missing trailing numbers are 0. Throws FormatException if the text is
         /// no version.
         /// </summary>
