@@ -25,7 +25,7 @@ namespace GalleRex.Browsers.GallerexHercola
         {
             base.InitPage();
 
-            foreach (DataGridViewTableModule dgv in grids)
+            foreach (DataGridViewModule dgv in grids)
             {
                 // Each grid's editing control gets the display character filter, so typed sector
                 // and area names obey the same input filter.

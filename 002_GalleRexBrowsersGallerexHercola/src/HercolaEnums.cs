@@ -111,13 +111,6 @@ namespace GalleRex.Browsers.GallerexHercola
         FollowProgrammableOut63 = FollowProgrammableOut1 + 62
     }
 
-    public enum SirenStatus
-    {
-        Disabled,
-        Enabled,
-        Enabled24h
-    }
-
     public enum OutputFunctionUsage
     {
         OutputFunction,
@@ -268,5 +261,38 @@ namespace GalleRex.Browsers.GallerexHercola
     public enum OperatorType : byte
     {
         None = 0, Or, And, Xor
+    }
+}
+
+namespace GalleRex.Browsers.GallerexHercola.Bindings
+{
+    /// <summary>
+    /// Sirene: disabilitate, abilitate, abilitate anche a impianto disinserito (flag di sistema)
+    /// </summary>
+    public enum SirenStatus
+    {
+        Disabled,
+        Enabled,
+        Enabled24h
+    }
+}
+
+namespace GalleRex.Browsers.GallerexHercola
+{
+    /// <summary>
+    /// Indici dei due byte dei parametri di retroilluminazione personalizzata
+    /// </summary>
+    public static class SelectBacklightParameter
+    {
+        public const int SelectKeypadActivityBacklight = 0;
+        public const int SelectKeypadIdleBacklight = 1;
+    }
+
+    /// <summary>
+    /// Area di presentazione della tastiera di bordo: i valori 0-3 sono le aree 1-4
+    /// </summary>
+    public enum KeypadPresentationAreaSelectByte : byte
+    {
+        AreaA = 0x00, AreaB = 0x01, AreaC = 0x02, AreaD = 0x03
     }
 }

@@ -19,5 +19,17 @@ namespace GalleRex.Browsers.GallerexHercola
         {
             return this[0] + "." + this[1] + "." + this[2] + "." + this[3];
         }
+
+        /// <summary>
+        /// Writes an address written as four dotted numbers, e.g. "192.168.1.10"
+        /// </summary>
+        public void FromString(string address)
+        {
+            string[] parts = address.Split('.');
+            for (int i = 0; i < NETWORK_ADDRESS_SIZE; i++)
+            {
+                this[i] = byte.Parse(parts[i]);
+            }
+        }
     }
 }

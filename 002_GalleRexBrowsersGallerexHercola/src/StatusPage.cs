@@ -1771,7 +1771,7 @@ namespace GalleRex.Browsers.GallerexHercola
 
 			// This check runs whether or not the frame was accepted above, so a SlaveBel error is
 			// reported to subscribers even on a failed or short read.
-			if (args.ErrorCode == SerialErrorCode.SlaveBel)
+			if (args.ErrorCode == CommunicationErrors.SlaveBel)
 			{
 				// The event has no subscribers until someone attaches one; the null check keeps a
 				// SlaveBel error from throwing when nobody listens.

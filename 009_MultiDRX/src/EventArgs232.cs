@@ -387,6 +387,16 @@ namespace MultiDRX
             get { return this._magic; }
             protected set { this._magic = value; }
         }
+
+        /// <summary>
+        /// Results of a setup transfer that still count as done: a write refused by the panel after
+        /// the read, and a read that found the panel's default setup.
+        /// </summary>
+        public static class ErrorCodes
+        {
+            public const CommunicationErrors WriteFailed = CommunicationErrors.PacketWriteError;
+            public const CommunicationErrors ReadSuccededButDefault = CommunicationErrors.DefaultSetup;
+        }
     }
 
     /// <summary>

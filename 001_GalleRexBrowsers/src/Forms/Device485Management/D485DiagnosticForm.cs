@@ -290,7 +290,7 @@ namespace GalleRex.Browsers.Forms.Device485Management
 		}
 		private DiagnosticReports SetPresence(Device485ReportItem reportItem, int fromIndex, int toIndex)
 		{
-			int addressNumber = reportItem.Device485.Device.Address;
+			int addressNumber = (int)reportItem.Device485.Device.Address;
 			string productName = reportItem.Device485.Device.ProductName;
 
 			// Module types with no column in the grid are ignored and count as fine.
@@ -355,7 +355,7 @@ namespace GalleRex.Browsers.Forms.Device485Management
 		}
 		private void SetNotDiagnostic(Device485Item item, int fromIndex, int toIndex)
 		{
-			int addressNumber = item.Device.Address;
+			int addressNumber = (int)item.Device.Address;
 			string productName = item.Device.ProductName;
 
 			int zonesNumber = GetZonesNumber(productName);
@@ -422,7 +422,7 @@ namespace GalleRex.Browsers.Forms.Device485Management
 				if (dataGridViewDiagnostic.Rows[rowIndex].Cells[columnIndex].Tag != null)
 				{
 					List<IDeviceAddressViewer> deviceAddressViewerList = (List<IDeviceAddressViewer>)dataGridViewDiagnostic.Rows[rowIndex].Cells[columnIndex].Tag;
-					foreach (var deviceAddressViewer in deviceAddressViewerList)
+					foreach (Control deviceAddressViewer in deviceAddressViewerList)
 					{
 						groupBoxAddress.Controls.Add(deviceAddressViewer);
 						deviceAddressViewer.Location = new Point(groupBoxAddress.Width, 14);

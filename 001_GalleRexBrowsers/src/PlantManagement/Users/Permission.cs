@@ -41,8 +41,16 @@ namespace GalleRex.Browsers.PlantManagement.Users
         EnableDataAcquiring,
         EnableCommunicatorConnection,
         ViewHistory,
+        Account,
+        AccountEdit,
+        ViewCalendar,
+        ModifyCalendar,
+        ViewControlDevices,
+        EditControlDevices,
+        GallerexHerculaOutputView,
+        GallerexHerculaOutputEdit,
         /// <summary>
-        /// Maximum is 37, one past ViewHistory at 36; add new permissions before it.
+        /// Maximum is 45, one past GallerexHerculaOutputEdit at 44; add new permissions before it.
         /// </summary>
         Maximum
     }

@@ -21,9 +21,9 @@ namespace GalleRex.Browsers.Supervisor.Sections
         {
             var section = IniForSupervisorSection.AccessControl;
             FileIniSection res = new FileIniSection(IniForSupervisorManager.GetIniForSupervisorSectionName(section));
-            res.Add(new FileIniItem("Famiglia", Family == IdTeckFamily.Icon100 ? "ICON100" : "ITDC"));
+            res.Add(new FileIniItem("Famiglia", Family == IdTeckFamily.iCon100 ? "ICON100" : "ITDC"));
             res.Add(new FileIniItem(IdTeckSection.MAX_TAG_FOR_INI, ElementCount.ToString()));
-            if (Family == IdTeckFamily.Icon100)
+            if (Family == IdTeckFamily.iCon100)
             {
                 for (int i = 0; i < ElementCount; ++i)
                     if (this[i].Enabled)

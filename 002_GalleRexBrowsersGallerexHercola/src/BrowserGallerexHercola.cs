@@ -1,0 +1,152 @@
+using System;
+using System.Windows.Forms;
+
+using GalleRex.Browsers.Devices;
+using GalleRex.Browsers.Filesystem;
+using GalleRex.Browsers.GallerexHercola.Pages;
+using GalleRex.Browsers.GallerexHercola.Wizards;
+using GalleRex.Browsers.Modules;
+using GalleRex.Localization;
+using MultiDRX;
+
+namespace GalleRex.Browsers.GallerexHercola
+{
+    /// <summary>
+    /// Modulo della centrale: setup, pagine, stato, storico e aggiornamento firmware
+    /// </summary>
+    public class BrowserGallerexHercola : BrowserModule
+    {
+        private HercolaVersion _hercolaVersion;
+        private HercolaSetupV8 _defaultSetup;
+        private bool _isAdvancedOperationMode = true;
+
+        /// <param name="directoryPath">Directory del modulo sotto Modules</param>
+        /// <param name="languageID">Lingua corrente del programma</param>
+        /// <param name="hercolaVersion">Versione di centrale gestita</param>
+        public BrowserGallerexHercola(string directoryPath, string languageID, HercolaVersion hercolaVersion)
+            : base(directoryPath)
+        {
+            _hercolaVersion = hercolaVersion;
+            StringManager.LanguageID = languageID;
+
+            // Il setup di fabbrica serve alle pagine come riferimento del modo base. Le pagine
+            // creano le loro binding source in LoadData, che il cambio di setup chiama su ogni
+            // pagina: il primo setup si carica quindi dopo averle aggiunte.
+            _defaultSetup = (HercolaSetupV8)CreateSetup(new FileDeviceSetup(Info.GetFactoryDefaultFileName(languageID)));
+
+            Pages.Add(new SysOptionPage(this));
+            Pages.Add(new AreaPage(this));
+            Pages.Add(new OutputPage(this));
+            Pages.Add(new ControlDevicePage(this));
+            Pages.Add(new CalendarPage(this));
+            Pages.Add(new StatusPage(this));
+            Pages.Add(new HercolaHistoryPage(this));
+
+            LoadDefaultSetup(languageID);
+        }
+
+        public HercolaVersion HercolaVersion
+        {
+            get { return _hercolaVersion; }
+        }
+
+        /// <summary>
+        /// Setup di fabbrica nella lingua in cui è stato creato il modulo
+        /// </summary>
+        public HercolaSetupV8 DefaultSetup
+        {
+            get { return _defaultSetup; }
+        }
+
+        public override StringManager StringManager
+        {
+            get { return HercolaLocalization.getInstance().StringManager; }
+        }
+
+        public override DeviceSetup CreateSetup(DeviceSetup setup)
+        {
+            HercolaSetupV8 hercolaSetup = new HercolaSetupV8(setup);
+            hercolaSetup.Class = (byte)Info.SupportedDevice.Class;
+            hercolaSetup.RemoteDevice = RemoteDevice;
+            return hercolaSetup;
+        }
+
+        public override bool MultipleOperationMode
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Passando al modo base, le pagine con valori non ammessi vengono riportate ai default
+        /// se l'utente conferma; altrimenti il modulo resta nel modo avanzato.
+        /// </summary>
+        public override bool IsAdvancedOperationMode
+        {
+            get { return _isAdvancedOperationMode; }
+            set
+            {
+                if (!value && _isAdvancedOperationMode)
+                {
+                    bool compatible = true;
+                    foreach (ModulePage page in Pages)
+                    {
+                        IAdvancedModePage advancedPage = page as IAdvancedModePage;
+                        if (advancedPage != null && !advancedPage.IsBaseOperationModeCompatible)
+                        {
+                            compatible = false;
+                        }
+                    }
+                    if (!compatible)
+                    {
+                        if (MessageBox.Show(StringManager.GetString("MSG_BaseModeReset"), Application.ProductName,
+                            MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                        {
+                            return;
+                        }
+                        foreach (ModulePage page in Pages)
+                        {
+                            IAdvancedModePage advancedPage = page as IAdvancedModePage;
+                            if (advancedPage != null && !advancedPage.IsBaseOperationModeCompatible)
+                            {
+                                advancedPage.IsBaseOperationModeCompatible = true;
+                            }
+                        }
+                    }
+                }
+                _isAdvancedOperationMode = value;
+                base.IsAdvancedOperationMode = value;
+            }
+        }
+
+        public override MemoryInfo[] AutoLearntCodesMemory
+        {
+            get { return ((HercolaSetupDataV8)Setup.Setup).AutoLearntCodesInfo.ToArray(); }
+        }
+
+        public override uint GetZoneCount()
+        {
+            return HercolaSetupDataV8.ZONE_COUNT;
+        }
+
+        public override void FirmwareUpgrade()
+        {
+            using (FirmwareUpdateWizardForm wizard = new FirmwareUpdateWizardForm(this))
+            {
+                wizard.ShowDialog(GetParent());
+            }
+        }
+
+        /// <summary>
+        /// Intestazioni delle colonne a caselle dei settori: il numero del settore in esadecimale
+        /// </summary>
+        public static StringItem[] GetHexValuesStringItems()
+        {
+            StringItem[] items = new StringItem[HercolaSetupDataV8.TOTAL_SECTORS];
+            for (int i = 0; i < items.Length; i++)
+            {
+                items[i] = new StringItem((i + 1).ToString("X"), i);
+            }
+            return items;
+        }
+    }
+}
