@@ -2916,8 +2916,8 @@ namespace GalleRex.BrowserOne
             }
 
             if (_setupCache.IsConnected && 
-                ModulesManager.Manager.CurrentModule.Session.Settings.Type != ConnectionType.SerialConnection &&
-                ModulesManager.Manager.CurrentModule.Session.Settings.Type != ConnectionType.TcpIpConnection)
+                ModulesManager.Manager.CurrentModule.Session.Settings.Type != ConnectionType.SERIAL &&
+                ModulesManager.Manager.CurrentModule.Session.Settings.Type != ConnectionType.TCPIP)
             {
                 _message.ShowMessageFromKey("GEN_NotSupportedConnection", MessageBoxIcon.Warning);
                 return;

@@ -187,13 +187,13 @@ namespace GalleRex.BrowserOne.Wizards
 			{
 				switch (ConnectionSettings.Type)
 				{
-					case MultiDRX.Settings.ConnectionType.SerialConnection:
-					case MultiDRX.Settings.ConnectionType.TcpIpConnection:
+					case MultiDRX.Settings.ConnectionType.Serial:
+					case MultiDRX.Settings.ConnectionType.TcpIp:
 					case MultiDRX.Settings.ConnectionType.GallerexConnect:
 						MoveNext();
 						break;
-					case MultiDRX.Settings.ConnectionType.ModemConnection:
-					case MultiDRX.Settings.ConnectionType.LiveModemConnection:
+					case MultiDRX.Settings.ConnectionType.Modem:
+					case MultiDRX.Settings.ConnectionType.Gsm:
 						MoveNext();
 						MoveNext();
 						break;
