@@ -11,6 +11,14 @@ using Xunit;
 
 namespace BrowserOne.Tests
 {
+    /// <summary>
+    /// The program's tests change process-wide state (user settings, the default web proxy) and run
+    /// message loops, so they run apart from the others.
+    /// </summary>
+    [CollectionDefinition("Program", DisableParallelization = true)]
+    public class ProgramCollection { }
+
+    [Collection("Program")]
     public class ProgramTests
     {
         private static string RepoRoot
@@ -23,21 +31,31 @@ namespace BrowserOne.Tests
             }
         }
 
+        private static int _updateServerPort;
+
         /// <summary>
-        /// Starts the update file server stand-in on a free port and returns the process; port gets
-        /// the port it listens on.
+        /// Points the default web proxy at the update file server stand-in, started once on a free
+        /// port for all the tests and stopped when they end.
         /// </summary>
-        private static Process StartUpdateServer(out int port)
+        private static void UseUpdateServer()
         {
-            ProcessStartInfo info = new ProcessStartInfo("python3");
-            info.Arguments = "\"" + Path.Combine(RepoRoot, "stubs", "updateserver", "update_server.py") + "\" \""
-                + Path.Combine(RepoRoot, "stubs", "updateserver", "www") + "\" 0";
-            info.UseShellExecute = false;
-            info.RedirectStandardOutput = true;
-            Process server = Process.Start(info);
-            string line = server.StandardOutput.ReadLine();
-            port = int.Parse(line.Substring(line.LastIndexOf(':') + 1));
-            return server;
+            if (_updateServerPort == 0)
+            {
+                ProcessStartInfo info = new ProcessStartInfo("python3");
+                info.Arguments = "\"" + Path.Combine(RepoRoot, "stubs", "updateserver", "update_server.py") + "\" \""
+                    + Path.Combine(RepoRoot, "stubs", "updateserver", "www") + "\" 0";
+                info.UseShellExecute = false;
+                info.RedirectStandardOutput = true;
+                info.RedirectStandardError = true;
+                Process server = Process.Start(info);
+                // Its request log is drained, so the server never blocks on a full pipe.
+                server.ErrorDataReceived += delegate { };
+                server.BeginErrorReadLine();
+                string line = server.StandardOutput.ReadLine();
+                _updateServerPort = int.Parse(line.Substring(line.LastIndexOf(':') + 1));
+                AppDomain.CurrentDomain.ProcessExit += delegate { server.Kill(); };
+            }
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", _updateServerPort);
         }
 
         [Fact]
@@ -88,26 +106,15 @@ namespace BrowserOne.Tests
         [Fact]
         public void UpdateListFromTheServerFlagsANewerRelease()
         {
-            int port;
-            Process server = StartUpdateServer(out port);
-            IWebProxy proxy = WebRequest.DefaultWebProxy;
-            try
-            {
-                WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
-                Settings.Default.LastUpdaterRelease = 1;
+            UseUpdateServer();
+            Settings.Default.LastUpdaterRelease = 1;
 
-                GalleRex.BrowserOne.Updater.Updater updater = GalleRex.BrowserOne.Updater.Updater.GetInstance();
-                updater.CheckForUpdate();
+            GalleRex.BrowserOne.Updater.Updater updater = GalleRex.BrowserOne.Updater.Updater.GetInstance();
+            updater.CheckForUpdate();
 
-                Assert.True(updater.NewVersionAvailable);
-                Assert.Contains("BrowserOne_v2", updater.Modules);
-                Assert.Equal(2, new Settings().LastUpdaterRelease);
-            }
-            finally
-            {
-                WebRequest.DefaultWebProxy = proxy;
-                server.Kill();
-            }
+            Assert.True(updater.NewVersionAvailable);
+            Assert.Contains("BrowserOne_v2", updater.Modules);
+            Assert.Equal(2, new Settings().LastUpdaterRelease);
         }
     }
 }
