@@ -34,6 +34,13 @@ namespace BrowserOne.Tests
         }
 
         [Fact]
+        public void CommunicationErrorsReadTheirTextEvenWithoutADataFolder()
+        {
+            // Beside the tests there is no "data" folder: MultiDRXLocalization takes its embedded file.
+            Assert.Equal("Unknown communication error (0)", MultiDRX.CommunicationException.GetErrorString(MultiDRX.CommunicationErrors.Fail));
+        }
+
+        [Fact]
         public void MissingKeysFallBackToEnglishThenToTheKey()
         {
             string dir = TempFolder();
