@@ -1,4 +1,6 @@
 using GalleRex.Browsers.FirmwareDevUpdater.Pages;
+using GalleRex.Browsers.FirmwareDevUpdater.Pages.Bus485;
+using GalleRex.Browsers.FirmwareDevUpdater.Pages.Usb;
 using GalleRex.Browsers.FwDevUpdater;
 using GalleRex.Forms.Wizard;
 using GalleRex.Localization;

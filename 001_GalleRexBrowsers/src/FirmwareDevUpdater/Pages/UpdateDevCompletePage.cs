@@ -60,7 +60,7 @@ namespace GalleRex.Browsers.FirmwareDevUpdater.Pages
       {
         pnlCompleteUpdateWarning.Visible = false;
       }
-      else if (args.ErrorCode == MultiDRX.MultiDRXResult.RESERR_FAILED)
+      else if (args.ErrorCode == MultiDRX.CommunicationErrors.Fail)
       {
               pnlCompleteUpdateWarning.Visible = true;
       }
