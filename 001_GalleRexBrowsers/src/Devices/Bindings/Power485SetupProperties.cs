@@ -1,7 +1,4 @@
 using System;
-using GalleRex.Browsers.Utilities;
-using GalleRex.Browsers.ToolbarCommands;
-using GalleRex.Browsers.Commands;
 using GalleRex.Browsers.Modules.Pages;
 using GalleRex.Browsers;
 namespace GalleRex.Browsers.Devices.Bindings
