@@ -1,54 +1,69 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 
 namespace GalleRex.Browsers.FirmwareUpdate
 {
     /// <summary>
-    /// Lists the firmware packages of the online archive; those not yet in the local archive come
-    /// checked. SelectedItems gives the checked ones, to download.
+    /// Lists the firmware packages that the update server offers; the user ticks the ones to
+    /// download. Packages already in the local archive are shown unticked and marked as present.
     /// </summary>
     public class FwDownloadForm : Form
     {
-        private CheckedListBox _list = new CheckedListBox();
+        private readonly CheckedListBox _list = new CheckedListBox();
+        private readonly List<FwUpdaterItem> _items;
 
-        public FwDownloadForm(List<FwUpdaterItem> items, List<string> localArchiveFiles)
+        public FwDownloadForm(List<FwUpdaterItem> items, List<string> localFiles)
         {
-            Text = BSLocalization.getInstance().StringManager.GetString("WIZ_DOWNLOAD_TITLE");
-            ClientSize = new Size(400, 300);
+            _items = items;
+
+            Text = Application.ProductName;
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MinimizeBox = false;
+            MaximizeBox = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            ClientSize = new Size(420, 300);
+
             _list.Dock = DockStyle.Fill;
             _list.CheckOnClick = true;
             foreach (FwUpdaterItem item in items)
             {
-                bool local = localArchiveFiles.Exists(f => Path.GetFileName(f) == item.Filename);
-                _list.Items.Add(item, !local);
+                bool present = localFiles != null && localFiles.Contains(item.Filename);
+                _list.Items.Add(present ? item + " (" + BSLocalization.getInstance().StringManager.GetString("lblLocalArchive") + ")" : item.ToString(), !present);
             }
-            Panel buttons = new Panel();
+
+            FlowLayoutPanel buttons = new FlowLayoutPanel();
             buttons.Dock = DockStyle.Bottom;
-            buttons.Height = 36;
-            Button ok = new Button();
-            ok.Text = BSLocalization.getInstance().StringManager.GetString("GNR_OkButton");
-            ok.DialogResult = DialogResult.OK;
-            ok.Location = new Point(230, 6);
+            buttons.FlowDirection = FlowDirection.RightToLeft;
+            buttons.Height = 34;
             Button cancel = new Button();
-            cancel.Text = BSLocalization.getInstance().StringManager.GetString("GNR_CancelButton");
+            cancel.Tag = "GNR_CancelButton";
+            cancel.Text = "Cancel";
             cancel.DialogResult = DialogResult.Cancel;
-            cancel.Location = new Point(315, 6);
-            buttons.Controls.AddRange(new Control[] { ok, cancel });
-            Controls.Add(_list);
-            Controls.Add(buttons);
+            Button ok = new Button();
+            ok.Tag = "GNR_OkButton";
+            ok.Text = "OK";
+            ok.DialogResult = DialogResult.OK;
+            buttons.Controls.Add(cancel);
+            buttons.Controls.Add(ok);
             AcceptButton = ok;
             CancelButton = cancel;
+
+            Controls.Add(_list);
+            Controls.Add(buttons);
+            BSLocalization.getInstance().StringManager.SetControlText(this);
         }
 
+        /// <summary>
+        /// The ticked packages, in the order of the list.
+        /// </summary>
         public List<FwUpdaterItem> SelectedItems()
         {
             List<FwUpdaterItem> selected = new List<FwUpdaterItem>();
-            foreach (FwUpdaterItem item in _list.CheckedItems)
-            {
-                selected.Add(item);
-            }
+            foreach (int index in _list.CheckedIndices)
+                selected.Add(_items[index]);
             return selected;
         }
     }
