@@ -3,7 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Drawing.Printing;
+using GalleRex.Browsers.Devices;
 using GalleRex.Browsers.FwDevUpdater;
+using GalleRex.Browsers.Supervisor;
+using GalleRex.Browsers.Supervisor.Sections;
+using GalleRex.Utilities;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Windows.Forms;
 using GalleRex.Browsers.Printing;
@@ -122,5 +126,33 @@ namespace BrowserOne.Tests
             File.Delete(good);
             File.Delete(damaged);
         }
+
+        class PanelSupervisor : SupervisorManager
+        {
+            public PanelSupervisor() : base(new ByteArrayWithMagic(new byte[64])) { }
+            public override AreaSection InitializeArea() { return new AreaSection(1, 1); }
+            public override OutputSection InitializeOutput() { return new OutputSection(2); }
+        }
+
+        [Fact]
+        public void SupervisorIniHoldsTheNamesOfTheEnabledElements()
+        {
+            PanelSupervisor supervisor = new PanelSupervisor();
+            supervisor.Output[0].Name = "Siren";
+            supervisor.Output[1].Name = "Lights";
+            supervisor.Output[1].Enabled = false;
+            string file = Path.GetTempFileName();
+            using (TextFileWriter writer = new TextFileWriter(file, Encoding.ASCII))
+                foreach (FileIniSection section in supervisor.IniManager.GetIniSections())
+                    section.WriteToFile(writer);
+            string text = File.ReadAllText(file);
+            File.Delete(file);
+            Assert.Contains("[" + SupervisorManager.TIME_SECTION + "]", text);
+            Assert.Contains("[NOMI USCITE]", text);
+            Assert.Contains("USCITA1=", text);
+            Assert.Contains("Siren", text);
+            Assert.DoesNotContain("Lights", text);
+        }
+
     }
 }
