@@ -79,9 +79,11 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
             set { }
         }
 
+        /// <summary>
+        /// The binding source that holds the item resets its bindings after a new setup
+        /// </summary>
         public virtual void OnSetupChanged()
         {
-            OnNotifyPropertyChanged(string.Empty);
         }
 
         public void OnNotifyPropertyChanged(string propertyName)
@@ -204,9 +206,11 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
             }
         }
 
+        /// <summary>
+        /// The binding source that holds the item resets its bindings after a new setup
+        /// </summary>
         public virtual void OnSetupChanged()
         {
-            OnNotifyPropertyChanged(string.Empty);
         }
 
         public virtual void OnStatusChanged()
