@@ -9,6 +9,14 @@ using System.Threading;
 namespace NDde
 {
     /// <summary>
+    /// The clipboard formats of DDE data that the callers check; text is CF_TEXT, as on Windows.
+    /// </summary>
+    public enum ClipboardFormat
+    {
+        CF_TEXT = 1
+    }
+
+    /// <summary>
     /// The thread context of DDE callbacks. Without a DDE message loop, calls run on the calling thread.
     /// </summary>
     public class DdeContext : ISynchronizeInvoke
