@@ -32,10 +32,11 @@ namespace BrowserOne.Tests
         }
 
         private static int _updateServerPort;
+        private static Process _updateServer;
 
         /// <summary>
-        /// Points the default web proxy at the update file server stand-in, started once on a free
-        /// port for all the tests and stopped when they end.
+        /// Points the default web proxy at the update file server stand-in, started on a free port;
+        /// the test that uses it stops it.
         /// </summary>
         private static void UseUpdateServer()
         {
@@ -53,7 +54,7 @@ namespace BrowserOne.Tests
                 server.BeginErrorReadLine();
                 string line = server.StandardOutput.ReadLine();
                 _updateServerPort = int.Parse(line.Substring(line.LastIndexOf(':') + 1));
-                AppDomain.CurrentDomain.ProcessExit += delegate { server.Kill(); };
+                _updateServer = server;
             }
             WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", _updateServerPort);
         }
@@ -112,9 +113,17 @@ namespace BrowserOne.Tests
             GalleRex.BrowserOne.Updater.Updater updater = GalleRex.BrowserOne.Updater.Updater.GetInstance();
             updater.CheckForUpdate();
 
-            Assert.True(updater.NewVersionAvailable);
-            Assert.Contains("BrowserOne_v2", updater.Modules);
-            Assert.Equal(2, new Settings().LastUpdaterRelease);
+            try
+            {
+                Assert.True(updater.NewVersionAvailable);
+                Assert.Contains("BrowserOne_v2", updater.Modules);
+                Assert.Equal(2, new Settings().LastUpdaterRelease);
+            }
+            finally
+            {
+                _updateServer.Kill();
+                _updateServerPort = 0;
+            }
         }
     }
 }
