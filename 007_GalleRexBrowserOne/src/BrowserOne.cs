@@ -800,7 +800,7 @@ namespace GalleRex.BrowserOne
             }
             this.connectionToolStripButton.Text = StringManager.GetString((String)this.connectionToolStripButton.Tag);
 
-            connectMenu.Enabled = this.Permissions[Permission.CONNECTIONS_EDIT];
+            connectMenu.Enabled = this.Permissions[Permission.EnableDeviceConnection];
             connectCloseMenu.Enabled = _setupCache.Session.IsOpen;
             detectMenu.Enabled = !_setupCache.Session.IsOpen;
             actionsMenu.Enabled = this.IsActionEnabled;
@@ -824,7 +824,7 @@ namespace GalleRex.BrowserOne
             get
             {
                 if (!this.IsActionEnabled) return false;
-                return this.Permissions[Permission.CONNECTIONS_READ];
+                return this.Permissions[Permission.ReadDeviceSetup];
             }
         }
         private bool IsActionWriteEnabled
@@ -832,7 +832,7 @@ namespace GalleRex.BrowserOne
             get
             {
                 if (!this.IsActionEnabled) return false;
-                return this.Permissions[Permission.CONNECTIONS_WRITE];
+                return this.Permissions[Permission.WriteDeviceSetup];
             }
         }
 
@@ -903,9 +903,9 @@ namespace GalleRex.BrowserOne
             backupDataBaseSuFileToolStripMenuItem.Enabled = _setupCache.DatabaseEnabled;
             ripristinoDataBaseDaFileToolStripMenuItem.Enabled = _setupCache.DatabaseEnabled;
 	        sincronizzaDatabaseToolStripMenuItem.Visible = this.GetCommunicationControlFlag(AUX_ENTERPRISE_FLAG);
-            sincronizzaDatabaseToolStripMenuItem.Enabled = this.Permissions[Permission.DATABASE_SYNC] || this.Permissions[Permission.DATABASE_USER_SYNC];
-            loadFromArchiveToolStripButton.Enabled = _setupCache.DatabaseEnabled && _plantManager.CurrentPlant != null && this.Permissions[Permission.DATABASE_PLANT_READ];
-            saveToArchiveToolStripButton.Enabled = _setupCache.DatabaseEnabled && _plantManager.CurrentPlant != null && this.Permissions[Permission.DATABASE_PLANT_WRITE];
+            sincronizzaDatabaseToolStripMenuItem.Enabled = this.Permissions[Permission.DatabaseSync] || this.Permissions[Permission.DatabaseServer];
+            loadFromArchiveToolStripButton.Enabled = _setupCache.DatabaseEnabled && _plantManager.CurrentPlant != null && this.Permissions[Permission.EnableDataAcquiring];
+            saveToArchiveToolStripButton.Enabled = _setupCache.DatabaseEnabled && _plantManager.CurrentPlant != null && this.Permissions[Permission.EnableDataStoring];
             closeArchiveToolStripButton.Enabled = _setupCache.DatabaseEnabled && _plantManager.CurrentPlant != null; //FW 10041 Apre Banca dati anche senza permessi
             menuLoadArchive.Enabled = loadFromArchiveToolStripButton.Enabled;
             menuSaveArchive.Enabled = saveToArchiveToolStripButton.Enabled;
@@ -933,13 +933,13 @@ namespace GalleRex.BrowserOne
             newToolstripButton.Enabled = isModuleLoaded;
             saveToolStripButton.Enabled = isModuleLoaded;
             fileNewMenu.Enabled = isModuleLoaded;
-            fileSaveAsMenu.Enabled = isModuleLoaded && this.Permissions[Permission.SETUP_PERMISSIONS_SAVE];
-            fileSaveUserDefaultMenu.Enabled = isModuleLoaded && this.Permissions[Permission.SETUP_PERMISSIONS_SAVE];
+            fileSaveAsMenu.Enabled = isModuleLoaded && this.Permissions[Permission.SaveSetup];
+            fileSaveUserDefaultMenu.Enabled = isModuleLoaded && this.Permissions[Permission.SaveSetup];
 
             if (isModuleLoaded && ModulesManager.Manager.CurrentModule != null &&ModulesManager.Manager.CurrentModule.Pages.Count>0)
             {
-                filePrintMenu.Enabled = this.Permissions[Permission.SETUP_PERMISSIONS_PRINT];
-                fileCompareWithMenu.Enabled = this.Permissions[Permission.SETUP_PERMISSIONS_PRINT];
+                filePrintMenu.Enabled = this.Permissions[Permission.ViewPrintPreview];
+                fileCompareWithMenu.Enabled = this.Permissions[Permission.ViewPrintPreview];
             }
             else
             {
@@ -952,14 +952,14 @@ namespace GalleRex.BrowserOne
                 actionsReadCodesOnlyMenu.Visible = ModulesManager.Manager.CurrentModule.AutoLearntCodesMemory != null;
             }
 
-            connectMenu.Enabled = this.Permissions[Permission.CONNECTIONS_EDIT];
+            connectMenu.Enabled = this.Permissions[Permission.EnableDeviceConnection];
             modifyMenu.Enabled = isModuleLoaded;
             viewMenu.Enabled = isModuleLoaded;
             moduleCloseMenu.Enabled = isModuleLoaded;
             Boolean fileSaveForSupervisorEnabled = false;
             if (ModulesManager.Manager.CurrentModule != null && ModulesManager.Manager.CurrentModule.Setup != null)
             {
-                fileSaveForSupervisorEnabled = !String.IsNullOrEmpty(ModulesManager.Manager.CurrentModule.Setup.IniFileDefaultName) && this.Permissions[Permission.SETUP_PERMISSIONS_SAVE];
+                fileSaveForSupervisorEnabled = !String.IsNullOrEmpty(ModulesManager.Manager.CurrentModule.Setup.IniFileDefaultName) && this.Permissions[Permission.SaveSetup];
             }
             fileSaveForSupervisorMenu.Enabled = fileSaveForSupervisorEnabled;
             fileSaveMenu.Enabled = isModuleLoaded;
@@ -1389,7 +1389,7 @@ namespace GalleRex.BrowserOne
             form.IsEnterprise = GetCommunicationControlFlag(AUX_ENTERPRISE_FLAG);
             Boolean showDlg = true;
 
-            if (this.Permissions[Permission.PLANT_LIST_SCAN])
+            if (this.Permissions[Permission.OpenBrowser])
             {
                 if (!String.IsNullOrEmpty(plant))
                 {
@@ -1558,8 +1558,8 @@ namespace GalleRex.BrowserOne
             //Setto il plant manager
             DatabaseSyncManager.GetInstance().LocalDbManager = _plantManager;
             DbSyncPageContainer.DbServerEnabled = GetCommunicationControlFlag(AUX_SERVER_FLAG);
-            DbSyncPageContainer.AdminEnabled = Permissions[Permission.DATABASE_SYNC];
-            DbSyncPageContainer.UserEnabled = Permissions[Permission.DATABASE_USER_SYNC];
+            DbSyncPageContainer.AdminEnabled = Permissions[Permission.DatabaseSync];
+            DbSyncPageContainer.UserEnabled = Permissions[Permission.DatabaseServer];
             DbSyncPageContainer.PrintManagement = _printManagement;
             DbSyncPageContainer.TestMode = this.TestMode;
             DbSyncPageContainer.UnlockCode = GetCommunicationControlFlag(AUX_SERVER_FLAG) ? "SOFTWARE" : _regInfo.UnlockCode;
@@ -2047,7 +2047,7 @@ namespace GalleRex.BrowserOne
             }
 
             UpdateFormCaption();
-            fileSaveMenu.Enabled = String.IsNullOrEmpty(_setupCache.CurrentFilename) && this.Permissions[Permission.SETUP_PERMISSIONS_SAVE];
+            fileSaveMenu.Enabled = String.IsNullOrEmpty(_setupCache.CurrentFilename) && this.Permissions[Permission.SaveSetup];
 
             if (!String.IsNullOrEmpty(_setupCache.CurrentFilename))
             {
@@ -2490,7 +2490,7 @@ namespace GalleRex.BrowserOne
 
         private void connectToMenu_Click(object sender, EventArgs e)
         {
-            _setupCache.ModemEnabled &= (this.Permissions[Permission.CONNECTIONS_DIAL]);
+            _setupCache.ModemEnabled &= (this.Permissions[Permission.EnableCommunicatorConnection]);
 
             if (_plantManager.CurrentPlant != null && _plantManager.CurrentPlant.ConnectionSettings.Count > 0)
             {
@@ -2527,7 +2527,7 @@ namespace GalleRex.BrowserOne
 
                 icon.ShowBalloonTip(10 * 1000);
                 
-                _setupCache.ModemEnabled &= (this.Permissions[Permission.CONNECTIONS_DIAL]);
+                _setupCache.ModemEnabled &= (this.Permissions[Permission.EnableCommunicatorConnection]);
                 _setupCache.Connect(connSettings, true);
             }
 

@@ -139,7 +139,7 @@ namespace GalleRex.BrowserOne
 
             if (!Login(owner)) return;
 
-            if (!Permissions[Permission.UserManagement])
+            if (!Permissions[Permission.EditOperator])
             {
                 string message = StringManager.GetString("UM_NO_PERMISSION");
                 MessageBox.Show(owner, message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);

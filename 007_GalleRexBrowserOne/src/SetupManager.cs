@@ -7,6 +7,8 @@ namespace GalleRex.BrowserOne
 	using System.Windows.Forms;
 	using MultiDRX;
 	using MultiDRX.Settings;
+	using Groups = MultiDRX.Groups;
+	using GalleRex.Utilities;
 	using GalleRex.Localization;
 	using GalleRex.Forms;
 	using GalleRex.Browsers.PlantManagement;
@@ -122,7 +124,7 @@ namespace GalleRex.BrowserOne
 		public void ReadSetup(ReadMode readMode)
 		{
 			if (ModulesManager.Manager.CurrentModule == null) return;
-			if (CheckPermissions(Permission.SetupRead) == false) return;
+			if (CheckPermissions(Permission.ReadDeviceSetup) == false) return;
 
 			try {
 				// The edit source is set before every call, so the module always uses the form's
@@ -138,7 +140,7 @@ namespace GalleRex.BrowserOne
 		public void WriteSetup()
 		{
 			if (ModulesManager.Manager.CurrentModule == null) return;
-			if (CheckPermissions(Permission.SetupWrite) == false) return;
+			if (CheckPermissions(Permission.WriteDeviceSetup) == false) return;
 
 			try {
 				ModulesManager.Manager.CurrentModule.ReadWriteSetupEditSource = (ModuleEditSource)_form.ReadSetupEditSource;
@@ -510,9 +512,9 @@ namespace GalleRex.BrowserOne
 					return;
 				}
 				// Without database read permission the plant opens on a default setup instead.
-				if (Permissions[Permission.SetupReadFromDb]) LoadSetupFromDatabase();
+				if (Permissions[Permission.EnableDataAcquiring]) LoadSetupFromDatabase();
 				else NewSetup();
-				if (Permissions[Permission.HistoryRead]) ModulesManager.Manager.CurrentModule.HistoryList = CurrentPlant.History;
+				if (Permissions[Permission.ViewHistory]) ModulesManager.Manager.CurrentModule.HistoryList = CurrentPlant.History;
 			}
 			else if (ModulesManager.Manager.CurrentModule != null) NewSetup();
 		}
@@ -597,7 +599,7 @@ namespace GalleRex.BrowserOne
 
 		private void StartConnectWizard(ConnectionWizardForm wizard)
 		{
-			if (CheckPermissions(Permission.ConnectOrDisconnect) == false) return;
+			if (CheckPermissions(Permission.EnableDeviceConnection) == false) return;
 
 			// Settings are saved before the wizard and reloaded after it, so the form's copy
 			// matches what was stored while the wizard ran.
@@ -749,7 +751,7 @@ namespace GalleRex.BrowserOne
 		public void SaveUserDefaultSetup()
 		{
 			if (ModulesManager.Manager.CurrentModule == null) return;
-			if (CheckPermissions(Permission.SetupWriteOnFile) == false) return;
+			if (CheckPermissions(Permission.SaveSetup) == false) return;
 			try
 			{
 				ModulesManager.Manager.CurrentModule.SaveUserDefaultSetup();
@@ -787,7 +789,7 @@ namespace GalleRex.BrowserOne
 			// With no module there is nothing to save, and true lets callers such as
 			// CheckModifiedSetupSave proceed.
 			if (ModulesManager.Manager.CurrentModule == null) return true;
-			if (CheckPermissions(Permission.SetupWriteOnFile) == false) return false;
+			if (CheckPermissions(Permission.SaveSetup) == false) return false;
 			try
 			{
 				if (File.Exists(filePath))
@@ -834,7 +836,7 @@ namespace GalleRex.BrowserOne
 
 		public void LoadHistory()
 		{
-			if (CheckPermissions(Permission.HistoryRead) == false) return;
+			if (CheckPermissions(Permission.ViewHistory) == false) return;
 			OpenFileDialog dialog = BrowserFileDialogs.CreateLoadHistoryDialog(_form.InitialDirectory);
 			if (dialog.ShowDialog() != DialogResult.OK) return;
 			LoadHistory(dialog.FileName);
@@ -842,7 +844,7 @@ namespace GalleRex.BrowserOne
 
 		public void LoadHistory(string filename)
 		{
-			if (CheckPermissions(Permission.HistoryRead) == false) return;
+			if (CheckPermissions(Permission.ViewHistory) == false) return;
 			try
 			{
 				FileDeviceHistory history = new FileDeviceHistory(filename);
@@ -897,7 +899,7 @@ namespace GalleRex.BrowserOne
 			// Only loads when the loaded module matches the plant's module.
 			if (CurrentPlant.ModuleInfo.Equals(ModulesManager.Manager.CurrentModule.Info) == false) return;
 			if (CheckModifiedSetupSave() == false) return;
-			if (CheckPermissions(Permission.SetupReadFromDb) == false) return;
+			if (CheckPermissions(Permission.EnableDataAcquiring) == false) return;
 			try
 			{
 				if (CurrentPlant.Setup != null) ModulesManager.Manager.CurrentModule.Setup = CurrentPlant.Setup;
@@ -913,7 +915,7 @@ namespace GalleRex.BrowserOne
 		public bool SaveSetupToDatabase()
 		{
 			if (CurrentPlant == null) return false;
-			if (CheckPermissions(Permission.SetupWriteOnDB) == false) return false;
+			if (CheckPermissions(Permission.EnableDataStoring) == false) return false;
 			try
 			{
 				ModulesManager.Manager.CurrentModule.ValidateContent();

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using GalleRex.Browsers.VoiceSynthesis;
 using GalleRex.Browsers.VoiceSynthesisLeda;
 using GalleRex.Localization;
 
@@ -28,7 +29,7 @@ namespace GalleRex.BrowserOne
             get
             {
                 if (DialogResult != DialogResult.OK) return 0;
-                return radioLeda.Checked ? (Int32)SyntProjectType.LEDA : ~(Int32)SyntProjectType.LEDA;
+                return radioLeda.Checked ? (Int32)SyntProjectType.Leda : ~(Int32)SyntProjectType.Leda;
             }
         }
 

@@ -23,6 +23,11 @@ namespace GalleRex.Browsers.Devices
         /// <summary>
         /// Fire panel based on FPlus
         /// </summary>
-        GallerexFirePanel = 2
+        GallerexFirePanel = 2,
+
+        /// <summary>
+        /// A panel found on connection
+        /// </summary>
+        Normal = GallerexIntrusionPanel
 	}
 }

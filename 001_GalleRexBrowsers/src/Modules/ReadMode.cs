@@ -8,6 +8,8 @@ namespace GalleRex.Browsers.Modules
         /// OverwriteAll is 0, so the default mode replaces everything.
         /// </summary>
         OverwriteAll = 0,
-        OverwriteAutoLearntCodesOnly = 1
+        OverwriteAutoLearntCodesOnly = 1,
+        CurrentSetup = OverwriteAll,
+        ReadCodesOnly = OverwriteAutoLearntCodesOnly
     }
 }

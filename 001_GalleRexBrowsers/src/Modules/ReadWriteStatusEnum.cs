@@ -10,5 +10,9 @@ namespace GalleRex.Browsers.Modules
         Write = 2,
         Read485 = 3,
         Write485 = 4,
+        Opening = 5,
+        Closing = 6,
+        Reading = Read,
+        Writing = Write,
     }
 }

@@ -161,13 +161,13 @@ namespace GalleRex.BrowserOne.PlantManagement
             PmPrintBtn.Enabled = grid.Rows.Count > 0;
             Boolean currentSelected = CurrentPlant != null;
             // Adding does not depend on a selected row, only on the permission.
-            PmAddBtn.Enabled = Manager.Permissions[Permission.PM_ADD];
-            PmOpenBtn.Enabled = currentSelected && Permissions[Permission.PM_OPEN];
-            PmModBtn.Enabled = currentSelected && Permissions[Permission.PM_MOD];
-            PmDelBtn.Enabled = currentSelected && Permissions[Permission.PM_DEL];
+            PmAddBtn.Enabled = Manager.Permissions[Permission.CreatePlant];
+            PmOpenBtn.Enabled = currentSelected && Permissions[Permission.OpenBrowser];
+            PmModBtn.Enabled = currentSelected && Permissions[Permission.EditPlant];
+            PmDelBtn.Enabled = currentSelected && Permissions[Permission.DeletePlant];
             // The && chain stops at currentSelected, so ConnectionSettings is never read while
             // CurrentPlant is null. Connect needs at least one saved connection.
-            PmConnect.Enabled = currentSelected && Permissions[Permission.PM_CONNECT] && CurrentPlant.ConnectionSettings.Count > 0;
+            PmConnect.Enabled = currentSelected && Permissions[Permission.EnableDeviceConnection] && CurrentPlant.ConnectionSettings.Count > 0;
         }
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace GalleRex.BrowserOne.PlantManagement
         {
             if (Manager.Connection == null)
                 return;
-            if (!Manager.Permissions[Permission.PM_ADD])
+            if (!Manager.Permissions[Permission.CreatePlant])
                 return;
             //Close find form
             if (_findForm != null && _findForm.Visible == true)
@@ -222,7 +222,7 @@ namespace GalleRex.BrowserOne.PlantManagement
         {
             if (this.CurrentPlant == null)
                 return;
-            if (!Permissions[Permission.PM_MOD])
+            if (!Permissions[Permission.EditPlant])
                 return;
             //Close find form
             if (_findForm != null && _findForm.Visible == true)
@@ -247,7 +247,7 @@ namespace GalleRex.BrowserOne.PlantManagement
         {
             if (this.CurrentPlant == null)
                 return;
-            if (!Permissions[Permission.PM_DEL])
+            if (!Permissions[Permission.DeletePlant])
                 return;
             //Close find form
             if (_findForm != null && _findForm.Visible == true)
@@ -275,7 +275,7 @@ namespace GalleRex.BrowserOne.PlantManagement
         {
             if (this.CurrentPlant == null)
                 return;
-            if (!Permissions[Permission.PM_OPEN])
+            if (!Permissions[Permission.OpenBrowser])
                 return;
             //Close find form
             if (_findForm != null && _findForm.Visible == true)
@@ -491,7 +491,7 @@ namespace GalleRex.BrowserOne.PlantManagement
                 // GSM entries (OvGsm, OvGsmSerial) are listed only with PM_RESTORE_PARAMETERS, and
                 // all other types always are. The menu is shown even if every entry was filtered
                 // out.
-                if (Permissions[Permission.PM_RESTORE_PARAMETERS] || (item.Settings.Type != ConnectionType.OvGsm && item.Settings.Type != ConnectionType.OvGsmSerial))
+                if (Permissions[Permission.EditPlant] || (item.Settings.Type != ConnectionType.OvGsm && item.Settings.Type != ConnectionType.OvGsmSerial))
                 {
                     ToolStripItem newItem = null;
                     // This exact type comparison gives the init string only to SerialSettings
@@ -533,9 +533,9 @@ namespace GalleRex.BrowserOne.PlantManagement
             ToolStripItem syncItem = strip.Items.Add(StringManager.GetString("PM_SYNC"), Resources.sync_arrow_16, new EventHandler(PmSync_Click));
             // Sync is shown only in enterprise mode and enabled only with PM_SYNCH.
             syncItem.Visible = IsEnterprise;
-            syncItem.Enabled = Manager.Permissions[Permission.PM_SYNCH];
+            syncItem.Enabled = Manager.Permissions[Permission.DatabaseSync];
             ToolStripItem winassItem = strip.Items.Add(StringManager.GetString("UM_CONVERT_FROM_ASSISTXX_STRING"), Resources.ImportaConfigurazione, new EventHandler(PmWinassistImport_Click));
-            winassItem.Enabled = Manager.Permissions[Permission.PM_WINASSIST_IMPORT];
+            winassItem.Enabled = Manager.Permissions[Permission.WinassistImport];
             strip.Show(Cursor.Position);
         }
 

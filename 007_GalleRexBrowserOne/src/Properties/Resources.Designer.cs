@@ -239,6 +239,13 @@ namespace GalleRex.BrowserOne.Properties {
             }
         }
         
+        internal static System.Drawing.Bitmap sync_arrow_16 {
+            get {
+                object obj = ResourceManager.GetObject("sync_arrow_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         internal static System.Drawing.Bitmap Up_Arrow {
             get {
                 object obj = ResourceManager.GetObject("Up_Arrow", resourceCulture);

@@ -85,7 +85,7 @@ namespace GalleRex.BrowserOne.Wizards
 		{
 			get
 			{
-				if (Permissions != null && !Permissions[Permission.RemoteConnection])
+				if (Permissions != null && !Permissions[Permission.EnableCommunicatorConnection])
 				{
 					return false;
 				}
@@ -98,7 +98,7 @@ namespace GalleRex.BrowserOne.Wizards
 		{
 			get
 			{
-				if (Permissions != null && !Permissions[Permission.RemoteConnection])
+				if (Permissions != null && !Permissions[Permission.EnableCommunicatorConnection])
 				{
 					return false;
 				}
