@@ -793,7 +793,7 @@ namespace GalleRex.Browsers.Forms
 			}
 			else
 			{
-				if (args.ErrorCode == ErrorCode.InvalidData)		// il firmware non è configurato
+				if (args.ErrorCode == CommunicationErrors.PacketInvalidData)		// il firmware non è configurato
 				{
 					mDvr485Page1.Setup.SetBytes(0, Settings.Default.Device485Setups.GetDefaultSetupByProductName("MDDVR485"));
 				}
