@@ -27,6 +27,9 @@ namespace GalleRex.Browsers.Forms
         DISABLED = 18,
         DISABLEDTIMER = 19,
         DISABLEDUSER = 20,
-        DISABLEDTIMERUSER = 21
+        DISABLEDTIMERUSER = 21,
+        // Other names that callers use for the colours above.
+        GRAY = OFF,
+        BLINKING = YELLOWBLINKING
     }
 }

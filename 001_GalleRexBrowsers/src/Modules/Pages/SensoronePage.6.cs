@@ -144,7 +144,7 @@ namespace GalleRex.Browsers.Modules.Pages
 				_setup.OnChanged += new ByteArrayChangedEventHandler( _setup_OnChanged );
 				LoadData();
 				UpdateSimpleConfiguration();
-				if( gh != null ) gh( this, new EventArgs() );
+				if( SetupChanged != null ) SetupChanged( this, new EventArgs() );
 			}
 		}
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using NPlot;
+using GalleRex.Browsers.Forms;
 
 namespace GalleRex.Browsers.Modules.Pages
 {
