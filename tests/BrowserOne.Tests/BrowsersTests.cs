@@ -154,5 +154,50 @@ namespace BrowserOne.Tests
             Assert.DoesNotContain("Lights", text);
         }
 
+        static void WaitFor(Func<bool> done)
+        {
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(5);
+            }
+            Assert.True(done(), "no completion from the communication control");
+        }
+
+        [Fact]
+        public void Rs485DeviceSetupIsWrittenToTheBusAndReadBackByTheManager()
+        {
+            MultiDRX.CommunicationSession session = new MultiDRX.CommunicationControl().CreateSession();
+            MultiDRX.CommunicationEventArgs connected = null;
+            session.OnConnect += delegate(MultiDRX.CommunicationEventArgs args) { connected = args; };
+            session.Connect(new MultiDRX.Settings.SerialSettings());
+            WaitFor(() => connected != null);
+
+            // Joined as BrowserModule joins them: the setup's collection first, then the session.
+            Devices485Manager manager = new Devices485Manager(false);
+            Devices485Collection devices = new Devices485Collection();
+            byte[] setup = new byte[MultiDRX.Devices485.Devices.Power485.SETUP_SIZE];
+            for (int i = 0; i < setup.Length; i++) setup[i] = (byte)(i + 3);
+            devices.Add(new MultiDRX.Devices485.Devices.Power485(1), setup);
+            manager.Collection = devices;
+            manager.Session = session;
+            Device485Item item = devices.Devices[0];
+            byte[] written = (byte[])item.Setup.Data.Clone();
+
+            ReportEventArgs writeReport = null;
+            manager.WriteSetupCompleted += delegate(object sender, ReportEventArgs e) { writeReport = e; };
+            Assert.True(manager.WriteSetup());
+            WaitFor(() => writeReport != null);
+            Assert.Equal(MultiDRX.CommunicationErrors.Ok, writeReport.Devices[0].Error);
+
+            item.Setup.SetBytes(0, new byte[setup.Length]);
+            ReportEventArgs readReport = null;
+            manager.ReadSetupCompleted += delegate(object sender, ReportEventArgs e) { readReport = e; };
+            Assert.True(manager.ReadSetup());
+            WaitFor(() => readReport != null);
+            Assert.Equal(MultiDRX.CommunicationErrors.Ok, readReport.Devices[0].Error);
+            Assert.Equal(written, item.Setup.Data);
+        }
     }
 }
