@@ -60,5 +60,110 @@ namespace BrowserOne.Tests
             Assert.Null(Manager.FindModule(panel));
             Assert.Throws<ModuleNotFoundException>(() => Manager.LoadModule("NoSuchModule"));
         }
+
+        /// <summary>
+        /// Creates the module as LoadModule does (its constructor with the folder and the language).
+        /// Under Mono a DataGridViewComboBoxCell formats and parses its value without the column's
+        /// DisplayMember and ValueMember, so a grid left in edit mode on such a cell fails to commit
+        /// when a new setup resets its rows, and the page shows an error box; the boxes that open
+        /// while the test runs are closed so that no test waits on one.
+        /// </summary>
+        private static void WithModule(Action<BrowserModule> test)
+        {
+            Timer closer = new Timer();
+            closer.Interval = 100;
+            closer.Tick += delegate
+            {
+                foreach (Form form in new List<Form>(ModalForms())) form.Close();
+            };
+            closer.Start();
+            try
+            {
+                MethodInfo create = typeof(ModulesManager).GetMethod("CreateModule", BindingFlags.Instance | BindingFlags.NonPublic);
+                BrowserModule module = (BrowserModule)create.Invoke(Manager, new object[] { Manager.FindModule(BASE_NAME) });
+                try { test(module); }
+                finally { module.Dispose(); }
+            }
+            finally
+            {
+                closer.Dispose();
+            }
+        }
+
+        private static IEnumerable<Form> ModalForms()
+        {
+            foreach (Form form in Application.OpenForms)
+                if (form.Modal) yield return form;
+        }
+
+        /// <summary>
+        /// The value that the output grid of the output page writes through its binding.
+        /// </summary>
+        private static void EditOutputFunction(BrowserModule module, byte value)
+        {
+            DataGridView grid = (DataGridView)module.Pages[2].Controls.Find("gridView_0", true)[0];
+            object output = ((BindingSource)grid.DataSource)[0];
+            TypeDescriptor.GetProperties(output)["FunctionId"].SetValue(output, value);
+        }
+
+        [Fact]
+        public void TheModuleCreatedWithItsFolderAndLanguageHoldsThePanelsSetup()
+        {
+            WithModule(module =>
+            {
+                ModuleInfo info = Manager.FindModule(BASE_NAME);
+                Assert.Equal(info.SupportedDevice.SetupSize, module.Setup.Setup.Length);
+                Assert.Equal(7, module.Pages.Count);
+                Assert.Equal("Archive", module.StringManager.GetString("HP_ArchiveButton"));
+            });
+        }
+
+        [Fact]
+        public void AValueEditedOnABindingIsWrittenIntoTheSetupBytes()
+        {
+            WithModule(module =>
+            {
+                byte[] before = module.Setup.Setup.Data;
+                EditOutputFunction(module, 2);
+                byte[] after = module.Setup.Setup.Data;
+
+                List<int> changed = new List<int>();
+                for (int i = 0; i < before.Length; i++)
+                    if (before[i] != after[i]) changed.Add(i);
+                Assert.Single(changed);
+                Assert.Equal(2, after[changed[0]]);
+                Assert.True(module.Setup.IsModified);
+            });
+        }
+
+        [Fact]
+        public void AnEditedSetupSavedToAFileOpensAgainInTheModuleOfItsDevice()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "hercola_" + Guid.NewGuid().ToString("N") + ".stp");
+            try
+            {
+                WithModule(module =>
+                {
+                    EditOutputFunction(module, 3);
+                    byte[] saved = module.Setup.Setup.Data;
+                    ushort magic = module.Setup.Setup.Magic;
+                    module.SaveSetup(file);
+                    Assert.False(module.Setup.IsModified);
+
+                    FileDeviceSetup setup = new FileDeviceSetup(file);
+                    Assert.Equal(BASE_NAME, Manager.FindModule(setup.Device).BaseName);
+                    module.LoadDefaultSetup();
+                    Assert.NotEqual(saved, module.Setup.Setup.Data);
+
+                    module.Setup = setup;
+                    Assert.Equal(saved, module.Setup.Setup.Data);
+                    Assert.Equal(magic, module.Setup.Setup.Magic);
+                });
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }
