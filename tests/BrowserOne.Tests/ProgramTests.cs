@@ -116,5 +116,28 @@ namespace BrowserOne.Tests
             Assert.Contains("BrowserOne_v2", updater.Modules);
             Assert.Equal(2, new Settings().LastUpdaterRelease);
         }
+        /// <summary>Runs the built program with mono and returns its exit code and output.</summary>
+        private static int RunProgram(string args, out string output)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(RepoRoot, "bin", "BrowserOne.exe") + "\" " + args);
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            using (Process program = Process.Start(info))
+            {
+                output = program.StandardOutput.ReadToEnd().Trim();
+                Assert.True(program.WaitForExit(60000));
+                return program.ExitCode;
+            }
+        }
+
+        [Fact]
+        public void VersionOptionPrintsTheVersionAndRunningOptionAnswersNoOtherInstance()
+        {
+            string output;
+            Assert.Equal(0, RunProgram("-version", out output));
+            Assert.Matches(@"^\d+\.\d+\.\d+$", output);
+            Assert.Equal(0, RunProgram("-running", out output));
+            Assert.Equal("0", output);
+        }
     }
 }
