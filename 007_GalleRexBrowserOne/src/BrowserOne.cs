@@ -466,7 +466,7 @@ namespace GalleRex.BrowserOne
                     }
 
                     //Copio il database di default all'interno della cartella dell'utente
-                    String initialDatabase = Path.Combine(Application.StartupPath, @"data\plant_db.mdb");
+                    String initialDatabase = Path.Combine(Application.StartupPath, Path.Combine("data", "plant_db.mdb"));
                     File.Copy(initialDatabase, Directories.DatabaseFilename, true);
 
                     return InitPlantManagement();
@@ -484,7 +484,7 @@ namespace GalleRex.BrowserOne
                     if (saveFile.ShowDialog(this) == DialogResult.OK)
                     {
                         File.Copy(Directories.DatabaseFilename, saveFile.FileName, true);
-                        String initialDatabase = Path.Combine(Application.StartupPath, @"data\plant_db.mdb");
+                        String initialDatabase = Path.Combine(Application.StartupPath, Path.Combine("data", "plant_db.mdb"));
                         File.Copy(initialDatabase, Directories.DatabaseFilename, true);
 
                         return InitPlantManagement();
