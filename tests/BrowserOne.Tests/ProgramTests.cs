@@ -125,6 +125,47 @@ namespace BrowserOne.Tests
                 _updateServerPort = 0;
             }
         }
+        [Fact]
+        public void ConnectionWizardConnectsOverTcpIpAndKeepsItsSettingsAsTheLastOfTheirKind()
+        {
+            Settings settings = new Settings();
+            settings.SaveLastSettings = true;
+            MultiDRX.Settings.TcpIpSettings tcp = new MultiDRX.Settings.TcpIpSettings();
+            tcp.Address = "127.0.0.1";
+            tcp.Port = 3001;
+            MultiDRX.CommunicationSession session = new MultiDRX.CommunicationControl().CreateSession();
+
+            // As SetupManager.Connect opens it with the settings of the last connection.
+            using (GalleRex.BrowserOne.Wizards.ConnectionWizardForm wizard = new GalleRex.BrowserOne.Wizards.ConnectionWizardForm(true))
+            {
+                wizard.Session = session;
+                wizard.Settings = settings;
+                wizard.ConnectionSettings = tcp;
+                wizard.Show();
+                wizard.MoveNext();
+                Stopwatch watch = Stopwatch.StartNew();
+                while (wizard.Visible && watch.ElapsedMilliseconds < 10000)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(5);
+                }
+                Assert.False(wizard.Visible, "the wizard stays open");
+            }
+
+            try
+            {
+                Assert.True(session.IsOpen);
+                Settings read = new Settings();
+                Assert.Equal(tcp.Settings, read.LastTcpIpSettings);
+                Assert.Equal((int)MultiDRX.Settings.ConnectionType.TcpIpConnection, read.LastConnectionType);
+            }
+            finally
+            {
+                session.Disconnect();
+                settings.Reset();
+            }
+        }
+
         /// <summary>Runs the built program with mono and returns its exit code and output.</summary>
         private static int RunProgram(string args, out string output)
         {
