@@ -6,6 +6,7 @@ using GalleRex.Browsers.Filesystem;
 using GalleRex.Browsers.GallerexHercola.Pages;
 using GalleRex.Browsers.GallerexHercola.Wizards;
 using GalleRex.Browsers.Modules;
+using GalleRex.Browsers.VoiceSynthesis;
 using GalleRex.Localization;
 using MultiDRX;
 
@@ -116,6 +117,15 @@ namespace GalleRex.Browsers.GallerexHercola
                 _isAdvancedOperationMode = value;
                 base.IsAdvancedOperationMode = value;
             }
+        }
+
+        /// <summary>
+        /// Messaggi vocali nel formato Villeggio v5: nella memoria audio della centrale l'aggiornamento
+        /// firmware legge l'intestazione "===== Villeggio info data =====" (GetSetupOperations)
+        /// </summary>
+        public override SyntProjectType VoiceSynthesisProjectType
+        {
+            get { return SyntProjectType.VilleggioV5; }
         }
 
         public override MemoryInfo[] AutoLearntCodesMemory

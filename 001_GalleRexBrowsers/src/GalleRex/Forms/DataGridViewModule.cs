@@ -76,7 +76,8 @@ namespace GalleRex.Forms
 
                 this.ScrollBars = System.Windows.Forms.ScrollBars.None;
                 this.ScrollBars = sb;
-                this.FirstDisplayedCell = myDataGridViewCell;
+                // Mono's setter throws on null, where .NET's ignores it (a grid with no cell shown)
+                if (myDataGridViewCell != null) this.FirstDisplayedCell = myDataGridViewCell;
             }
         }
 
