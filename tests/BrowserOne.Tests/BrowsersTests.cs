@@ -4,6 +4,11 @@ using System.IO;
 using System.Text;
 using System.Drawing.Printing;
 using GalleRex.Browsers.Devices;
+using GalleRex.Browsers.Devices.Device485Setup;
+using GalleRex.Browsers.Devices.Device485Status;
+using GalleRex.Browsers.Modules.Pages;
+using GalleRex.Browsers;
+using MultiDRX.Devices485.Devices;
 using GalleRex.Browsers.FwDevUpdater;
 using GalleRex.Browsers.Supervisor;
 using GalleRex.Browsers.Supervisor.Sections;
@@ -198,6 +203,53 @@ namespace BrowserOne.Tests
             WaitFor(() => readReport != null);
             Assert.Equal(MultiDRX.CommunicationErrors.Ok, readReport.Devices[0].Error);
             Assert.Equal(written, item.Setup.Data);
+        }
+
+        [Fact]
+        public void PowerSupplyPageShowsAndEditsTheSetupAndFollowsEachStatusReadFromTheBus()
+        {
+            MultiDRX.CommunicationSession session = new MultiDRX.CommunicationControl().CreateSession();
+            MultiDRX.CommunicationEventArgs connected = null;
+            session.OnConnect += delegate(MultiDRX.CommunicationEventArgs args) { connected = args; };
+            session.Connect(new MultiDRX.Settings.SerialSettings());
+            WaitFor(() => connected != null);
+            Power485 device = new Power485(1);
+            Power485Setup stored = new Power485Setup(new byte[Power485Setup.SETUP_SIZE]);
+            stored.BatteryCurrent.Value = 150;
+            Devices485Collection devices = new Devices485Collection();
+            devices.Add(device, stored.Data);
+            Devices485Manager manager = new Devices485Manager(false);
+            manager.Collection = devices;
+            manager.Session = session;
+
+            using (Form form = new Form())
+            {
+                // As Power485FormPanel holds it: the page over the item, then each status that the device answers.
+                Power485Page page = new Power485Page();
+                form.Controls.Add(page);
+                form.Show();
+                page.Init(devices.Devices[0]);
+                NumericUpDown current = (NumericUpDown)page.Controls.Find("nudBatteryCurrent", true)[0];
+                Assert.Equal(1.5m, current.Value);
+                current.Value = 2.25m;
+                Assert.Equal(225, page.Setup.BatteryCurrent.Value);
+
+                MultiDRX.VersionEventArgs version = null;
+                device.ReadFwVersionCompleted += delegate(MultiDRX.VersionEventArgs args) { version = args; };
+                device.ReadFwVersion();
+                WaitFor(() => version != null);
+                byte[] status = null;
+                device.ReadExtendedStatusCompleted += delegate(MultiDRX.DataEventArgs args) { status = args.Data; };
+                device.ReadExtendedStatus();
+                WaitFor(() => status != null);
+                page.Status = new Power485Status(status);
+                TextBox battery = (TextBox)page.Controls.Find("tbPower485Battery", true)[0];
+                Assert.Equal(BSLocalization.getInstance().StringManager.GetString("Power485Battery0"), battery.Text);
+                Power485Status low = new Power485Status(status);
+                low.Battery.Value = 2;
+                page.Status = low;
+                Assert.Equal(BSLocalization.getInstance().StringManager.GetString("Power485Battery2"), battery.Text);
+            }
         }
     }
 }

@@ -172,8 +172,8 @@ namespace GalleRex.Browsers.Modules.Pages
 				LoadData();
 
 				// notify
-				if (em != null)
-					em(this, new EventArgs());
+				if (SetupChanged != null)
+					SetupChanged(this, new EventArgs());
 			}
 		}
 
@@ -216,8 +216,8 @@ namespace GalleRex.Browsers.Modules.Pages
 					lblAddress.Visible = true;
 
 				// notify
-				if (en != null)
-					en(this, new EventArgs());
+				if (StatusChanged != null)
+					StatusChanged(this, new EventArgs());
 			}
 		}
 
@@ -258,29 +258,29 @@ namespace GalleRex.Browsers.Modules.Pages
 		private void btnPlotReadSetup_Click(object sender, EventArgs e)
 		{
 			// notify
-			if (ek != null)
-				ek(this, EventArgs.Empty);
+			if (ReadSetupRequest != null)
+				ReadSetupRequest(this, EventArgs.Empty);
 		}
 
 		private void btnPlotWriteSetup_Click(object sender, EventArgs e)
 		{
 			// notify
-			if (el != null)
-				el(this, EventArgs.Empty);
+			if (WriteSetupRequest != null)
+				WriteSetupRequest(this, EventArgs.Empty);
 		}
 
 		private void btnCopyConfig_Click(object sender, EventArgs e)
 		{
 			// notify
-			if (eo != null)
-				eo(this, EventArgs.Empty);
+			if (CopySetup != null)
+				CopySetup(this, EventArgs.Empty);
 		}
 
 		private void btnPasteConfig_Click(object sender, EventArgs e)
 		{
 			// notify
-			if (ep != null)
-				ep(this, EventArgs.Empty);
+			if (PasteSetup != null)
+				PasteSetup(this, EventArgs.Empty);
 		}
 
 		private void btnDefaultConfig_Click(object sender, EventArgs e)
@@ -298,50 +298,50 @@ namespace GalleRex.Browsers.Modules.Pages
 		private void btnPower485TestBattery_Click(object sender, EventArgs e)
 		{
 			// notify
-			if (ej != null)
-				ej(this, EventArgs.Empty);
+			if (TestBatteryRequest != null)
+				TestBatteryRequest(this, EventArgs.Empty);
 		}
 
 		private void btnPower485DeleteHistory_Click(object sender, EventArgs e)
 		{
 			// notify
-			if (ei != null)
-				ei(this, EventArgs.Empty);
+			if (DeleteHistoryRequest != null)
+				DeleteHistoryRequest(this, EventArgs.Empty);
 		}
 
 		private void btnPower485ResetOut1_Click(object sender, EventArgs e)
 		{
 			// notify
-			if (eq != null)
-				eq(this, new Power485ResetOutEventArgs(1));
+			if (ResetOutEvent != null)
+				ResetOutEvent(this, new Power485ResetOutEventArgs(1));
 		}
 
 		private void btnPower485ResetOut2_Click(object sender, EventArgs e)
 		{
 			// notify
-			if (eq != null)
-				eq(this, new Power485ResetOutEventArgs(2));
+			if (ResetOutEvent != null)
+				ResetOutEvent(this, new Power485ResetOutEventArgs(2));
 		}
 
 		private void btnPower485ResetOut3_Click(object sender, EventArgs e)
 		{
 			// notify
-			if (eq != null)
-				eq(this, new Power485ResetOutEventArgs(3));
+			if (ResetOutEvent != null)
+				ResetOutEvent(this, new Power485ResetOutEventArgs(3));
 		}
 
 		private void btnPower485ResetOut4_Click(object sender, EventArgs e)
 		{
 			// notify
-			if (eq != null)
-				eq(this, new Power485ResetOutEventArgs(4));
+			if (ResetOutEvent != null)
+				ResetOutEvent(this, new Power485ResetOutEventArgs(4));
 		}
 		
 		private void btnPower485ResetOut5_Click(object sender, EventArgs e)
 		{
 			// notify
-			if (eq != null)
-				eq(this, new Power485ResetOutEventArgs(5));
+			if (ResetOutEvent != null)
+				ResetOutEvent(this, new Power485ResetOutEventArgs(5));
 		}
 		
 		private void _propertiesBindingSource_BindingComplete(object sender, BindingCompleteEventArgs e)
