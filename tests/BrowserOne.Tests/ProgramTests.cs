@@ -166,6 +166,51 @@ namespace BrowserOne.Tests
             }
         }
 
+        [Fact]
+        public void RegistrationShowsTheControlKeyAndTheStoredUnlockCodeIsRefused()
+        {
+            MultiDRX.CommunicationControl control = new MultiDRX.CommunicationControl();
+            string file = Path.Combine(Path.GetTempPath(), "reginfo-" + Guid.NewGuid().ToString("N") + ".txt");
+            GalleRex.Browsers.RegistrationInfo info = new GalleRex.Browsers.RegistrationInfo();
+            using (GalleRex.Browsers.SensonetV3Unlock.RegistrationDialog dialog = new GalleRex.Browsers.SensonetV3Unlock.RegistrationDialog())
+            {
+                dialog.CommunicationControl = control;
+                dialog.Show();
+                Assert.Equal(control.GenerateControlKey(), dialog.ControlCode);
+                dialog.UnlockCode = " 1234-5678 ";
+                Assert.True(((Button)dialog.Controls.Find("btnOk", true)[0]).Enabled);
+                info.ControlCode = dialog.ControlCode;
+                info.UnlockCode = dialog.UnlockCode;
+            }
+            try
+            {
+                info.Save(file);
+                GalleRex.Browsers.RegistrationInfo read = new GalleRex.Browsers.RegistrationInfo();
+                read.Load(file);
+                Assert.Equal(info.ControlCode, read.ControlCode);
+                Assert.Equal("1234-5678", read.UnlockCode);
+                MultiDRX.CommunicationException refused = Assert.Throws<MultiDRX.CommunicationException>(() => control.SetKey(read.ControlCode + "-" + read.UnlockCode));
+                Assert.Equal(MultiDRX.CommunicationErrors.AccessDenied, refused.ErrorCode);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void AboutShowsTheProgramTheModuleAndTheControlVersions()
+        {
+            GalleRex.Browsers.Modules.ModuleInfo module = new GalleRex.Browsers.Modules.ModuleInfo(Path.Combine(RepoRoot, "bin", "Modules", "Hercola"), "en");
+            GalleRex.Utilities.VersionData control = new MultiDRX.CommunicationControl().GetComControlVersion();
+            using (AboutForm about = new AboutForm(module, control, false))
+            {
+                Assert.Equal("BrowserOne " + typeof(AboutForm).Assembly.GetName().Version, about.Controls.Find("lblProduct", true)[0].Text);
+                Assert.Equal(module.SupportedDevice.Description + " " + module.ModuleVersion, about.Controls.Find("lblModule", true)[0].Text);
+                Assert.EndsWith(" " + control, about.Controls.Find("lblComControl", true)[0].Text);
+            }
+        }
+
         /// <summary>Runs the built program with mono and returns its exit code and output.</summary>
         private static int RunProgram(string args, out string output)
         {
