@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using GalleRex.Browsers.Modules;
 using GalleRex.Browsers.VoiceSynthesis;
 using GalleRex.Browsers.VoiceSynthesisLeda;
 using NAudio.Wave;
@@ -86,6 +88,68 @@ namespace BrowserOne.Tests
             Assert.Equal(string.Empty, table.GetNames()[3]);
             Assert.NotEqual(string.Empty, table.GetNames()[0]);
             Assert.Equal(12, VMTableEditor.GetVoiceMacroTableEntry(table).Count);
+        }
+    }
+
+    /// <summary>
+    /// The Voice synthesis menu of the main form with the panel module loaded as the program loads
+    /// it (-module): the form that the menu opens for the module is recorded and closed, as are the
+    /// boxes that loading the module opens.
+    /// </summary>
+    [Collection("Modules")]
+    public class VoiceMenuTests
+    {
+        private static readonly string[] MAIN_FORM_HANDLERS = { "CurrentModuleChanged", "ModulesManager_CurrentModuleChanged",
+            "UnloadingModule", "Manager_UnloadingModule", "CreatingModule", "Manager_CreatingModule",
+            "CreatingModuleCompleted", "Manager_CreatingModuleCompleted" };
+
+        [Fact]
+        public void TheVoiceMenuOpensTheMessageFormOfThePanelModule()
+        {
+            List<ModuleInfo> modules = (List<ModuleInfo>)typeof(ModulesManager)
+                .GetField("_modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ModulesManager.Manager);
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "BrowserOne.slnx"))) dir = Path.GetDirectoryName(dir);
+            if (modules.Find(m => m.Equals("GalleRex.Browsers.Hercola")) == null)
+                modules.Add(new ModuleInfo(Path.Combine(dir, "bin", "Modules", "Hercola"), "en"));
+
+            List<Form> opened = new List<Form>();
+            Timer closer = new Timer();
+            closer.Interval = 100;
+            closer.Tick += delegate
+            {
+                foreach (Form form in new List<Form>(GetOpenForms()))
+                    if (form.Modal) { opened.Add(form); form.Close(); }
+            };
+            GalleRex.BrowserOne.BrowserOne main = new GalleRex.BrowserOne.BrowserOne();
+            closer.Start();
+            try
+            {
+                main.Show();
+                main.LoadModule("GalleRex.Browsers.Hercola");
+                Assert.NotNull(ModulesManager.Manager.CurrentModule);
+                opened.Clear();
+
+                typeof(GalleRex.BrowserOne.BrowserOne).GetMethod("gestioneSintestiVocaleToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(main, new object[] { null, EventArgs.Empty });
+                Assert.IsType<SyntMainForm>(Assert.Single(opened));
+            }
+            finally
+            {
+                closer.Dispose();
+                for (int i = 0; i < MAIN_FORM_HANDLERS.Length; i += 2)
+                {
+                    EventInfo ev = typeof(ModulesManager).GetEvent(MAIN_FORM_HANDLERS[i]);
+                    ev.RemoveEventHandler(ModulesManager.Manager, Delegate.CreateDelegate(ev.EventHandlerType, main, MAIN_FORM_HANDLERS[i + 1]));
+                }
+                ModulesManager.Manager.CloseCurrentModule();
+                main.Dispose();
+            }
+        }
+
+        private static IEnumerable<Form> GetOpenForms()
+        {
+            foreach (Form form in Application.OpenForms) yield return form;
         }
     }
 }
