@@ -6,6 +6,7 @@ using GalleRex.Browsers.Filesystem;
 using GalleRex.Browsers.GallerexHercola.Pages;
 using GalleRex.Browsers.GallerexHercola.Wizards;
 using GalleRex.Browsers.Modules;
+using GalleRex.Browsers.Modules.Pages;
 using GalleRex.Localization;
 using MultiDRX;
 
@@ -126,6 +127,42 @@ namespace GalleRex.Browsers.GallerexHercola
         public override uint GetZoneCount()
         {
             return HercolaSetupDataV8.ZONE_COUNT;
+        }
+
+        /// <summary>
+        /// Con la centrale connessa la pagina di stato legge lo stato a ciclo; alla chiusura smette
+        /// </summary>
+        public override void OnConnect(Device remote)
+        {
+            base.OnConnect(remote);
+            foreach (ModulePage page in Pages)
+            {
+                if (page is StatusModulePage) ((StatusModulePage)page).Connected = true;
+            }
+        }
+
+        public override void OnDisconnect()
+        {
+            foreach (ModulePage page in Pages)
+            {
+                if (page is StatusModulePage) ((StatusModulePage)page).Connected = false;
+            }
+            base.OnDisconnect();
+        }
+
+        /// <summary>
+        /// Lo storico aperto da file si mostra nella pagina dello storico
+        /// </summary>
+        public override void LoadHistory(FileDeviceHistory history)
+        {
+            foreach (ModulePage page in Pages)
+            {
+                if (page is HistoryModulePage)
+                {
+                    ((HistoryModulePage)page).History = history;
+                    Pages.Current = page;
+                }
+            }
         }
 
         public override void FirmwareUpgrade()

@@ -2,12 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Diagnostics;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using GalleRex.Browsers.Devices;
 using GalleRex.Browsers.Filesystem;
 using GalleRex.Browsers.Modules;
+using GalleRex.Browsers.Modules.Pages;
+using GalleRex.Undo;
+using MultiDRX;
+using MultiDRX.Settings;
 using GalleRex.Utilities;
 using Xunit;
 
@@ -158,6 +163,154 @@ namespace BrowserOne.Tests
                     module.Setup = setup;
                     Assert.Equal(saved, module.Setup.Setup.Data);
                     Assert.Equal(magic, module.Setup.Setup.Magic);
+                });
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ASetupSavedAsUserDefaultComesBackAsTheNextNewSetup()
+        {
+            WithModule(module =>
+            {
+                string file = module.Info.GetUserDefaultFileName();
+                byte[] kept = File.Exists(file) ? File.ReadAllBytes(file) : null;
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.Delete(file);
+                try
+                {
+                    EditOutputFunction(module, 4);
+                    byte[] edited = module.Setup.Setup.Data;
+                    module.SaveUserDefaultSetup();
+
+                    module.LoadDefaultSetup();
+                    Assert.NotEqual(edited, module.Setup.Setup.Data);
+                    module.LoadUserDefaultSetup();
+                    Assert.Equal(edited, module.Setup.Setup.Data);
+                    DataGridView grid = (DataGridView)module.Pages[2].Controls.Find("gridView_0", true)[0];
+                    object output = ((BindingSource)grid.DataSource)[0];
+                    Assert.Equal((byte)4, TypeDescriptor.GetProperties(output)["FunctionId"].GetValue(output));
+                }
+                finally
+                {
+                    if (kept != null) File.WriteAllBytes(file, kept);
+                    else File.Delete(file);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Open reads the file as a setup file; any other file fails there, and SetupManager shows
+        /// that failure as its message.
+        /// </summary>
+        [Fact]
+        public void AFileOfAnotherKindIsNotReadAsASetup()
+        {
+            ModuleInfo info = Manager.FindModule(BASE_NAME);
+            Assert.ThrowsAny<Exception>(() => new FileDeviceSetup(Path.Combine(info.DirectoryPath, BASE_NAME + ".hdt")));
+        }
+
+        /// <summary>
+        /// The main form's undo manager takes the module's setup and the page's modification source.
+        /// </summary>
+        [Fact]
+        public void AnEditIsUndoneAndRedone()
+        {
+            WithModule(module =>
+            {
+                UndoManager<ModuleEditSource> undo = new UndoManager<ModuleEditSource>();
+                undo.Data = module.Setup;
+                DataGridView grid = (DataGridView)module.Pages[2].Controls.Find("gridView_0", true)[0];
+                typeof(Control).GetMethod("OnGotFocus", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+                undo.ModificationSource = module.ModificationSource;
+
+                byte[] before = module.Setup.Setup.Data;
+                EditOutputFunction(module, 5);
+                byte[] after = module.Setup.Setup.Data;
+                Assert.True(module.Setup.IsModified);
+
+                module.RefreshPages(undo.Undo());
+                Assert.Equal(before, module.Setup.Setup.Data);
+                module.RefreshPages(undo.Redo());
+                Assert.Equal(after, module.Setup.Setup.Data);
+            });
+        }
+
+        static void WaitFor(Func<bool> done)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < 15000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(5);
+            }
+            Assert.True(done());
+        }
+
+        /// <summary>
+        /// The session on the communication control's stand-in, handed to the module as the main
+        /// form and SetupManager hand it on when the panel's version comes back.
+        /// </summary>
+        private static CommunicationSession Connect(BrowserModule module)
+        {
+            CommunicationSession session = new CommunicationControl().CreateSession();
+            module.Session = session;
+            VersionEventArgs version = null;
+            session.System.OnGetVersion += delegate(VersionEventArgs args) { version = args; };
+            session.Connect(new SerialSettings());
+            WaitFor(() => session.IsOpen);
+            session.System.GetVersion();
+            WaitFor(() => version != null);
+            Device panel = new Device();
+            panel.Class = (uint)version.Class;
+            panel.Version = new VersionData(version.Major, version.Minor);
+            panel.ExtendedVersion = new VersionData(version.Major, version.Minor);
+            module.OnConnect(panel);
+            return session;
+        }
+
+        [Fact]
+        public void TheStatusPageShowsThePanelsAreasZonesAndOutputs()
+        {
+            WithModule(module =>
+            {
+                CommunicationSession session = Connect(module);
+                StatusModulePage page = (StatusModulePage)module.Pages[5];
+                WaitFor(() => page.Status != null);
+                Assert.Equal(424u, page.Status.Length);
+                foreach (string name in new string[] { "dataGridAreaStatus", "dataGridZoneStatus", "dataGridOutputStatus" })
+                    Assert.NotEqual(0, ((DataGridView)page.Controls.Find(name, true)[0]).Rows.Count);
+                module.OnDisconnect();
+                session.Disconnect();
+            });
+        }
+
+        [Fact]
+        public void HistoryReadFromThePanelIsSavedAndOpenedAgain()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "hercola_" + Guid.NewGuid().ToString("N") + ".hst");
+            try
+            {
+                WithModule(module =>
+                {
+                    CommunicationSession session = Connect(module);
+                    HistoryModulePage page = (HistoryModulePage)module.Pages[6];
+                    ((Button)page.Controls.Find("readButton", true)[0]).PerformClick();
+                    WaitFor(() => page.History != null);
+                    DataGridView grid = (DataGridView)page.Controls.Find("gridView", true)[0];
+                    Assert.Equal(page.History.Data.Length / 16, grid.Rows.Count);
+                    byte[] read = page.History.Data;
+
+                    new FileDeviceHistory(page.History, module.Info.SupportedDevice).Save(file);
+                    FileDeviceHistory opened = new FileDeviceHistory(file);
+                    module.LoadHistory(opened);
+                    Assert.Same(opened, page.History);
+                    Assert.Equal(read, page.History.Data);
+                    Assert.Same(page, module.Pages.Current);
+                    session.Disconnect();
                 });
             }
             finally
