@@ -45,9 +45,10 @@ namespace GalleRex.Browsers
         public static string ModuleDirectory { get { return Path.Combine(Application.StartupPath, MODULE_DIRECTORY); } }
         /// <summary>
         /// Root of the drive that holds the system directory, e.g. "C:\WINASS" when Windows is on
-        /// drive C.
+        /// drive C. Mono leaves the system directory empty, whose root is then that of the file
+        /// system ("/WINASS").
         /// </summary>
-        public static string WinAssistDirectory { get { return Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), WINASSIST_DEFAULT_FOLDER); } }           
+        public static string WinAssistDirectory { get { return Path.Combine(Path.GetPathRoot(Environment.SystemDirectory + Path.DirectorySeparatorChar), WINASSIST_DEFAULT_FOLDER); } }           
         public static string WinassistSupervisorIniFolder { get { return Path.Combine(WinAssistDirectory, INI_FILE_DEFAULT_FOLDER); } }
         public static string WianssistSetupFile { get { return Path.Combine(WinAssistDirectory, WIANSSIST_SETUP_FILE); } }
         /// <summary>

@@ -7,6 +7,7 @@ using System.Net;
 using System.Windows.Forms;
 using GalleRex.BrowserOne;
 using GalleRex.BrowserOne.Properties;
+using GalleRex.Browsers.PlantManagement;
 using Xunit;
 
 namespace BrowserOne.Tests
@@ -208,6 +209,62 @@ namespace BrowserOne.Tests
                 Assert.Equal("BrowserOne " + typeof(AboutForm).Assembly.GetName().Version, about.Controls.Find("lblProduct", true)[0].Text);
                 Assert.Equal(module.SupportedDevice.Description + " " + module.ModuleVersion, about.Controls.Find("lblModule", true)[0].Text);
                 Assert.EndsWith(" " + control, about.Controls.Find("lblComControl", true)[0].Text);
+            }
+        }
+
+        [Fact]
+        public void PlantWithAnExternalBrowserHandsItsSetupToTheBrowserAndKeepsWhatItSaved()
+        {
+            // The external browser: a program that WinAssist's winass.ini (in %windir%) lists, and that
+            // changes the setup file it is handed.
+            string folder = Path.Combine(Path.GetTempPath(), "browser-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string setupFile = GalleRex.Browsers.Directories.WianssistSetupFile;
+            bool newWinAssistFolder = !Directory.Exists(Path.GetDirectoryName(setupFile));
+            Directory.CreateDirectory(Path.GetDirectoryName(setupFile));
+            File.WriteAllText(Path.Combine(folder, "browser.sh"), "#!/bin/sh\nprintf B >> '" + setupFile + "'\n");
+            Process.Start("chmod", "+x \"" + Path.Combine(folder, "browser.sh") + "\"").WaitForExit();
+            File.WriteAllText(Path.Combine(folder, "winass.ini"), "[Browsers]\nExtBrowser=" + folder + ",browser.sh,,Ext browser,1\n");
+            System.Reflection.FieldInfo browsers = typeof(ExternalBrowserCollection).GetField("_singleton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            Environment.SetEnvironmentVariable("windir", folder);
+            browsers.SetValue(null, null);
+            try
+            {
+                string database = Path.Combine(folder, "plants.mdb");
+                File.Copy(DatabaseTests.DefaultDatabase, database);
+                PlantConnection connection = new PlantConnection(database);
+                GalleRex.Browsers.Database.DataBindingManager plants = connection.GetPlantList();
+                System.Data.DataRow row = plants.NewRow();
+                row[PlantConnection.PLANT_NAME] = "Villa Rossi";
+                row[PlantConnection.MODULE_NAME] = "ExtBrowser";
+                plants.Update();
+                int plantId = (int)row[PlantConnection.PLANT_ID];
+                connection.SetSetup(connection.GetSetupFromID(plantId), plantId, WinAssistServer.SETUPFILE_PAR, new byte[] { (byte)'A' });
+
+                // As the plant list opens a plant whose browser is another program.
+                WinAssistServer server = new WinAssistServer();
+                server.Connection = connection;
+                server.Register();
+                bool started = false;
+                System.Threading.ManualResetEvent closed = new System.Threading.ManualResetEvent(false);
+                server.ExternalBrowserStarted += delegate { started = true; };
+                server.ExternalBrowserClosed += delegate { closed.Set(); };
+                server.StartBrowserSession(new PlantData(plantId, connection), new GalleRex.Browsers.PlantManagement.Users.PermissionsData(0));
+
+                Assert.True(started);
+                Assert.True(closed.WaitOne(10000), "the browser's end is not reported");
+                Assert.False(server.IsRunningExternalBrowser);
+                Assert.Equal(new byte[] { (byte)'A', (byte)'B' }, new PlantData(plantId, new PlantConnection(database)).GetSetup(WinAssistServer.SETUPFILE_PAR));
+                Assert.False(File.Exists(setupFile));
+                server.Unregister();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("windir", null);
+                browsers.SetValue(null, null);
+                File.Delete(setupFile);
+                if (newWinAssistFolder) Directory.Delete(Path.GetDirectoryName(setupFile));
+                try { Directory.Delete(folder, true); } catch (IOException) { }
             }
         }
 

@@ -244,7 +244,9 @@ namespace GalleRex.Browsers.PlantManagement
             {
                 StartInfo =
                 {
-                    FileName = this.ExecutableName,
+                    // The folder too, as ShellExecute looks for the program in the working
+                    // directory and Mono's process start does not.
+                    FileName = System.IO.Path.Combine(this.Path, this.ExecutableName),
                     WorkingDirectory = this.Path,
                     Arguments = "/W"
                 }
