@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 
 using GalleRex.Browsers.Devices;
@@ -18,6 +20,10 @@ namespace GalleRex.Browsers.GallerexHercola
     /// </summary>
     public class BrowserGallerexHercola : BrowserModule
     {
+        // Memoria audio della centrale: il tipo con cui la legge GetSetupOperations, a pagine di 4096 byte
+        private const byte AUDIO_MEMORY_TYPE = 0x53;
+        private const uint AUDIO_PAGE_SIZE = 0x1000;
+
         private HercolaVersion _hercolaVersion;
         private HercolaSetupV8 _defaultSetup;
         private bool _isAdvancedOperationMode = true;
@@ -127,6 +133,65 @@ namespace GalleRex.Browsers.GallerexHercola
         public override SyntProjectType VoiceSynthesisProjectType
         {
             get { return SyntProjectType.VilleggioV5; }
+        }
+
+        /// <summary>
+        /// L'immagine .mem del progetto va nella memoria audio della centrale dall'indirizzo 0, dove
+        /// GetSetupOperations rilegge l'intestazione; l'attesa mostra l'avanzamento pagina per pagina
+        /// </summary>
+        public override bool WriteSyntData(string syntFile)
+        {
+            if (Session == null)
+            {
+                MessageBox.Show(StringManager.GetString("VS_SessionNull"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+
+            byte[] image = File.ReadAllBytes(syntFile);
+            bool done = false;
+            string failure = null;
+            uint written = 0;
+            // Ogni richiesta completata del gruppo setup è una pagina; la fine arriva dall'helper
+            CommunicationEvent page = delegate(CommunicationEventArgs args)
+            {
+                written += AUDIO_PAGE_SIZE;
+                WaitSyntThread.Progress((int)(Math.Min(written, (uint)image.Length) * 100L / image.Length));
+            };
+            CommunicationEvent completed = delegate(CommunicationEventArgs args)
+            {
+                if (!args.IsSuccessful) failure = CommunicationException.GetErrorString(args.ErrorCode);
+                done = true;
+            };
+            Session.Setup.OnWriteExtendedMemory += page;
+            Session.Setup.ExtendedMemoryHelper.OnWriteExtendedMemory += completed;
+            WaitSyntThread.Start();
+            try
+            {
+                Session.Setup.ExtendedMemoryHelper.WriteExtendedMemory(new MemoryData(AUDIO_MEMORY_TYPE, 0, image), AUDIO_PAGE_SIZE);
+                while (!done)
+                {
+                    Thread.Sleep(10);
+                    Application.DoEvents();
+                }
+            }
+            catch (CommunicationException ex)
+            {
+                failure = ex.Message;
+            }
+            finally
+            {
+                Session.Setup.OnWriteExtendedMemory -= page;
+                Session.Setup.ExtendedMemoryHelper.OnWriteExtendedMemory -= completed;
+                WaitSyntThread.Stop();
+            }
+
+            if (failure != null)
+            {
+                MessageBox.Show(failure, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            MessageBox.Show(StringManager.GetString("D485M_Complete"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return true;
         }
 
         public override MemoryInfo[] AutoLearntCodesMemory

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using GalleRex.Browsers.Modules;
 using GalleRex.Browsers.VoiceSynthesis;
 using GalleRex.Browsers.VoiceSynthesisLeda;
+using MultiDRX;
+using MultiDRX.Settings;
 using NAudio.Wave;
 using RegistratoreAudio;
 using Xunit;
@@ -103,8 +105,11 @@ namespace BrowserOne.Tests
             "UnloadingModule", "Manager_UnloadingModule", "CreatingModule", "Manager_CreatingModule",
             "CreatingModuleCompleted", "Manager_CreatingModuleCompleted" };
 
-        [Fact]
-        public void TheVoiceMenuOpensTheMessageFormOfThePanelModule()
+        /// <summary>
+        /// The main form with the panel module loaded as -module loads it; the modal forms and
+        /// boxes opened meanwhile are recorded and closed.
+        /// </summary>
+        private static void WithPanelModule(Action<GalleRex.BrowserOne.BrowserOne, List<Form>> body)
         {
             List<ModuleInfo> modules = (List<ModuleInfo>)typeof(ModulesManager)
                 .GetField("_modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ModulesManager.Manager);
@@ -129,10 +134,7 @@ namespace BrowserOne.Tests
                 main.LoadModule("GalleRex.Browsers.Hercola");
                 Assert.NotNull(ModulesManager.Manager.CurrentModule);
                 opened.Clear();
-
-                typeof(GalleRex.BrowserOne.BrowserOne).GetMethod("gestioneSintestiVocaleToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(main, new object[] { null, EventArgs.Empty });
-                Assert.IsType<SyntMainForm>(Assert.Single(opened));
+                body(main, opened);
             }
             finally
             {
@@ -145,6 +147,66 @@ namespace BrowserOne.Tests
                 ModulesManager.Manager.CloseCurrentModule();
                 main.Dispose();
             }
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < 15000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(5);
+            }
+            Assert.True(done());
+        }
+
+        [Fact]
+        public void TheVoiceMenuOpensTheMessageFormOfThePanelModule()
+        {
+            WithPanelModule((main, opened) =>
+            {
+                typeof(GalleRex.BrowserOne.BrowserOne).GetMethod("gestioneSintestiVocaleToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(main, new object[] { null, EventArgs.Empty });
+                Assert.IsType<SyntMainForm>(Assert.Single(opened));
+            });
+        }
+
+        /// <summary>
+        /// Write to the panel: the project's memory image handed to the module as the main form's
+        /// handler hands it on, then read back from the stand-in panel's audio memory.
+        /// </summary>
+        [Fact]
+        public void TheMessageImageIsWrittenToThePanelsAudioMemory()
+        {
+            SyntProjectManager project = SyntProjectManager.CreateProject(SyntProjectType.GE, Path.Combine(Path.GetTempPath(), "voice" + Guid.NewGuid().ToString("N") + ".synt"));
+            using (WaveFileWriter writer = new WaveFileWriter(Path.Combine(project.ProjectFolder, "door.wav"), new WaveFormat(8000, 16, 1)))
+            {
+                for (int i = 0; i < 16000; i++) writer.WriteSample((float)Math.Sin(i / 3.0) / 2);
+            }
+            string[] tracks = new string[project.MaxTrackNumber];
+            for (int i = 0; i < tracks.Length; i++) { tracks[i] = string.Empty; }
+            tracks[0] = "door";
+            Assert.True(project.SaveProject(tracks));
+            byte[] image = File.ReadAllBytes(Assert.Single(Directory.GetFiles(project.ProjectFolder, "*.mem")));
+
+            WithPanelModule((main, opened) =>
+            {
+                CommunicationSession session = new CommunicationControl().CreateSession();
+                ModulesManager.Manager.CurrentModule.Session = session;
+                session.Connect(new SerialSettings());
+                WaitFor(() => session.IsOpen);
+                using (SyntMainForm form = new SyntMainForm(SyntProjectType.GE))
+                {
+                    typeof(GalleRex.BrowserOne.BrowserOne).GetMethod("form_WriteSyntRequest", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(main, new object[] { form, Directory.GetFiles(project.ProjectFolder, "*.mem")[0] });
+                }
+                byte[] read = null;
+                session.Setup.OnReadExtendedMemory += delegate(DataEventArgs args) { read = args.Data; };
+                session.Setup.ReadExtendedMemory(new MemoryInfo(0x53, 0, (uint)image.Length));
+                WaitFor(() => read != null);
+                session.Disconnect();
+                Assert.Equal(image, read);
+            });
         }
 
         private static IEnumerable<Form> GetOpenForms()
