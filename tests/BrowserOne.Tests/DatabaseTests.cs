@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
+using GalleRex.Browsers;
 using GalleRex.Browsers.Database;
+using GalleRex.Browsers.Modules;
 using GalleRex.Browsers.PlantManagement;
 using GalleRex.Browsers.PlantManagement.Users;
 using GalleRex.Browsers.WinAssImportTool;
@@ -78,6 +83,124 @@ namespace BrowserOne.Tests
             reopened.DeleteSetup(plantId);
             reopened.DeletePlant(plantId);
             Assert.Empty(new PlantConnection(path).GetPlantList().DataTable.Rows);
+        }
+
+        /// <summary>
+        /// Runs an action of the main form while the boxes that it opens are answered as a user
+        /// would: the first button (OK, Yes) of each message, whose caption is kept, and the next
+        /// name in each file dialog.
+        /// </summary>
+        private static List<string> Answering(Queue<string> files, Action action)
+        {
+            List<string> captions = new List<string>();
+            List<Form> answered = new List<Form>();
+            Timer answer = new Timer();
+            answer.Interval = 100;
+            answer.Tick += delegate
+            {
+
+                foreach (Form form in new List<Form>(OpenModalForms()))
+                {
+                    if (answered.Contains(form)) continue;
+                    answered.Add(form);
+                    ComboBox name = null;
+                    foreach (Control c in form.Controls)
+                        if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) name = (ComboBox)c;
+                    captions.Add(form.Text);
+                    IButtonControl button = form.AcceptButton;
+                    if (name != null && files.Count > 0) name.Text = files.Dequeue();
+                    else if (name != null) button = form.CancelButton;
+                    // Clicked once this tick is over, so that the boxes that the click opens are answered too.
+                    form.BeginInvoke(new MethodInvoker(button.PerformClick));
+                }
+            };
+            answer.Start();
+            try { action(); }
+            finally { answer.Dispose(); }
+            return captions;
+        }
+
+        private static IEnumerable<Form> OpenModalForms()
+        {
+            foreach (Form form in Application.OpenForms)
+                if (form.Modal) yield return form;
+        }
+
+        private static void Click(Form form, string menuItem)
+        {
+            form.GetType().GetMethod(menuItem + "ToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        private static string PlantNames(string database)
+        {
+            List<string> names = new List<string>();
+            foreach (DataRow row in new PlantConnection(database).GetPlantList().DataTable.Rows)
+                names.Add(row[PlantConnection.PLANT_NAME].ToString());
+            return string.Join(",", names);
+        }
+
+        [Fact]
+        public void DatabaseIsBackedUpToAFileAndRestoredFromItButNotWhileAModuleIsOpen()
+        {
+            // The menus are enabled by the licence flag that the stand-in never grants: the tries
+            // begin behind it, with the main form's menu handlers on the program's own database.
+            string database = Directories.DatabaseFilename;
+            byte[] original = File.Exists(database) ? File.ReadAllBytes(database) : null;
+            Directory.CreateDirectory(Path.GetDirectoryName(database));
+            File.Copy(DefaultDatabase, database, true);
+            GalleRex.BrowserOne.BrowserOne program = new GalleRex.BrowserOne.BrowserOne();
+            try
+            {
+                DataBindingManager plants = new PlantConnection(database).GetPlantList();
+                plants.NewRow()[PlantConnection.PLANT_NAME] = "Saved";
+                plants.Update();
+                string backup = Path.Combine(_folder, "copy.bak");
+                string notADatabase = Path.Combine(_folder, "text.bak");
+                File.WriteAllText(notADatabase, "not a database");
+
+                // Started as Program.Main starts it (the licence message answered).
+                Answering(new Queue<string>(), () => Assert.True(program.InitBrowserOne()));
+                program.Show();
+                // While a module is open, each is refused with one message, and no file is asked for.
+                // (The module's mode form and the boxes that loading it opens are answered too.)
+                ModuleInfo module = new ModuleInfo(Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(DefaultDatabase)), "Modules", "Hercola"), "en");
+                Answering(new Queue<string>(), () => ModulesManager.Manager.LoadModule(module));
+                List<string> captions = Answering(new Queue<string>(new[] { backup }), () => Click(program, "backupDataBaseSuFile"));
+                captions.AddRange(Answering(new Queue<string>(new[] { backup }), () => Click(program, "ripristinoDataBaseDaFile")));
+                Assert.Equal(2, captions.Count);
+                Assert.False(File.Exists(backup));
+                // The module's new setup, marked modified, is saved to a file on closing.
+                Answering(new Queue<string>(new[] { Path.Combine(_folder, "setup") }), () => ModulesManager.Manager.CloseCurrentModule());
+                Assert.Null(ModulesManager.Manager.CurrentModule);
+
+                Answering(new Queue<string>(new[] { backup }), () => Click(program, "backupDataBaseSuFile"));
+                Assert.Equal(File.ReadAllBytes(database), File.ReadAllBytes(backup));
+
+                plants = new PlantConnection(database).GetPlantList();
+                plants.NewRow()[PlantConnection.PLANT_NAME] = "Later";
+                plants.Update();
+                // A file that is no database is refused; the backup brings the saved state back
+                // and the program closes.
+                Answering(new Queue<string>(new[] { notADatabase }), () => Click(program, "ripristinoDataBaseDaFile"));
+                Assert.Equal("Later,Saved", PlantNames(database));
+                Answering(new Queue<string>(new[] { backup }), () => Click(program, "ripristinoDataBaseDaFile"));
+                Assert.Equal("Saved", PlantNames(database));
+                Assert.True(program.IsDisposed);
+            }
+            finally
+            {
+                // The main form of a program that ends: its handlers leave the modules manager.
+                foreach (string name in new[] { "CurrentModuleChanged", "UnloadingModule", "CreatingModule", "CreatingModuleCompleted" })
+                {
+                    EventInfo ev = typeof(ModulesManager).GetEvent(name);
+                    string handler = (name == "CurrentModuleChanged" ? "ModulesManager_" : "Manager_") + name;
+                    ev.RemoveEventHandler(ModulesManager.Manager, Delegate.CreateDelegate(ev.EventHandlerType, program, handler));
+                }
+                program.Dispose();
+                if (original == null) File.Delete(database);
+                else File.WriteAllBytes(database, original);
+            }
         }
 
         [Fact]
