@@ -14,6 +14,7 @@ using GalleRex.Undo;
 using MultiDRX;
 using MultiDRX.Settings;
 using GalleRex.Utilities;
+using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
 namespace BrowserOne.Tests
@@ -317,6 +318,89 @@ namespace BrowserOne.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        /// <summary>
+        /// A panel firmware package: header, firmware as Intel HEX records and voice file, in a zip
+        /// under the package's password (the code's own constant).
+        /// </summary>
+        private static string PanelFirmwarePackage(ModuleInfo info, byte[] firmware, byte[] audio)
+        {
+            StringBuilder hex = new StringBuilder();
+            for (int address = 0; address < firmware.Length; address += 16)
+            {
+                List<byte> record = new List<byte> { (byte)Math.Min(16, firmware.Length - address), (byte)(address >> 8), (byte)address, 0 };
+                for (int i = address; i < address + record[0]; i++) record.Add(firmware[i]);
+                byte sum = 0;
+                foreach (byte b in record) sum += b;
+                record.Add((byte)-sum);
+                hex.Append(":" + BitConverter.ToString(record.ToArray()).Replace("-", "") + "\r\n");
+            }
+            hex.Append(":00000001FF\r\n");
+            string header = "[UpdateCommonData]\r\nUpdateVersion=8.1.0.0\r\nReleaseDate=2026-12-01\r\nDeviceName=Hercola\r\nDeviceType="
+                + (int)info.SupportedDevice.Type + "\r\nDeviceClass=80\r\n[DeviceFirmwareFile]\r\nDeviceFileName=PANEL.HEX\r\nDeviceFileVersion="
+                + info.ModuleVersion.MajorVersion + ".1.0.0\r\nDeviceFileCRC=" + FileCheckSum(firmware)
+                + "\r\n[AudioFirmwareFile]\r\nAudioFileName=PANEL.MEM\r\nAudioFileVersion=1.0.0.0\r\nAudioFileCRC=" + FileCheckSum(audio) + "\r\n";
+            string path = Path.Combine(Path.GetTempPath(), "panel" + Guid.NewGuid().ToString("N") + ".prg");
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(path)))
+            {
+                zip.Password = "ZIP_PASSWORD_PLACEHOLDER";
+                foreach (KeyValuePair<string, byte[]> entry in new Dictionary<string, byte[]> {
+                    { "PANEL.FW", Encoding.ASCII.GetBytes(header) }, { "PANEL.HEX", Encoding.ASCII.GetBytes(hex.ToString()) }, { "PANEL.MEM", audio } })
+                {
+                    zip.PutNextEntry(new ZipEntry(entry.Key));
+                    zip.Write(entry.Value, 0, entry.Value.Length);
+                }
+            }
+            return path;
+        }
+
+        private static uint FileCheckSum(byte[] data)
+        {
+            uint sum = 0;
+            foreach (byte b in data)
+            {
+                sum += b;
+                if ((sum & 0x10000) != 0) sum = (sum & 0xFFFF) + 1;
+            }
+            return sum;
+        }
+
+        /// <summary>
+        /// Tools > Panel firmware update opens the module's wizard, whose communication control is
+        /// given its authorization key first; the stand-in refuses every key, so the wizard stays
+        /// closed, and the package check that its first pages run is tried from behind it.
+        /// </summary>
+        [Fact]
+        public void PanelFirmwarePackageIsCheckedAndTheWizardStaysBehindTheControlsAuthorization()
+        {
+            WithModule(module =>
+            {
+                Assert.Throws<CommunicationException>(() => module.FirmwareUpgrade());
+
+                ModuleInfo info = module.Info;
+                byte[] firmware = new byte[40];
+                for (int i = 0; i < firmware.Length; i++) firmware[i] = (byte)(0xF0 + i);
+                string path = PanelFirmwarePackage(info, firmware, new byte[] { 1, 2, 3, 250 });
+                Type packageType = module.GetType().BaseType.Assembly.GetType("GalleRex.Browsers.GallerexHercola.Wizards.FirmwareUpdate.FirmwareUpdatePackage");
+                object package = Activator.CreateInstance(packageType);
+                Func<string, object> get = name => packageType.GetProperty(name).GetValue(package, null);
+                try
+                {
+                    Assert.True((bool)packageType.GetMethod("LoadUpdatePackage").Invoke(package, new object[] { path }));
+                    Assert.Equal(80u, ((Device)get("DeviceData")).Class);
+                    Assert.Equal(info.SupportedDevice.Type, ((Device)get("DeviceData")).Type);
+                    Assert.Equal(info.ModuleVersion.MajorVersion, ((VersionData)get("DeviceFileVersion")).MajorVersion);
+                    Assert.Equal(firmware, packageType.GetMethod("DeviceFirmwareData").Invoke(package, null));
+                    Assert.True((bool)get("IsDeviceFileCrcCorrect"));
+                    Assert.True((bool)get("IsAudioFileCrcCorrect"));
+                }
+                finally
+                {
+                    packageType.GetMethod("DeletePackageDir").Invoke(package, null);
+                    File.Delete(path);
+                }
+            });
         }
     }
 }
