@@ -119,6 +119,18 @@ namespace BrowserOne.Tests
                 Assert.True(updater.NewVersionAvailable);
                 Assert.Contains("BrowserOne_v2", updater.Modules);
                 Assert.Equal(2, new Settings().LastUpdaterRelease);
+
+                // The updater's panel then checks its items one after the other, each with its own
+                // request to the same server; a check run again asks once more.
+                for (int run = 0; run < 2; run++)
+                {
+                    using (GalleRex.BrowserOne.Updater.UpdaterItem program = new GalleRex.BrowserOne.Updater.UpdaterItem("BrowserOne", new GalleRex.Utilities.VersionData("2.0.0.0", false)))
+                    {
+                        program.CheckForUpdate();
+                        Assert.Equal(GalleRex.BrowserOne.Updater.UpdaterStatus.UpdateAvailable, program.Status);
+                        Assert.Equal("2.0.1.0", program.NewVersion.ToString());
+                    }
+                }
             }
             finally
             {

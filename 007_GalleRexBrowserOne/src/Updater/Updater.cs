@@ -86,6 +86,8 @@ namespace GalleRex.BrowserOne.Updater
             {
                 return;
             }
+            // Frees the connection for the items' requests, which Mono otherwise holds.
+            response.Close();
 
             try
             {

@@ -327,6 +327,8 @@ namespace GalleRex.BrowserOne.Updater
 				UpdateFailed(null);
 				return;
 			}
+			// Frees the connection for the next item's request, which Mono otherwise holds.
+			response.Close();
 
 			//resetto la nuova versione trovata
 			_newVersion = null;
