@@ -5,12 +5,17 @@
 // sends runs as written: '?' markers, @@IDENTITY, and the Jet DDL that SQLite lacks (CREATE TABLE without
 // columns, ADD PRIMARY KEY, ADD FOREIGN KEY) are translated here. Jet has no 64-bit integers, so SQLite
 // integers come back as Int32. Schema rowsets: tables, columns, primary and foreign keys, indexes.
+// Jet's Excel driver ("Extended Properties=Excel 8.0") hands on to NPOI: the .xls workbook is read on Open
+// and written back on Close, and INSERT INTO [Sheet$] VALUES (...) adds a row of the parameters below the
+// sheet's last row.
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Text;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 
 namespace System.Data.OleDb
 {
@@ -37,34 +42,52 @@ namespace System.Data.OleDb
         public OleDbConnection() { }
         public OleDbConnection(string connectionString) { _connectionString = connectionString; }
 
+        private HSSFWorkbook _workbook;
+        private ICellStyle _dateStyle;
+
         internal SqliteConnection Sqlite { get { return _sqlite; } }
+        internal HSSFWorkbook Workbook { get { return _workbook; } }
+        internal ICellStyle DateStyle { get { return _dateStyle; } }
 
         public override string ConnectionString { get { return _connectionString; } set { _connectionString = value; } }
         public override string Database { get { return string.Empty; } }
-        public override string DataSource
+        public override string DataSource { get { return Property("Data Source"); } }
+
+        private string Property(string name)
         {
-            get
-            {
-                DbConnectionStringBuilder b = new DbConnectionStringBuilder();
-                b.ConnectionString = _connectionString;
-                object path;
-                return b.TryGetValue("Data Source", out path) ? path.ToString() : string.Empty;
-            }
+            DbConnectionStringBuilder b = new DbConnectionStringBuilder();
+            b.ConnectionString = _connectionString;
+            object value;
+            return b.TryGetValue(name, out value) ? value.ToString() : string.Empty;
         }
         public override string ServerVersion { get { return "04.00.0000"; } }
-        public override ConnectionState State { get { return _sqlite == null ? ConnectionState.Closed : _sqlite.State; } }
+        public override ConnectionState State { get { return _workbook != null ? ConnectionState.Open : _sqlite == null ? ConnectionState.Closed : _sqlite.State; } }
 
         public override void Open()
         {
             string path = DataSource;
             if (!IO.File.Exists(path))
                 throw new OleDbException("Could not find file '" + path + "'.");
+            if (Property("Extended Properties").IndexOf("Excel", StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                using (IO.FileStream file = IO.File.OpenRead(path))
+                    _workbook = new HSSFWorkbook(file);
+                _dateStyle = _workbook.CreateCellStyle();
+                _dateStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("m/d/yy h:mm");
+                return;
+            }
             _sqlite = new SqliteConnection("Data Source=" + path);
             _sqlite.Open();
         }
 
         public override void Close()
         {
+            if (_workbook != null)
+            {
+                using (IO.FileStream file = IO.File.Create(DataSource))
+                    _workbook.Write(file);
+                _workbook = null;
+            }
             if (_sqlite != null)
             {
                 _sqlite.Close();
@@ -237,6 +260,8 @@ namespace System.Data.OleDb
         public override int ExecuteNonQuery()
         {
             string sql = CommandText.Trim();
+            if (_connection != null && _connection.Workbook != null)
+                return InsertRow(sql);
             Match m = Regex.Match(sql, @"^CREATE\s+TABLE\s+(\S+)$", RegexOptions.IgnoreCase);
             if (m.Success)
             {
@@ -283,6 +308,33 @@ namespace System.Data.OleDb
         }
 
         private const string Placeholder = "jet_no_columns";
+
+        // The Excel driver: the parameters' values, in order, as a new row below the sheet's last one.
+        private int InsertRow(string sql)
+        {
+            Match m = Regex.Match(sql, @"^INSERT\s+INTO\s+\[([^\]]+)\$\]\s+VALUES\s*\(", RegexOptions.IgnoreCase);
+            if (!m.Success)
+                throw new NotSupportedException("The Excel driver's stand-in runs INSERT INTO [Sheet$] VALUES (...) only.");
+            ISheet sheet = _connection.Workbook.GetSheet(m.Groups[1].Value);
+            if (sheet == null)
+                throw new OleDbException("The Microsoft Jet database engine could not find the object '" + m.Groups[1].Value + "$'.");
+            IRow row = sheet.CreateRow(sheet.PhysicalNumberOfRows == 0 ? 0 : sheet.LastRowNum + 1);
+            for (int i = 0; i < _parameters.Count; i++)
+            {
+                object value = _parameters[i].Value;
+                if (value == null || value is DBNull)
+                    continue;
+                ICell cell = row.CreateCell(i);
+                if (_parameters[i].OleDbType == OleDbType.Date)
+                {
+                    cell.SetCellValue(value is string ? DateTime.Parse((string)value) : Convert.ToDateTime(value));
+                    cell.CellStyle = _connection.DateStyle;
+                }
+                else
+                    cell.SetCellValue(value.ToString());
+            }
+            return 1;
+        }
 
         private int Run(string sql)
         {

@@ -293,6 +293,7 @@ namespace BrowserOne.Tests
         public void HistoryReadFromThePanelIsSavedAndOpenedAgain()
         {
             string file = Path.Combine(Path.GetTempPath(), "hercola_" + Guid.NewGuid().ToString("N") + ".hst");
+            string excel = Path.ChangeExtension(file, ".xls");
             try
             {
                 WithModule(module =>
@@ -311,12 +312,23 @@ namespace BrowserOne.Tests
                     Assert.Same(opened, page.History);
                     Assert.Equal(read, page.History.Data);
                     Assert.Same(page, module.Pages.Current);
+
+                    // Exported as the Excel file menu exports it, through Jet's Excel driver (the OleDb stand-in).
+                    object events = typeof(HistoryModulePage).GetProperty("HistoryEventsList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page, null);
+                    typeof(HistoryModulePage).GetMethod("ExportToExcel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { excel, events });
+                    using (FileStream xls = File.OpenRead(excel))
+                    {
+                        NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(xls).GetSheet("Foglio1");
+                        Assert.Equal(grid.Rows.Count, sheet.LastRowNum);
+                        Assert.Equal(((List<GalleRex.History.HistoryEvent>)events)[0].Description.ToString(), sheet.GetRow(1).GetCell(2).StringCellValue);
+                    }
                     session.Disconnect();
                 });
             }
             finally
             {
                 File.Delete(file);
+                File.Delete(excel);
             }
         }
 
