@@ -77,6 +77,7 @@ namespace BrowserOne.Tests
 
             read.Reset();
             Assert.Equal(string.Empty, new Settings().Language);
+            Assert.Equal(new Margins(50, 50, 50, 50), new Settings().PrintMargins);
         }
 
         [Fact]

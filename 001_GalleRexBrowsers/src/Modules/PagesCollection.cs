@@ -341,6 +341,7 @@ namespace GalleRex.Browsers.Modules {
 
         private void AddPageToClient(ModulePage page) {
             SetPageSize(page);
+            Module.StringManager.SetControlText(page);
             Module.Controls.Add(page);
             if (CurrentIndex < 0) {
                 CurrentIndex = 0;

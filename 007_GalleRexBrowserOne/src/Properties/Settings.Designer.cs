@@ -200,7 +200,8 @@ namespace GalleRex.BrowserOne.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("50, 50, 50, 50")]
+        [global::System.Configuration.SettingsSerializeAsAttribute(global::System.Configuration.SettingsSerializeAs.Xml)]
+        [global::System.Configuration.DefaultSettingValueAttribute("<Margins><Left>50</Left><Right>50</Right><Top>50</Top><Bottom>50</Bottom></Margins>")]
         public global::System.Drawing.Printing.Margins PrintMargins {
             get {
                 return ((global::System.Drawing.Printing.Margins)(this["PrintMargins"]));

@@ -128,9 +128,9 @@ namespace GalleRex.Localization
         }
 
         /// <summary>
-        /// Sets the text of control and of all its children, tool strip items included, from their
-        /// Tag: a string Tag is the key of the text. Empty tags and tags starting with NO_TRAN_ are
-        /// skipped.
+        /// Sets the text of control and of all its children, tool strip items and grid and list
+        /// columns included, from their Tag: a string Tag is the key of the text. Empty tags and
+        /// tags starting with NO_TRAN_ are skipped.
         /// </summary>
         public void SetControlText(Control control)
         {
@@ -140,6 +140,14 @@ namespace GalleRex.Localization
             ToolStrip strip = control as ToolStrip;
             if (strip != null)
                 SetItemsText(strip.Items);
+            DataGridView grid = control as DataGridView;
+            if (grid != null)
+                foreach (DataGridViewColumn column in grid.Columns)
+                    if (IsKey(column.Tag, out key)) column.HeaderText = GetString(key);
+            ListView list = control as ListView;
+            if (list != null)
+                foreach (ColumnHeader column in list.Columns)
+                    if (IsKey(column.Tag, out key)) column.Text = GetString(key);
             foreach (Control child in control.Controls)
                 SetControlText(child);
         }
