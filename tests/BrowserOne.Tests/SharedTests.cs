@@ -37,7 +37,8 @@ namespace BrowserOne.Tests
         public void CommunicationErrorsReadTheirTextEvenWithoutADataFolder()
         {
             // Beside the tests there is no "data" folder: MultiDRXLocalization takes its embedded file.
-            Assert.Equal("Unknown communication error (0)", MultiDRX.CommunicationException.GetErrorString(MultiDRX.CommunicationErrors.Fail));
+            Assert.Equal("Access denied (22)", MultiDRX.CommunicationException.GetErrorString(MultiDRX.CommunicationErrors.AccessDenied));
+            Assert.Equal("Unknown communication error (12)", MultiDRX.CommunicationException.GetErrorString((MultiDRX.CommunicationErrors)12));
         }
 
         [Fact]
