@@ -70,6 +70,9 @@ namespace GalleRex.Browsers.GallerexHercola
             HercolaSetupV8 hercolaSetup = new HercolaSetupV8(setup);
             hercolaSetup.Class = (byte)Info.SupportedDevice.Class;
             hercolaSetup.RemoteDevice = RemoteDevice;
+            // Come i byte del setup copiati, le voci 485 nascono non modificate: quelle che mancavano
+            // prendono l'indirizzo del bus, che non è una modifica dell'utente
+            hercolaSetup.Devices485.IsModified = false;
             return hercolaSetup;
         }
 

@@ -119,6 +119,7 @@ namespace BrowserOne.Tests
             {
                 ModuleInfo info = Manager.FindModule(BASE_NAME);
                 Assert.Equal(info.SupportedDevice.SetupSize, module.Setup.Setup.Length);
+                Assert.False(module.Setup.IsModified);
                 Assert.Equal(7, module.Pages.Count);
                 Assert.Equal("Archive", module.StringManager.GetString("HP_ArchiveButton"));
             });
