@@ -130,6 +130,8 @@ namespace BrowserOne.Tests
             closer.Start();
             try
             {
+                // As Program.Main's InitBrowserOne does: the main form's session on the control
+                typeof(GalleRex.BrowserOne.BrowserOne).GetMethod("InitCommunication", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
                 main.Show();
                 main.LoadModule("GalleRex.Browsers.Hercola");
                 Assert.NotNull(ModulesManager.Manager.CurrentModule);
