@@ -137,7 +137,7 @@ namespace GalleRex.Browsers.GallerexHercola
 
         /// <summary>
         /// L'immagine .mem del progetto va nella memoria audio della centrale dall'indirizzo 0, dove
-        /// GetSetupOperations rilegge l'intestazione, a pagine, con l'attesa della scrittura vocale
+        /// GetSetupOperations rilegge l'intestazione; l'attesa mostra l'avanzamento pagina per pagina
         /// </summary>
         public override bool WriteSyntData(string syntFile)
         {
@@ -150,11 +150,19 @@ namespace GalleRex.Browsers.GallerexHercola
             byte[] image = File.ReadAllBytes(syntFile);
             bool done = false;
             string failure = null;
+            uint written = 0;
+            // Ogni richiesta completata del gruppo setup è una pagina; la fine arriva dall'helper
+            CommunicationEvent page = delegate(CommunicationEventArgs args)
+            {
+                written += AUDIO_PAGE_SIZE;
+                WaitSyntThread.Progress((int)(Math.Min(written, (uint)image.Length) * 100L / image.Length));
+            };
             CommunicationEvent completed = delegate(CommunicationEventArgs args)
             {
                 if (!args.IsSuccessful) failure = CommunicationException.GetErrorString(args.ErrorCode);
                 done = true;
             };
+            Session.Setup.OnWriteExtendedMemory += page;
             Session.Setup.ExtendedMemoryHelper.OnWriteExtendedMemory += completed;
             WaitSyntThread.Start();
             try
@@ -172,6 +180,7 @@ namespace GalleRex.Browsers.GallerexHercola
             }
             finally
             {
+                Session.Setup.OnWriteExtendedMemory -= page;
                 Session.Setup.ExtendedMemoryHelper.OnWriteExtendedMemory -= completed;
                 WaitSyntThread.Stop();
             }
