@@ -74,14 +74,16 @@ namespace BrowserOne.Tests
             {
                 Button button = new Button { Tag = "OK" };
                 Label fixedLabel = new Label { Tag = "NO_TRAN_it", Text = "it" };
+                Label moduleLabel = new Label { Tag = "lblZoneName", Text = "Zona" };
                 MenuStrip menu = new MenuStrip();
                 ToolStripMenuItem item = new ToolStripMenuItem { Tag = "MENU" };
                 menu.Items.Add(item);
-                form.Controls.AddRange(new Control[] { button, fixedLabel, menu });
+                form.Controls.AddRange(new Control[] { button, fixedLabel, moduleLabel, menu });
                 strings.SetControlText(form);
                 Assert.Equal("Conferma", button.Text);
                 Assert.Equal("Archivio", item.Text);
                 Assert.Equal("it", fixedLabel.Text);
+                Assert.Equal("Zona", moduleLabel.Text);
             }
         }
 

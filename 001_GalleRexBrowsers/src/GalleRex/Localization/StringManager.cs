@@ -106,14 +106,18 @@ namespace GalleRex.Localization
         public string GetString(string key)
         {
             string text;
+            return TryGetString(key, out text) ? text : key;
+        }
+
+        private bool TryGetString(string key, out string text)
+        {
+            text = null;
             foreach (IStringManagerExtension extension in _extensions)
             {
                 if (extension.TryGetString(LanguageID, key, out text))
-                    return text;
+                    return true;
             }
-            if (key != null && (_strings.TryGetValue(key, out text) || _defaultStrings.TryGetValue(key, out text)))
-                return text;
-            return key;
+            return key != null && (_strings.TryGetValue(key, out text) || _defaultStrings.TryGetValue(key, out text));
         }
 
         /// <summary>
@@ -129,46 +133,48 @@ namespace GalleRex.Localization
 
         /// <summary>
         /// Sets the text of control and of all its children, tool strip items and grid and list
-        /// columns included, from their Tag: a string Tag is the key of the text. Empty tags and
-        /// tags starting with NO_TRAN_ are skipped.
+        /// columns included, from their Tag: a string Tag is the key of the text. Empty tags, tags
+        /// starting with NO_TRAN_ and keys that this manager lacks (such as a loaded module's, when
+        /// the program's manager sets its form) are skipped.
         /// </summary>
         public void SetControlText(Control control)
         {
-            string key;
-            if (IsKey(control.Tag, out key))
-                control.Text = GetString(key);
+            string text;
+            if (IsKey(control.Tag, out text))
+                control.Text = text;
             ToolStrip strip = control as ToolStrip;
             if (strip != null)
                 SetItemsText(strip.Items);
             DataGridView grid = control as DataGridView;
             if (grid != null)
                 foreach (DataGridViewColumn column in grid.Columns)
-                    if (IsKey(column.Tag, out key)) column.HeaderText = GetString(key);
+                    if (IsKey(column.Tag, out text)) column.HeaderText = text;
             ListView list = control as ListView;
             if (list != null)
                 foreach (ColumnHeader column in list.Columns)
-                    if (IsKey(column.Tag, out key)) column.Text = GetString(key);
+                    if (IsKey(column.Tag, out text)) column.Text = text;
             foreach (Control child in control.Controls)
                 SetControlText(child);
         }
 
         private void SetItemsText(ToolStripItemCollection items)
         {
-            string key;
+            string text;
             foreach (ToolStripItem item in items)
             {
-                if (IsKey(item.Tag, out key))
-                    item.Text = GetString(key);
+                if (IsKey(item.Tag, out text))
+                    item.Text = text;
                 ToolStripDropDownItem dropDown = item as ToolStripDropDownItem;
                 if (dropDown != null)
                     SetItemsText(dropDown.DropDownItems);
             }
         }
 
-        private static bool IsKey(object tag, out string key)
+        private bool IsKey(object tag, out string text)
         {
-            key = tag as string;
-            return !String.IsNullOrEmpty(key) && !key.StartsWith(NoTranslationPrefix);
+            string key = tag as string;
+            text = null;
+            return !String.IsNullOrEmpty(key) && !key.StartsWith(NoTranslationPrefix) && TryGetString(key, out text);
         }
 
         private LanguageInfo FindLanguage(string id)
