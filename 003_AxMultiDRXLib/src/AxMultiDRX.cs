@@ -302,6 +302,14 @@ namespace AxMultiDRXLib {
         protected override void CreateHandle() {
         }
 
+        /// <summary>
+        /// The control has no mnemonics. Mono's AxHost throws here, on every Alt key combination
+        /// that the form it sits on processes.
+        /// </summary>
+        protected override bool ProcessMnemonic(char charCode) {
+            return false;
+        }
+
         protected override void CreateSink() {
             this.eventMulticaster = new AxMultiDRXEventMulticaster(this);
             System.Guid iid = typeof(MultiDRXLib._DMultiDRXEvents).GUID;

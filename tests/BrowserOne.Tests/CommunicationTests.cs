@@ -198,5 +198,18 @@ namespace BrowserOne.Tests
             GalleRex.Utilities.VersionData version = new CommunicationControl().GetComControlVersion();
             Assert.True(version.CompareTo(new GalleRex.Utilities.VersionData(2, 2, 1, 0)) >= 0);
         }
+
+        [Fact]
+        public void AltKeysOfAFormHoldingTheControlPassIt()
+        {
+            // As the main form holds it: Ctrl+Alt+T (test mode) and menu mnemonics ask each child.
+            using (Form form = new Form())
+            {
+                form.Controls.Add(new CommunicationControl());
+                form.Show();
+                System.Reflection.MethodInfo mnemonic = typeof(Control).GetMethod("ProcessMnemonic", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                Assert.False((bool)mnemonic.Invoke(form, new object[] { 't' }));
+            }
+        }
     }
 }
