@@ -67,6 +67,14 @@ namespace BrowserOne.Tests
         }
 
         [Fact]
+        public void MddvrManagementStartsFromTheDefaultSetup()
+        {
+            // As Tools > MDDVR485 management opens it the first time: no module, no setup read yet.
+            using (GalleRex.Browsers.Forms.MDvr485FormPanel form = new GalleRex.Browsers.Forms.MDvr485FormPanel(null, null, string.Empty, new MultiDRX.CommunicationControl()))
+                Assert.Equal(new byte[1300], form.Setup);
+        }
+
+        [Fact]
         public void CompareKeepsOnlyTheValuesThatDifferAndPrintsThem()
         {
             ModulePagePrintData diff = PageData("Door", 5).CompareData(PageData("Window", 5), false);
