@@ -125,6 +125,47 @@ namespace BrowserOne.Tests
             });
         }
 
+        /// <summary>
+        /// The module's pages in a shown form, as the main form holds them; a new setup from the
+        /// factory default reloads every page and cycles its tabs, which gives the grids of tabs
+        /// not shown yet their window. An error there ends the program.
+        /// </summary>
+        [Fact]
+        public void ANewFactoryDefaultSetupGivesTheGridsOfTheTabsNotShownYetTheirWindow()
+        {
+            List<Exception> errors = new List<Exception>();
+            System.Threading.ThreadExceptionEventHandler record = (o, e) => errors.Add(e.Exception);
+            Application.ThreadException += record;
+            try
+            {
+                WithModule(module =>
+                {
+                    using (Form form = new Form())
+                    {
+                        form.Controls.Add(module);
+                        form.Show();
+                        module.LoadDefaultSetup();
+                        foreach (DataGridView grid in Grids(module))
+                            Assert.True(grid.IsHandleCreated, grid.Name);
+                    }
+                });
+            }
+            finally
+            {
+                Application.ThreadException -= record;
+            }
+            Assert.Empty(errors);
+        }
+
+        private static IEnumerable<DataGridView> Grids(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is DataGridView) yield return (DataGridView)child;
+                foreach (DataGridView grid in Grids(child)) yield return grid;
+            }
+        }
+
         [Fact]
         public void AValueEditedOnABindingIsWrittenIntoTheSetupBytes()
         {

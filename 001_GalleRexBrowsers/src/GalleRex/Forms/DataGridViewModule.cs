@@ -82,6 +82,15 @@ namespace GalleRex.Forms
         }
 
         /// <summary>
+        /// Mono keeps as current cell a cell of a row removed while the grid had no window, and
+        /// leaves it when the window is created: that cell has no column (index -1) to look up.
+        /// </summary>
+        protected override void OnCellLeave(DataGridViewCellEventArgs e)
+        {
+            if (e.ColumnIndex >= 0) base.OnCellLeave(e);
+        }
+
+        /// <summary>
         /// Text and check marks are refreshed on every open, so header text or visibility changed
         /// in code shows correctly. Every item's Tag must be a DataGridViewColumn, or the cast
         /// throws.
