@@ -302,6 +302,13 @@ namespace AxMultiDRXLib {
         protected override void CreateHandle() {
         }
 
+        /// <summary>
+        /// Has no mnemonics: Mono's AxHost throws on each key that the form offers its controls.
+        /// </summary>
+        protected override bool ProcessMnemonic(char charCode) {
+            return false;
+        }
+
         protected override void CreateSink() {
             this.eventMulticaster = new AxMultiDRXEventMulticaster(this);
             System.Guid iid = typeof(MultiDRXLib._DMultiDRXEvents).GUID;
