@@ -303,7 +303,8 @@ namespace AxMultiDRXLib {
         }
 
         /// <summary>
-        /// Has no mnemonics: Mono's AxHost throws on each key that the form offers its controls.
+        /// The control has no mnemonics. Mono's AxHost throws here, on every Alt key combination
+        /// that the form it sits on processes.
         /// </summary>
         protected override bool ProcessMnemonic(char charCode) {
             return false;
