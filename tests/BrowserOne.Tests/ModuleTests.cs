@@ -69,10 +69,7 @@ namespace BrowserOne.Tests
 
         /// <summary>
         /// Creates the module as LoadModule does (its constructor with the folder and the language).
-        /// Under Mono a DataGridViewComboBoxCell formats and parses its value without the column's
-        /// DisplayMember and ValueMember, so a grid left in edit mode on such a cell fails to commit
-        /// when a new setup resets its rows, and the page shows an error box; the boxes that open
-        /// while the test runs are closed so that no test waits on one.
+        /// Any box that opens while the test runs is closed so that no test waits on one.
         /// </summary>
         private static void WithModule(Action<BrowserModule> test)
         {

@@ -172,6 +172,43 @@ namespace BrowserOne.Tests
             }
         }
 
+        public class BoundByte
+        {
+            public byte Value { get; set; }
+        }
+
+        /// <summary>
+        /// A combo column of the module's grids over StringItems: the cell shows the item's text
+        /// and an edit writes back the item's data (Mono's own cell shows "2" and parses the text
+        /// as a byte).
+        /// </summary>
+        [Fact]
+        public void ComboColumnShowsTheItemTextAndWritesBackItsData()
+        {
+            using (Form form = new Form())
+            {
+                GalleRex.Forms.DataGridViewModule grid = new GalleRex.Forms.DataGridViewModule();
+                DataGridViewComboBoxColumn column = grid.AddComboBoxColumn("Value");
+                column.DataPropertyName = "Value";
+                column.Items.Add(new StringItem("one", (byte)1));
+                column.Items.Add(new StringItem("two", (byte)2));
+                BoundByte row = new BoundByte { Value = 2 };
+                form.Controls.Add(grid);
+                grid.DataSource = new System.ComponentModel.BindingList<BoundByte> { row };
+                form.Show();
+                Assert.Equal("two", grid.Rows[0].Cells[0].FormattedValue);
+
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                grid.BeginEdit(false);
+                ComboBox editor = (ComboBox)grid.EditingControl;
+                Assert.Equal("two", editor.Text);
+                editor.SelectedIndex = editor.FindStringExact("one");
+                grid.NotifyCurrentCellDirty(true);
+                Assert.True(grid.EndEdit());
+                Assert.Equal((byte)1, row.Value);
+            }
+        }
+
         [Fact]
         public void TimerUpDownShowsStepsAsTimeAndReadsTypedTimeBack()
         {

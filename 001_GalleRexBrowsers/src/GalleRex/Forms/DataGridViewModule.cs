@@ -525,6 +525,7 @@ namespace GalleRex.Forms
         public DataGridViewComboBoxColumn AddComboBoxColumn(string headerKey)
         {
             DataGridViewComboBoxColumn comboBoxColumn = new DataGridViewComboBoxColumn();
+            comboBoxColumn.CellTemplate = new DataGridViewComboBoxItemCell();
             // Items bound to this column must expose Text and Data properties.
             comboBoxColumn.DisplayMember = "Text";
             comboBoxColumn.ValueMember = "Data";
