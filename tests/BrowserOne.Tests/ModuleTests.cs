@@ -154,6 +154,38 @@ namespace BrowserOne.Tests
             Assert.Empty(errors);
         }
 
+        [Fact]
+        public void ANameTypedInTheAreasGridAfterANewSetupIsKeptWhenTabMovesOn()
+        {
+            WithModule(module =>
+            {
+                using (Form form = new Form())
+                {
+                    form.Controls.Add(module);
+                    form.Show();
+                    module.LoadDefaultSetup();
+                    DataGridView grid = null;
+                    foreach (DataGridView g in Grids(module))
+                        if (grid == null && g.Columns.Count > 0 && "lblAreaName".Equals(g.Columns[0].Tag)) grid = g;
+                    Control page = grid;
+                    while (!(page is ModulePage)) page = page.Parent;
+                    module.Pages.Current = (ModulePage)page;
+                    DataGridViewColumn sector = null;
+                    foreach (DataGridViewColumn column in grid.Columns)
+                        if ("lblSector1".Equals(column.Tag)) sector = column;
+                    grid.CurrentCell = grid.Rows[0].Cells[sector.Index];
+                    grid.EditingControl.Text = "Hall";
+                    // the Tab key as the editing box hands it to the grid: the name committed
+                    // resets the bound list
+                    typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(grid, new object[] { Keys.Tab });
+                    Assert.Same(grid, grid.CurrentCell.DataGridView);
+                    Assert.Equal(sector.Index + 1, grid.CurrentCell.ColumnIndex);
+                    Assert.Equal("Hall", grid.Rows[0].Cells[sector.Index].Value);
+                }
+            });
+        }
+
         private static IEnumerable<DataGridView> Grids(Control parent)
         {
             foreach (Control child in parent.Controls)

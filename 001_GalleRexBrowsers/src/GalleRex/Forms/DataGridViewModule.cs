@@ -91,6 +91,20 @@ namespace GalleRex.Forms
         }
 
         /// <summary>
+        /// A value committed on leaving a cell can make the bound list reset (a property change
+        /// with no name). Mono then rebuilds the rows but still enters the cell it had picked from
+        /// the old rows, which no longer belongs to the grid: the current cell is put back on the
+        /// same address in the new rows instead.
+        /// </summary>
+        protected override void OnCellEnter(DataGridViewCellEventArgs e)
+        {
+            if (CurrentCell != null && CurrentCell.DataGridView != this)
+                CurrentCell = this[CurrentCellAddress.X, CurrentCellAddress.Y];
+            else
+                base.OnCellEnter(e);
+        }
+
+        /// <summary>
         /// Text and check marks are refreshed on every open, so header text or visibility changed
         /// in code shows correctly. Every item's Tag must be a DataGridViewColumn, or the cast
         /// throws.
