@@ -10,7 +10,7 @@ namespace GalleRex.BrowserOne
     {
         /// <summary>
         /// This is a separate instance from Settings.Default. Edits are loaded from and saved to
-        /// this one, while Settings.Default only supplies the values compared against.
+        /// this one, while the settings' default values are the ones compared against.
         /// </summary>
         private Settings _settings = new Settings();
 
@@ -38,7 +38,7 @@ namespace GalleRex.BrowserOne
             {
                 if (printTitleTextBox.Text.Equals(StringManager.GetString("PRN_DefaultTitle")))
                 {
-                    return GalleRex.BrowserOne.Properties.Settings.Default.PrintTitle;
+                    return (string)Settings.Default.Properties["PrintTitle"].DefaultValue;
                 }
                 else
                 {
@@ -50,7 +50,7 @@ namespace GalleRex.BrowserOne
             {
                 printTitleTextBox.Text = value;
                 // value must not be null, since Equals is called on it.
-                if (value.Equals(GalleRex.BrowserOne.Properties.Settings.Default.PrintTitle))
+                if (value.Equals(Settings.Default.Properties["PrintTitle"].DefaultValue))
                 {
                     printTitleTextBox.Text = StringManager.GetString("PRN_DefaultTitle");
                 }
@@ -66,7 +66,7 @@ namespace GalleRex.BrowserOne
             {
                 if (printInfoTextBox.Text.Equals(StringManager.GetString("PRN_DefaultInfo")))
                 {
-                    return GalleRex.BrowserOne.Properties.Settings.Default.PrintInfo;
+                    return (string)Settings.Default.Properties["PrintInfo"].DefaultValue;
                 }
                 else
                 {
@@ -77,7 +77,7 @@ namespace GalleRex.BrowserOne
             set
             {
                 printInfoTextBox.Text = value;
-                if (value.Equals(GalleRex.BrowserOne.Properties.Settings.Default.PrintInfo))
+                if (value.Equals(Settings.Default.Properties["PrintInfo"].DefaultValue))
                 {
                     printInfoTextBox.Text = StringManager.GetString("PRN_DefaultInfo");
                 }

@@ -414,7 +414,7 @@ namespace GalleRex.BrowserOne
 			{
 				// A title left at its default maps to the localized default, so it follows the UI
 				// language; a customized title prints as entered.
-				if (_settings.PrintTitle.Equals(Settings.Default.PrintTitle))
+				if (_settings.PrintTitle.Equals(Settings.Default.Properties["PrintTitle"].DefaultValue))
 				{
 					return _form.StringManager.GetString("PRN_DefaultTitle");
 				}
@@ -431,7 +431,7 @@ namespace GalleRex.BrowserOne
 			{
 				// Same rule as the title: the default value is localized, a custom one is printed
 				// as entered.
-				if (_settings.PrintInfo.Equals(Settings.Default.PrintInfo))
+				if (_settings.PrintInfo.Equals(Settings.Default.Properties["PrintInfo"].DefaultValue))
 				{
 					return _form.StringManager.GetString("PRN_DefaultInfo");
 				}
