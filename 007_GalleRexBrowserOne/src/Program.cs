@@ -57,7 +57,7 @@ namespace GalleRex.BrowserOne
             {
                 // The count includes this process. More than one process with the same name gives
                 // exit code 1, otherwise 0.
-                if (System.Diagnostics.Process.GetProcessesByName(System.Diagnostics.Process.GetCurrentProcess().ProcessName).Length > 1)
+                if (CountInstances() > 1)
                 {
                     Console.WriteLine("1");
                     Environment.Exit(1);
@@ -131,13 +131,13 @@ namespace GalleRex.BrowserOne
             ErrorLogManager.ErrorTrapped += new ErrorTrappedEventHandler(SaveErrorRecoveryFile);
 
             // verifichiamo se ci sono già istanze aperte di BrowserOne
-            if (System.Diagnostics.Process.GetProcessesByName(System.Diagnostics.Process.GetCurrentProcess().ProcessName).Length > 1)
+            if (CountInstances() > 1)
             {
                 // un sleep a caso per evitare che partendo insieme a un altro si creino problemi con le istanze del driver (windows adotta anche le fasi di power down)
                 System.Threading.Thread.Sleep(3000);
                 // The check is repeated after a wait so a process that is still ending, such as
                 // one that called Application.Restart, is not counted.
-                if (System.Diagnostics.Process.GetProcessesByName(System.Diagnostics.Process.GetCurrentProcess().ProcessName).Length > 1)
+                if (CountInstances() > 1)
                 {
                     MessageBox.Show(BOLocalization.getInstance().StringManager.GetString("APP_AlreadyRunning"), BOLocalization.getInstance().StringManager.GetString("GNR_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -222,6 +222,35 @@ namespace GalleRex.BrowserOne
             // form closed with no message loop.
             WaitThread.Stop();
             _mainForm.Close();
+        }
+
+        /// <summary>
+        /// The processes of this program, this one included. Mono names the current process after
+        /// the program and every other Mono process after the runtime, so there the runtime's
+        /// processes count too when their command line runs a program of this name.
+        /// </summary>
+        private static int CountInstances()
+        {
+            Process current = Process.GetCurrentProcess();
+            int count = Process.GetProcessesByName(current.ProcessName).Length;
+            string runtime = Path.GetFileNameWithoutExtension(current.MainModule.FileName);
+            if (runtime == current.ProcessName) return count;
+            foreach (Process process in Process.GetProcessesByName(runtime))
+            {
+                try
+                {
+                    foreach (string arg in File.ReadAllText("/proc/" + process.Id + "/cmdline").Split('\0'))
+                    {
+                        if (Path.GetFileNameWithoutExtension(arg) == current.ProcessName)
+                        {
+                            count++;
+                            break;
+                        }
+                    }
+                }
+                catch (IOException) { }
+            }
+            return count;
         }
 
         #region Gestione uscite non previste

@@ -304,5 +304,26 @@ namespace BrowserOne.Tests
             Assert.Equal(0, RunProgram("-running", out output));
             Assert.Equal("0", output);
         }
+
+        [Fact]
+        public void RunningOptionAnswersAnotherInstanceOfTheProgram()
+        {
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(RepoRoot, "bin", "BrowserOne.exe") + "\"");
+            info.UseShellExecute = false;
+            using (Process other = Process.Start(info))
+            {
+                try
+                {
+                    string output;
+                    Assert.Equal(1, RunProgram("-running", out output));
+                    Assert.Equal("1", output);
+                }
+                finally
+                {
+                    other.Kill();
+                    other.WaitForExit();
+                }
+            }
+        }
     }
 }
