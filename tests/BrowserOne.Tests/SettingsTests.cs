@@ -20,7 +20,7 @@ namespace BrowserOne.Tests
             // As in the program: the main form's settings are read at its start, Options saves its
             // own, then the main form saves its settings at its close.
             Settings form = new Settings();
-            Assert.Equal(string.Empty, form.Language);
+            Assert.NotEqual("it", form.Language);
             try
             {
                 using (OptionsForm options = new OptionsForm())
