@@ -2,7 +2,8 @@
 // communication control's stand-in, with one device of each kind that the program reads at address 1:
 // power supply, siren, Sensorone, MDVR, Nebula, RiverTH and the radio gateway. Each device keeps one
 // memory for its EPROM setup and its extended memory: what is written is read back. Version commands
-// answer with the device's identity, status commands with a device at rest (all zero), firmware
+// answer with the device's identity, status commands with a device at rest (all zero; the RiverTH
+// answers its status and readings from its own type, inputs and temperatures), firmware
 // update commands are accepted; an unknown command is refused (NAK) and an absent device does not answer.
 using System;
 using System.Collections.Generic;
@@ -24,6 +25,8 @@ namespace MultiDRXLib
             public Dictionary<short, int> Status = new Dictionary<short, int>();
             public bool Updatable;
             public byte[] Memory;
+            public byte[] RiverStatus;  // River: type (bits 1-3) and tamper (bit 0), then two bits per input
+            public short[] Readings;    // RiverTH: the inputs' readings in tenths of a degree
         }
 
         readonly Dictionary<int, Device> _devices = new Dictionary<int, Device>();
@@ -46,7 +49,8 @@ namespace MultiDRXLib
             nebula.Status[67] = 41;
             nebula.Status[73] = 16;
             Device riverTH = Add("RiverTH", 0x73, Version(0, "RiverTH"), null);
-            riverTH.Status[0x4A] = 8;
+            riverTH.RiverStatus = new byte[] { 5 << 1, 0x55 };  // temperature type, four inputs at rest
+            riverTH.Readings = new short[] { 215, 198, -45, 0 };
             Device gateway = Add("GatewayNGTRX", 0x51, Version(0, "GatewayNGTRX"), null);
             gateway.Updatable = true;
         }
@@ -120,6 +124,17 @@ namespace MultiDRXLib
                     return Write(device, data[0] | (data[1] << 8) | (data[2] << 16), data, 4);
                 case 0x4D:          // memory operation (open, close)
                     return new byte[] { ACK };
+            }
+            if (device.RiverStatus != null && command == 0x41) {     // River status
+                return (byte[])device.RiverStatus.Clone();
+            }
+            if (device.Readings != null && command == 0x4A) {        // RiverTH readings: type byte, a big-endian word per input
+                List<byte> readings = new List<byte> { device.RiverStatus[0] };
+                foreach (short reading in device.Readings) {
+                    readings.Add((byte)(reading >> 8));
+                    readings.Add((byte)reading);
+                }
+                return readings.ToArray();
             }
             if (device.Updatable && command >= 0xE0 && command <= 0xE4) {
                 return new byte[] { ACK, 0 };

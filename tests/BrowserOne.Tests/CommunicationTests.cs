@@ -193,6 +193,19 @@ namespace BrowserOne.Tests
         }
 
         [Fact]
+        public void RiverTHAnswersItsStatusAndItsSetupIsRead()
+        {
+            RiverTH device = new RiverTH(1);
+            device.Session = Connect(new CommunicationControl());
+            CommunicationEventArgs read = null;
+            device.EPROMReadCompleted += delegate(object sender, CommunicationEventArgs args) { read = args; };
+            device.ReadEprom();
+            WaitFor(() => read != null);
+            Assert.True(read.IsSuccessful, read.ErrorCode.ToString());
+            Assert.Equal(RiverTypesEnum.ThTemperature, device.Status.RiverType);
+        }
+
+        [Fact]
         public void ControlVersionIsTheOneTheProgramRequires()
         {
             GalleRex.Utilities.VersionData version = new CommunicationControl().GetComControlVersion();
