@@ -3,8 +3,9 @@
 // power supply, siren, Sensorone, MDVR, Nebula, RiverTH and the radio gateway. Each device keeps one
 // memory for its EPROM setup and its extended memory: what is written is read back. Version commands
 // answer with the device's identity, status commands with a device at rest (all zero; the RiverTH
-// answers its status and readings from its own type, inputs and temperatures), firmware
-// update commands are accepted; an unknown command is refused (NAK) and an absent device does not answer.
+// answers its status and readings from its own type, inputs and temperatures, the Sensorone its
+// waveforms from its channels' levels and its temperature), firmware update commands are accepted;
+// an unknown command is refused (NAK) and an absent device does not answer.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -27,6 +28,8 @@ namespace MultiDRXLib
             public byte[] Memory;
             public byte[] RiverStatus;  // River: type (bits 1-3) and tamper (bit 0), then two bits per input
             public short[] Readings;    // RiverTH: the inputs' readings in tenths of a degree
+            public byte[] Signals;      // Sensorone: the levels of its channels (PIR 1, PIR 2, MW)
+            public int Temperature;     // Sensorone: degrees
         }
 
         readonly Dictionary<int, Device> _devices = new Dictionary<int, Device>();
@@ -44,6 +47,8 @@ namespace MultiDRXLib
             sensorone.Status[65] = 8;
             sensorone.Status[67] = 8;
             sensorone.Status[73] = 16;
+            sensorone.Signals = new byte[] { 128, 128, 128 };
+            sensorone.Temperature = 22;
             Add("MDDVR485", 0x91, Version(0x19, "MDDVR485"), null);
             Device nebula = Add("Nebula", 0x58, null, new byte[] { 0, 0, 0x10, 0x10 });
             nebula.Status[67] = 41;
@@ -102,6 +107,12 @@ namespace MultiDRXLib
         static byte[] Answer(Device device, short command, byte[] data)
         {
             int length;
+            if (device.Signals != null && command == 87) {     // Sensorone waveforms: the samples asked for, status at rest, temperature + 50
+                List<byte> frame = new List<byte> { (byte)(data[0] - data[0] % 3) };
+                for (int i = 0; i < frame[0]; i++) frame.Add(device.Signals[i % 3]);
+                frame.AddRange(new byte[] { 0, 0, (byte)(device.Temperature + 50) });
+                return frame.ToArray();
+            }
             switch (command) {
                 case 118:           // version
                 case 0x7A:          // radio module version

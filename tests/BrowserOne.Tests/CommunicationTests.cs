@@ -15,7 +15,7 @@ namespace BrowserOne.Tests
     /// </summary>
     public class CommunicationTests
     {
-        static void WaitFor(Func<bool> done)
+        internal static void WaitFor(Func<bool> done)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!done() && watch.ElapsedMilliseconds < 10000)
@@ -26,7 +26,7 @@ namespace BrowserOne.Tests
             Assert.True(done(), "no completion from the communication control");
         }
 
-        static CommunicationSession Connect(CommunicationControl control)
+        internal static CommunicationSession Connect(CommunicationControl control)
         {
             CommunicationSession session = control.CreateSession();
             CommunicationEventArgs connected = null;

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace GalleRex.Browsers.Devices.Bindings
@@ -28,6 +29,9 @@ namespace GalleRex.Browsers.Devices.Bindings
             // Abstract call from the base constructor: it runs before the derived constructor
             // body.
             DataSource = CreateDataSource();
+            // A property change of the data object is shown again, as .NET's BindingSource does for
+            // an item that notifies its changes; Mono's leaves the controls as they were.
+            ((INotifyPropertyChanged)DataSource).PropertyChanged += delegate { ResetBindings(false); };
         }
 
         /// <summary>
