@@ -4,8 +4,10 @@
 // status, history, clock, version, extended memory and an RS485 bus. Requests are checked and accepted at
 // once; their completions are raised as the control raises them, afterwards, from the message loop of the
 // thread that created the control (through a hidden window), to the _DMultiDRXEvents sinks advised on its
-// connection point. Serial and TCP/IP lines open on the simulated panel; modem lines need an authorization,
-// and the authorization calls refuse every key, so the licence checks of the program stay in force.
+// connection point. Serial and TCP/IP lines open on the simulated panel, but for the serial ports of an
+// MDDVR485 board (SimulatedBoard.cs), where the board answers version and setup; modem lines need an
+// authorization, and the authorization calls refuse every key, so the licence checks of the program stay
+// in force.
 // Only AxMultiDRXLib.AxMultiDRX creates it, where the control object would come from.
 using System;
 using System.Collections.Generic;
@@ -22,12 +24,15 @@ namespace MultiDRXLib
 
         /// <summary>The one panel on the line, shared by every control in the program.</summary>
         static readonly SimulatedPanel _panel = new SimulatedPanel();
+        /// <summary>The MDDVR485 board on its own serial line (SimulatedBoard.cs).</summary>
+        static readonly SimulatedBoard _board = new SimulatedBoard();
 
         class Resource
         {
             public short ConnectionType;
             public short Protocol;
             public string Parameters;
+            public bool Board;
             public Dictionary<string, string> Options = new Dictionary<string, string>();
             public short Level2Timeout = 2000;
             public short PollingDelay = 1000;
@@ -127,6 +132,12 @@ namespace MultiDRXLib
             return _resources.ContainsKey(resourceID) ? OK : (short)mdxResultCodes.mdxrcNoResourceOpened;
         }
 
+        bool OnBoard(short resourceID)
+        {
+            Resource resource;
+            return _resources.TryGetValue(resourceID, out resource) && resource.Board;
+        }
+
         short Open(short resourceID, mdxConnectionTypes type, short protocol, string parameters, short requestID)
         {
             if (_resources.ContainsKey(resourceID)) {
@@ -169,7 +180,9 @@ namespace MultiDRXLib
             if (string.IsNullOrEmpty(ComPort)) {
                 return (short)mdxResultCodes.mdxrcInvalidArgument;
             }
-            return Open(ResourceID, mdxConnectionTypes.mdxctSerial, Protocol, ComPort + "," + InitString, RequestID);
+            short result = Open(ResourceID, mdxConnectionTypes.mdxctSerial, Protocol, ComPort + "," + InitString, RequestID);
+            if (result == OK) _resources[ResourceID].Board = SimulatedBoard.IsOnPort(ComPort);
+            return result;
         }
 
         public short OpenSocketRequest(short ResourceID, short Protocol, string Address, int Port, string Password, short RequestID)
@@ -473,8 +486,10 @@ namespace MultiDRXLib
             short check = Check(ResourceID);
             if (check == OK) {
                 Complete(ResourceID, DeviceID, RequestID, delegate { return OK; }, delegate(_DMultiDRXEvents s, short r, int d, short res, short q) {
-                    short deviceClass = SimulatedPanel.CLASS, major = SimulatedPanel.MAJOR, minor = SimulatedPanel.MINOR;
-                    string description = SimulatedPanel.DESCRIPTION;
+                    bool board = OnBoard(r);
+                    short deviceClass = board ? SimulatedBoard.CLASS : SimulatedPanel.CLASS;
+                    short major = board ? SimulatedBoard.MAJOR : SimulatedPanel.MAJOR, minor = board ? SimulatedBoard.MINOR : SimulatedPanel.MINOR;
+                    string description = board ? SimulatedBoard.DESCRIPTION : SimulatedPanel.DESCRIPTION;
                     s.GetVersionComplete(ref r, ref d, ref res, ref deviceClass, ref description, ref major, ref minor, ref q);
                 });
             }
@@ -600,7 +615,10 @@ namespace MultiDRXLib
             if (check == OK) {
                 object setup = null;
                 int magic = 0;
-                Complete(ResourceID, DeviceID, RequestID, delegate { setup = _panel.ReadSetup(0, SimulatedPanel.SETUP_SIZE); magic = _panel.Magic; return OK; },
+                Complete(ResourceID, DeviceID, RequestID, delegate {
+                    if (OnBoard(ResourceID)) { byte[] board; short res = _board.ReadSetup(out board); setup = board; return res; }
+                    setup = _panel.ReadSetup(0, SimulatedPanel.SETUP_SIZE); magic = _panel.Magic; return OK;
+                },
                     delegate(_DMultiDRXEvents s, short r, int d, short res, short q) { s.GetSetupComplete(ref r, ref d, ref res, ref setup, ref magic, ref q); });
             }
             return check;
@@ -618,6 +636,7 @@ namespace MultiDRXLib
                 object written = null;
                 int magic = 0;
                 Complete(ResourceID, DeviceID, RequestID, delegate {
+                    if (OnBoard(ResourceID)) { written = setup; return _board.WriteSetup(setup); }
                     if (setup.Length != SimulatedPanel.SETUP_SIZE) return (short)mdxResultCodes.mdxrcSetupSizeMismatch;
                     _panel.WriteSetup(0, setup);
                     written = _panel.ReadSetup(0, SimulatedPanel.SETUP_SIZE);

@@ -71,5 +71,38 @@ namespace BrowserOne.Tests
                 form.Close();
             });
         }
+
+        [Fact]
+        public void MDvr485FormOnItsOwnLineWritesTheBoardsSetupAndReadsItBack()
+        {
+            using (MDvr485FormPanel form = new MDvr485FormPanel(null, null, string.Empty, new CommunicationControl()))
+            {
+                form.Show();
+                Field<Control>(form, "serialSettingsControl").Controls.Find("cmbCOMPorts", true)[0].Text = "COM2";
+                Field<Button>(form, "btnPanelConnect").PerformClick();
+                CommunicationTests.WaitFor(() => form.Text.Contains("[MDDVR485 (v1.0"));
+                Assert.Equal("COM port", Field<Control>(form, "serialSettingsControl").Controls.Find("label0", true)[0].Text);
+
+                MDvr485Page page = Field<MDvr485Page>(form, "mDvr485Page1");
+                CommunicationSession session = Field<CommunicationSession>(form, "_session");
+                SetupEventArgs done = null;
+                session.Setup.OnWriteSetup += delegate(SetupEventArgs args) { done = args; };
+                session.Setup.OnReadSetup += delegate(SetupEventArgs args) { done = args; };
+                Field<RadioButton>(page, "rbInputBoardEvents1NC").Checked = true;
+                Field<Button>(form, "btnWriteConfig").PerformClick();
+                CommunicationTests.WaitFor(() => done != null);
+                Assert.True(done.IsSuccessful);
+                byte[] written = form.Setup;
+
+                Field<Button>(form, "btnDefaultConfig").PerformClick();
+                Assert.False(Field<RadioButton>(page, "rbInputBoardEvents1NC").Checked);
+                done = null;
+                Field<Button>(form, "btnReadConfig").PerformClick();
+                CommunicationTests.WaitFor(() => done != null);
+                Application.DoEvents();
+                Assert.Equal(written, form.Setup);
+                Assert.True(Field<RadioButton>(page, "rbInputBoardEvents1NC").Checked);
+            }
+        }
     }
 }

@@ -13,6 +13,10 @@ namespace GalleRex.Browsers.Devices.Bindings
 		{
 			ModuleDvr485 = moduleDvr;
 			DataSource = CreateDataSource();
+			// A property change of the data object is shown again, as .NET's BindingSource does for
+			// an item that notifies its changes; Mono's leaves the controls as they were.
+			System.ComponentModel.INotifyPropertyChanged item = DataSource as System.ComponentModel.INotifyPropertyChanged;
+			if (item != null) item.PropertyChanged += delegate { ResetBindings(false); };
 		}
 
 		private IMDvr485SetupItem _moduleDvr;
