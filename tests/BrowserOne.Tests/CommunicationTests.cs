@@ -15,7 +15,7 @@ namespace BrowserOne.Tests
     /// </summary>
     public class CommunicationTests
     {
-        static void WaitFor(Func<bool> done)
+        internal static void WaitFor(Func<bool> done)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!done() && watch.ElapsedMilliseconds < 10000)
@@ -26,7 +26,7 @@ namespace BrowserOne.Tests
             Assert.True(done(), "no completion from the communication control");
         }
 
-        static CommunicationSession Connect(CommunicationControl control)
+        internal static CommunicationSession Connect(CommunicationControl control)
         {
             CommunicationSession session = control.CreateSession();
             CommunicationEventArgs connected = null;
@@ -190,6 +190,19 @@ namespace BrowserOne.Tests
             WaitFor(() => read != null);
             Assert.True(read.IsSuccessful);
             Assert.Equal(setup, device.EPROM);
+        }
+
+        [Fact]
+        public void RiverTHAnswersItsStatusAndItsSetupIsRead()
+        {
+            RiverTH device = new RiverTH(1);
+            device.Session = Connect(new CommunicationControl());
+            CommunicationEventArgs read = null;
+            device.EPROMReadCompleted += delegate(object sender, CommunicationEventArgs args) { read = args; };
+            device.ReadEprom();
+            WaitFor(() => read != null);
+            Assert.True(read.IsSuccessful, read.ErrorCode.ToString());
+            Assert.Equal(RiverTypesEnum.ThTemperature, device.Status.RiverType);
         }
 
         [Fact]
