@@ -53,6 +53,8 @@ namespace GalleRex.BrowserOne.PlantManagement
             grid.Columns["sync_guid"].Visible = false;
             _message = new MessageBoxManaged(this, StringManager);
             StringManager.SetControlText(this);
+            // The buttons are laid out as the list opens, not only when the panel is resized.
+            panelButtons_SizeChanged(panelButtons, EventArgs.Empty);
 
             grid.KeyPress += new KeyPressEventHandler(grid_KeyPress);
         }
