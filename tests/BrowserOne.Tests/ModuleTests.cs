@@ -32,7 +32,7 @@ namespace BrowserOne.Tests
         /// test host; so the module of the built program's folder is handed to it as
         /// LoadAvailableModules would add it.
         /// </summary>
-        private static ModulesManager Manager
+        internal static ModulesManager Manager
         {
             get
             {

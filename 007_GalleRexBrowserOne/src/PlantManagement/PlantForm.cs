@@ -1,17 +1,20 @@
 using System;
 using System.Windows.Forms;
+using GalleRex.Browsers.Modules;
 using GalleRex.Browsers.PlantManagement;
 using GalleRex.Localization;
 
 namespace GalleRex.BrowserOne.PlantManagement
 {
 	/// <summary>
-	/// Edits the name and the owner's data of a plant; OK saves it.
+	/// Edits the name and the owner's data of a plant and the installed module or external browser
+	/// that opens it; OK saves it.
 	/// </summary>
 	public class PlantForm : Form, IStringManaged
 	{
 		private PlantData _plant;
 		private TableLayoutPanel _fields = new TableLayoutPanel();
+		private ComboBox _browser = new ComboBox();
 
 		public PlantForm()
 		{
@@ -23,7 +26,15 @@ namespace GalleRex.BrowserOne.PlantManagement
 			_fields.Dock = DockStyle.Fill;
 			Button ok = new Button();
 			ok.Text = StringManager.GetString("GNR_OkButton");
-			ok.Click += delegate { _plant.Save(); DialogResult = DialogResult.OK; };
+			ok.Click += delegate
+			{
+				// The typed values are an open edit of the bound row until it ends.
+				BindingContext[_plant.Info.DataTable].EndCurrentEdit();
+				if (_browser.SelectedItem is ModuleInfo) _plant.ModuleInfo = (ModuleInfo)_browser.SelectedItem;
+				else if (_browser.SelectedItem is ExternalBrowser) _plant.Browser = (ExternalBrowser)_browser.SelectedItem;
+				_plant.Save();
+				DialogResult = DialogResult.OK;
+			};
 			Button cancel = new Button();
 			cancel.Text = StringManager.GetString("GNR_CancelButton");
 			cancel.DialogResult = DialogResult.Cancel;
@@ -48,6 +59,17 @@ namespace GalleRex.BrowserOne.PlantManagement
 				AddField("PM_OWNER", "customer_name");
 				AddField("PM_OWNER_ADDR", "customer_address");
 				AddField("PM_OWNER_PHONE", "customer_phone");
+				Label label = new Label();
+				label.Text = StringManager.GetString("PM_BROWSER");
+				_browser.DropDownStyle = ComboBoxStyle.DropDownList;
+				_browser.Width = 250;
+				foreach (ModuleInfo module in ModulesManager.Manager.Modules)
+					_browser.Items.Add(module);
+				foreach (ExternalBrowser browser in ExternalBrowserCollection.BrowsersList)
+					_browser.Items.Add(browser);
+				_browser.SelectedItem = (object)_plant.ModuleInfo ?? _plant.Browser;
+				_fields.Controls.Add(label);
+				_fields.Controls.Add(_browser);
 			}
 		}
 

@@ -73,8 +73,8 @@ namespace GalleRex.Browsers.PlantManagement.Users
             // There must be one string per enum value from None to Maximum, because the array is
             // indexed by the value's integer. This catches an enum that has grown without the
             // array.
-            if (PermissionsStrings.Length != 38)
-                    throw new InvalidProgramException(string.Format("Le dimensioni degli array dei permessi sono incompatibili: {0}/{1}", 38, PermissionsStrings.Length));
+            if (PermissionsStrings.Length != 46)
+                    throw new InvalidProgramException(string.Format("Le dimensioni degli array dei permessi sono incompatibili: {0}/{1}", 46, PermissionsStrings.Length));
 
             Localization.StringManager manager = BSLocalization.getInstance().StringManager;
             _items = new Dictionary<Permission, Localization.StringItem>();
@@ -131,6 +131,14 @@ namespace GalleRex.Browsers.PlantManagement.Users
             "UM_ENABLE_DATA_ACQUIRING_STRING",
             "UM_ENABLE_COMMUNICATOR_CONNECTION_STRING",
             "UM_VIEW_HISTORY",
+            "UM_ACCOUNT_STRING",
+            "UM_ACCOUNT_EDIT_STRING",
+            "UM_VIEW_CALENDAR_STRING",
+            "UM_MODIFY_CALENDAR_STRING",
+            "UM_VIEW_CONTROL_DEVICES_STRING",
+            "UM_EDIT_CONTROL_DEVICES_STRING",
+            "UM_VIEW_OUTPUTS_PAGE_STRING",
+            "UM_ENABLE_OUTPUTS_PAGE_STRING",
             string.Empty // Dummy per il maximum
         };
 
