@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using GalleRex.Browsers;
 using GalleRex.Browsers.Database;
 using GalleRex.Browsers.PlantManagement;
@@ -116,6 +119,22 @@ namespace BrowserOne.Tests
             DatabaseSyncManager.GetInstance().LocalDbManager = new LocalPlants(LocalDatabase("alone.mdb", "1"));
             Exception error = Assert.ThrowsAny<Exception>(() => DatabaseSyncManager.GetInstance().PerformSync(false));
             Assert.Equal(BOLocalization.getInstance().StringManager.GetString("DB_SYNC_ERROR_USER_DISABLED"), error.Message);
+        }
+
+        [Fact]
+        public void FailedServerBackupIsReportedOnceAndThePageGoesOn()
+        {
+            // The server management page's backup runs pg_dump.exe through a Windows batch file,
+            // which cannot start here (the page sits behind the server's activation).
+            DbSyncPageBackup page = new DbSyncPageBackup();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(page);
+                form.Show();
+                Button backup = (Button)typeof(DbSyncPageBackup).GetField("btnDbSyncPerformBackup", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                Assert.Single(DatabaseTests.Answering(new Queue<string>(), backup.PerformClick));
+                page.OnClosing();
+            }
         }
     }
 }

@@ -90,7 +90,7 @@ namespace BrowserOne.Tests
         /// would: the first button (OK, Yes) of each message, whose caption is kept, and the next
         /// name in each file dialog.
         /// </summary>
-        private static List<string> Answering(Queue<string> files, Action action)
+        internal static List<string> Answering(Queue<string> files, Action action)
         {
             List<string> captions = new List<string>();
             List<Form> answered = new List<Form>();

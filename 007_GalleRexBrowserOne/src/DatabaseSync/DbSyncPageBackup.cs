@@ -159,6 +159,11 @@ namespace GalleRex.BrowserOne.DatabaseSync
 					Application.ProductName,
 					MessageBoxButtons.OK, MessageBoxIcon.Error
 					);
+				// A process that never started has no exit code: the page goes on as before the
+				// backup, and lets the lock go when it is left.
+				this.StartLockTimer();
+				WaitThread.Stop();
+				return;
 			}
 			this.StartLockTimer();
 			WaitThread.Stop();
