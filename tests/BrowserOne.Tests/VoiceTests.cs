@@ -109,7 +109,7 @@ namespace BrowserOne.Tests
         /// The main form with the panel module loaded as -module loads it; the modal forms and
         /// boxes opened meanwhile are recorded and closed.
         /// </summary>
-        private static void WithPanelModule(Action<GalleRex.BrowserOne.BrowserOne, List<Form>> body)
+        internal static void WithPanelModule(Action<GalleRex.BrowserOne.BrowserOne, List<Form>> body)
         {
             List<ModuleInfo> modules = (List<ModuleInfo>)typeof(ModulesManager)
                 .GetField("_modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ModulesManager.Manager);
