@@ -403,6 +403,29 @@ namespace BrowserOne.Tests
             }
         }
 
+        [Fact]
+        public void TheHistorysEventFilterListsTheModulesEventsAndKeepsTheCheckedOnes()
+        {
+            WithModule(module =>
+            {
+                HistoryModulePage page = (HistoryModulePage)module.Pages[6];
+                byte[] data = new byte[48];
+                for (int i = 0; i < 3; i++)
+                {
+                    data[i * 16 + 1] = (byte)(i == 1 ? 3 : 2);
+                    data[i * 16 + 4] = data[i * 16 + 5] = 1;
+                }
+                page.History = new DeviceHistory(data);
+                CheckedListBox events = (CheckedListBox)page.Controls.Find("highlightCheckedListBox", true)[0];
+                Assert.Equal(5, events.Items.Count);
+                for (int i = 0; i < events.Items.Count; i++)
+                    events.SetItemChecked(i, ((GalleRex.Localization.StringItem)events.Items[i]).Data.Equals(3u));
+                DataGridView grid = (DataGridView)page.Controls.Find("gridView", true)[0];
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal(3u, ((GalleRex.History.HistoryEvent)grid.Rows[0].DataBoundItem).EventID);
+            });
+        }
+
         /// <summary>
         /// A panel firmware package: header, firmware as Intel HEX records and voice file, in a zip
         /// under the package's password (the code's own constant).
