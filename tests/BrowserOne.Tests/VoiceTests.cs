@@ -69,6 +69,20 @@ namespace BrowserOne.Tests
             Assert.Equal(2, AudioRecDriver.GetAudioTrackLength(Path.Combine(loaded.ProjectFolder, "door.wav")));
         }
 
+        /// <summary>
+        /// The "Please wait" window of a write to the panel, as the module's WriteSyntData starts and
+        /// stops it around the write: it is closed when Stop returns.
+        /// </summary>
+        [Fact]
+        public void TheWaitWindowOfAWriteIsClosedWhenTheWriteStops()
+        {
+            WaitSyntThread.Start();
+            Form wait = (Form)typeof(WaitSyntThread).GetField("_waitForm", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            Application.DoEvents();
+            WaitSyntThread.Stop();
+            Assert.True(wait.IsDisposed);
+        }
+
         [Fact]
         public void MacrosOfADeletedMessageLeaveTheTable()
         {

@@ -181,13 +181,11 @@ namespace GalleRex.Browsers.VoiceSynthesis
             
         private static void Run()
         {
-            _waitForm.Show();
             while(!_requestStop)
             {
                 _waitForm.Animate();
                 Thread.Sleep(100);
             }
-            _waitForm.Close();
         }
 
         public static void Start()
@@ -195,7 +193,10 @@ namespace GalleRex.Browsers.VoiceSynthesis
             if (_thread != null && _thread.IsAlive)
                 return;
 
+            // The form is shown and closed on the caller's thread, which creates it and pumps
+            // messages while it waits; a thread with no message loop loses the Close under Mono.
             _waitForm = new WaitSyntForm();
+            _waitForm.Show();
             _requestStop = false;
             _thread = new Thread(new ThreadStart(Run));
     
@@ -209,6 +210,8 @@ namespace GalleRex.Browsers.VoiceSynthesis
             {
                 Thread.Sleep(1000);
                 _requestStop = true;
+                _thread.Join();
+                _waitForm.Close();
             }
         }
     }
