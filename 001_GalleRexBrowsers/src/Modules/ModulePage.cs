@@ -142,6 +142,13 @@ namespace GalleRex.Browsers.Modules
 
             control.SelectedTab = selected;
             selected.Show();
+            // Mono's TabControl hides only the page it deselects, and none while it has no handle,
+            // so the pages shown above are hidden again, as .NET's selection leaves them.
+            foreach (TabPage page in control.TabPages)
+            {
+                if (page != selected)
+                    page.Hide();
+            }
         }
 
         #endregion
