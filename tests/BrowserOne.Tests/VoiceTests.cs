@@ -69,6 +69,20 @@ namespace BrowserOne.Tests
             Assert.Equal(2, AudioRecDriver.GetAudioTrackLength(Path.Combine(loaded.ProjectFolder, "door.wav")));
         }
 
+        /// <summary>
+        /// The "Please wait" window of a write to the panel, as the module's WriteSyntData starts and
+        /// stops it around the write: it is closed when Stop returns.
+        /// </summary>
+        [Fact]
+        public void TheWaitWindowOfAWriteIsClosedWhenTheWriteStops()
+        {
+            WaitSyntThread.Start();
+            Form wait = (Form)typeof(WaitSyntThread).GetField("_waitForm", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            Application.DoEvents();
+            WaitSyntThread.Stop();
+            Assert.True(wait.IsDisposed);
+        }
+
         [Fact]
         public void MacrosOfADeletedMessageLeaveTheTable()
         {
@@ -109,7 +123,7 @@ namespace BrowserOne.Tests
         /// The main form with the panel module loaded as -module loads it; the modal forms and
         /// boxes opened meanwhile are recorded and closed.
         /// </summary>
-        private static void WithPanelModule(Action<GalleRex.BrowserOne.BrowserOne, List<Form>> body)
+        internal static void WithPanelModule(Action<GalleRex.BrowserOne.BrowserOne, List<Form>> body)
         {
             List<ModuleInfo> modules = (List<ModuleInfo>)typeof(ModulesManager)
                 .GetField("_modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ModulesManager.Manager);
