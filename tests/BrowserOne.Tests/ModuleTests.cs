@@ -71,7 +71,7 @@ namespace BrowserOne.Tests
         /// Creates the module as LoadModule does (its constructor with the folder and the language).
         /// Any box that opens while the test runs is closed so that no test waits on one.
         /// </summary>
-        private static void WithModule(Action<BrowserModule> test)
+        internal static void WithModule(Action<BrowserModule> test)
         {
             Timer closer = new Timer();
             closer.Interval = 100;
@@ -186,7 +186,7 @@ namespace BrowserOne.Tests
             });
         }
 
-        private static IEnumerable<DataGridView> Grids(Control parent)
+        internal static IEnumerable<DataGridView> Grids(Control parent)
         {
             foreach (Control child in parent.Controls)
             {

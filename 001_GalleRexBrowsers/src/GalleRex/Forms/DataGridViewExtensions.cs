@@ -108,9 +108,12 @@ namespace GalleRex.Forms
             // Set the value of the editing control to the current cell value.
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
 
-            // The grid creates the editing control from EditType, so here it is a
-            // TimerEditingControl.
+            // On .NET the grid creates the editing control from EditType, so here it is a
+            // TimerEditingControl. Mono's text box cell puts in its own text box: the edit goes on
+            // in that, and ParseFormattedValue reads the typed text back.
             TimerEditingControl ctl = DataGridView.EditingControl as TimerEditingControl;
+            if (ctl == null)
+                return;
 
             // Range and step are copied from the column before Value is assigned.
             ctl.Maximum = Maximum;
@@ -158,7 +161,12 @@ namespace GalleRex.Forms
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
         {
             // Parsing uses only Step. The formatted value must be a string.
-            return ExtendedTimerUpDown.TextToTimer((string)formattedValue, (uint)Step);
+            decimal timer = ExtendedTimerUpDown.TextToTimer((string)formattedValue, (uint)Step);
+            // .NET converts a value pushed to a bound item to its property's type; Mono sets it as
+            // it comes, so the timer is handed back in that type.
+            PropertyDescriptor property = OwningRow.DataBoundItem == null ? null
+                : TypeDescriptor.GetProperties(OwningRow.DataBoundItem)[OwningColumn.DataPropertyName];
+            return property != null ? Convert.ChangeType(timer, property.PropertyType) : timer;
         }
 
         #endregion

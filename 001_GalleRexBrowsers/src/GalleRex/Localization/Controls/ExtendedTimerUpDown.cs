@@ -7,7 +7,7 @@ namespace GalleRex.Localization.Controls
     /// <summary>
     /// Spin box whose Value counts units of Step seconds and shows them as "HHh MMm SSs", with the
     /// days in front ("2gg 01h 00m 00s") when ShowDays is set. Typed text is read back as "H:M:S",
-    /// "M:S" or seconds.
+    /// "M:S", seconds or "HHh MMm SSs".
     /// </summary>
     public class ExtendedTimerUpDown : NumericUpDown, INotifyPropertyChanged
     {
@@ -94,13 +94,25 @@ namespace GalleRex.Localization.Controls
         }
 
         /// <summary>
-        /// Parses "H:M:S", "M:S" or seconds into whole Step units.
+        /// Parses "H:M:S", "M:S" or seconds, or the form TimerToText writes ("01h 05m 00s"), into
+        /// whole Step units.
         /// </summary>
         public static decimal TextToTimer(string text, uint step)
         {
             decimal seconds = 0;
-            foreach (string part in text.Split(':'))
-                seconds = seconds * 60 + Int32.Parse(part.Trim());
+            if (text.IndexOfAny(new char[] { 'h', 'm', 's' }) >= 0)
+            {
+                foreach (string part in text.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    int unit = "smh".IndexOf(part[part.Length - 1]);
+                    if (unit < 0)
+                        throw new FormatException();
+                    seconds += Int32.Parse(part.Substring(0, part.Length - 1)) * (unit == 2 ? 3600 : unit == 1 ? 60 : 1);
+                }
+            }
+            else
+                foreach (string part in text.Split(':'))
+                    seconds = seconds * 60 + Int32.Parse(part.Trim());
             return Math.Floor(seconds / step);
         }
     }
