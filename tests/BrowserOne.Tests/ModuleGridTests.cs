@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 using GalleRex.Browsers.Modules;
 using Xunit;
@@ -54,6 +55,23 @@ namespace BrowserOne.Tests
                 Assert.True(grid.EndEdit());
                 Assert.Equal((byte)65, grid.Rows[0].Cells[outTime].Value);
                 Assert.Equal("01m 05s", grid.Rows[0].Cells[outTime].FormattedValue);
+            });
+        }
+
+        [Fact]
+        public void ReturnInTheCalendarGridCommitsTheNameAndMovesDown()
+        {
+            WithGrid("lblCalendarName", grid =>
+            {
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "CAL2";
+                // Return as the editing box hands it to the grid
+                typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { Keys.Enter });
+                Assert.Same(grid, grid.CurrentCell.DataGridView);
+                Assert.Equal(2, grid.CurrentCell.RowIndex);
+                Assert.Equal("CAL2", grid.Rows[1].Cells[0].Value);
             });
         }
     }

@@ -100,8 +100,22 @@ namespace GalleRex.Forms
         {
             if (CurrentCell != null && CurrentCell.DataGridView != this)
                 CurrentCell = this[CurrentCellAddress.X, CurrentCellAddress.Y];
-            else
+            else if (e.ColumnIndex >= 0)
                 base.OnCellEnter(e);
+        }
+
+        /// <summary>
+        /// Mono picks the cell to move to before it commits the edit of the cell left. When that
+        /// commit resets the bound list more than once, the cell picked (from rows since removed,
+        /// without a column) is entered with no current cell left: the move is made again on the
+        /// new rows.
+        /// </summary>
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            bool moved = base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            if (moved && CurrentCell == null && columnIndex >= 0 && rowIndex >= 0 && rowIndex < Rows.Count)
+                CurrentCell = this[columnIndex, rowIndex];
+            return moved;
         }
 
         /// <summary>
