@@ -311,7 +311,7 @@ namespace BrowserOne.Tests
             });
         }
 
-        static void WaitFor(Func<bool> done)
+        internal static void WaitFor(Func<bool> done)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!done() && watch.ElapsedMilliseconds < 15000)
@@ -326,7 +326,7 @@ namespace BrowserOne.Tests
         /// The session on the communication control's stand-in, handed to the module as the main
         /// form and SetupManager hand it on when the panel's version comes back.
         /// </summary>
-        private static CommunicationSession Connect(BrowserModule module)
+        internal static CommunicationSession Connect(BrowserModule module)
         {
             CommunicationSession session = new CommunicationControl().CreateSession();
             module.Session = session;

@@ -173,7 +173,11 @@ namespace GalleRex.Browsers.FirmwareDevUpdater.Pages
                     row[0] = this.Wizard.FirmwareInformation[i].Address.ToString();
                     row[1] = this.Wizard.FirmwareInformation[i].DeviceVersion;
                     row[2] = this.Wizard.FirmwareInformation[i].BootloaderVersion;
-                    this.dataGridViewSearch.Rows.Add(row);
+                    // The row gets its values before it is added: Mono raises SelectionChanged
+                    // while adding, before Rows.Add(values) sets them, and FillTextBoxes reads them.
+                    DataGridViewRow gridRow = new DataGridViewRow();
+                    gridRow.CreateCells(this.dataGridViewSearch, row);
+                    this.dataGridViewSearch.Rows.Add(gridRow);
                 }
             }
         }

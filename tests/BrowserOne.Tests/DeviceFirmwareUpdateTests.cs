@@ -1,0 +1,50 @@
+using System.Windows.Forms;
+using GalleRex.Browsers.FirmwareDevUpdater;
+using GalleRex.Browsers.FirmwareDevUpdater.Pages;
+using MultiDRX;
+using Xunit;
+
+namespace BrowserOne.Tests
+{
+    /// <summary>
+    /// The device firmware update wizard (Tools > Device firmware update) over a session on the
+    /// communication control's stand-in.
+    /// </summary>
+    [Collection("Modules")]
+    public class DeviceFirmwareUpdateTests
+    {
+        private static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                T found = child as T ?? Find<T>(child);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void TheBusSearchListsTheDeviceFoundAndFillsTheSummary()
+        {
+            ModuleTests.WithModule(module =>
+            {
+                CommunicationSession session = ModuleTests.Connect(module);
+                using (FirmwareDevUpdateWizardForm wizard = new FirmwareDevUpdateWizardForm(module, null))
+                {
+                    wizard.Show();
+                    wizard.MoveNext(); // bus 485, to the device class: Gateway NGTRX
+                    wizard.MoveNext(); // the search on the bus
+                    SearchDevResultPage page = Find<SearchDevResultPage>(wizard);
+                    ModuleTests.WaitFor(() => page.Visible);
+                    DataGridView grid = (DataGridView)page.Controls.Find("dataGridViewSearch", true)[0];
+                    Assert.Equal("1", grid.Rows[0].Cells[0].Value);
+                    Assert.Equal("1", page.Controls.Find("txtWizSummaryDevAddress", true)[0].Text);
+                    Assert.Equal(grid.Rows[0].Cells[1].Value, page.Controls.Find("txtWizSummaryDevVersion", true)[0].Text);
+                    Assert.Equal(grid.Rows[0].Cells[2].Value, page.Controls.Find("txtWizSummaryBootVersion", true)[0].Text);
+                }
+                module.OnDisconnect();
+                session.Disconnect();
+            });
+        }
+    }
+}
