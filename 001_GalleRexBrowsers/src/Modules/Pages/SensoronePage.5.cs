@@ -236,8 +236,9 @@ namespace GalleRex.Browsers.Modules.Pages
         {
             StringItem items = (StringItem)cmbPlotRange.SelectedItem;
             // The custom item leaves the current values alone, because it stands for values that
-            // match no preset.
-            if (items.Equals(SensoronePageCustom)) return;
+            // match no preset. Mono also raises this event, with no item selected, when the
+            // selected custom item is removed.
+            if (items == null || items.Equals(SensoronePageCustom)) return;
             SensoroneType t = SensoroneSetup.GetSensoroneType(Setup.ProductVersion.ProductFamily, Setup.ProductVersion.ProductType);
             Setup.MwThreshold.Value = _mwThresholds[t][items];
             Setup.MaskCountingMWTh.Value = _maskCountingMWTh[t][items];
@@ -250,7 +251,7 @@ namespace GalleRex.Browsers.Modules.Pages
         private void cmbPlotSensibility_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             StringItem items = (StringItem)cmbPlotSensibility.SelectedItem;
-            if (items.Equals(SensoronePageCustom)) return;
+            if (items == null || items.Equals(SensoronePageCustom)) return;
             // The defaults are rebuilt for the current family and type first, so the values copied
             // below belong to the selected product.
             _defaultSetup.SetDefaultSetup(Setup.ProductVersion.ProductFamily, Setup.ProductVersion.ProductType);
