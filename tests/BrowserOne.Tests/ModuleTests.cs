@@ -71,7 +71,7 @@ namespace BrowserOne.Tests
         /// Creates the module as LoadModule does (its constructor with the folder and the language).
         /// Any box that opens while the test runs is closed so that no test waits on one.
         /// </summary>
-        private static void WithModule(Action<BrowserModule> test)
+        internal static void WithModule(Action<BrowserModule> test)
         {
             Timer closer = new Timer();
             closer.Interval = 100;
@@ -311,7 +311,7 @@ namespace BrowserOne.Tests
             });
         }
 
-        static void WaitFor(Func<bool> done)
+        internal static void WaitFor(Func<bool> done)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!done() && watch.ElapsedMilliseconds < 15000)
@@ -326,7 +326,7 @@ namespace BrowserOne.Tests
         /// The session on the communication control's stand-in, handed to the module as the main
         /// form and SetupManager hand it on when the panel's version comes back.
         /// </summary>
-        private static CommunicationSession Connect(BrowserModule module)
+        internal static CommunicationSession Connect(BrowserModule module)
         {
             CommunicationSession session = new CommunicationControl().CreateSession();
             module.Session = session;

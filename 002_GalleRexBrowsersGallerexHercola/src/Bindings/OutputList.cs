@@ -91,8 +91,11 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings {
         }
 
         void OutputName_OnElementModified (ByteArraySection section, int index) {
-            // Index comes straight from the setup element, so it must fall within the two listed
-            // outputs.
+            // Index comes straight from the setup element; the names past the two listed outputs
+            // have no row.
+            if (index >= Count) {
+                return;
+            }
             this[index].OnNotifyPropertyChanged ("Name");
         }
 

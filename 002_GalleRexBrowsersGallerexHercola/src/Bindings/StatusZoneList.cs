@@ -75,11 +75,12 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
         }
 
         /// <summary>
-        /// The element index is used directly as the list position, so it must fall within 0 to 31
-        /// or the indexer throws.
+        /// The element index is used directly as the list position; the sections hold 64 entries
+        /// and the list 32 rows, so indexes past the rows are left out.
         /// </summary>
         private void InputMemory_OnElementModified(ByteArraySection section, int index)
         {
+            if (index >= Count) { return; }
             this[index].OnNotifyPropertyChanged("Failure");
             this[index].OnNotifyPropertyChanged("LowBattery");
             // Memory changes also refresh InputStatus, which the live status handler below does
@@ -93,6 +94,7 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
 
         private void InputStatus_OnElementModified(ByteArraySection section, int index)
         {
+            if (index >= Count) { return; }
             this[index].OnNotifyPropertyChanged("Failure");
             this[index].OnNotifyPropertyChanged("LowBattery");
             this[index].OnNotifyPropertyChanged("StatusText");
@@ -118,6 +120,7 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
 
         void InputName_OnElementModified(GalleRex.Browsers.Devices.ByteArraySection section, int index)
         {
+            if (index >= Count) { return; }
             this[index].OnNotifyPropertyChanged("Name");
             if (InputNameChanged != null) { InputNameChanged(this, EventArgs.Empty); }
         }

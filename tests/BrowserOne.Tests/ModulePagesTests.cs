@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using GalleRex.Browsers.Modules;
+using GalleRex.Browsers.Modules.Pages;
+using MultiDRX;
+using Xunit;
+
+namespace BrowserOne.Tests
+{
+    /// <summary>
+    /// The module's pages in a shown form, as the main form holds them, following the setup under
+    /// them.
+    /// </summary>
+    [Collection("Modules")]
+    public class ModulePagesTests
+    {
+        private static void WithPages(Action<BrowserModule, Control> test)
+        {
+            ModuleTests.WithModule(module =>
+            {
+                using (Form form = new Form())
+                {
+                    form.Controls.Add(module);
+                    form.Show();
+                    test(module, module.Pages[0].Controls.Find("txtSysOptWelcome", true)[0]);
+                }
+            });
+        }
+
+        [Fact]
+        public void ASetupReadFromThePanelIsShownOnThePage()
+        {
+            WithPages((module, welcome) =>
+            {
+                CommunicationSession session = ModuleTests.Connect(module);
+                ModuleTests.WaitFor(() => ((StatusModulePage)module.Pages[5]).Status != null);
+                welcome.Text = "HELLO H2";
+                byte[] read = module.Setup.Setup.Data;
+                welcome.Text = "CHANGED";
+                List<string> told = new List<string>();
+                INotifyPropertyChanged options = (INotifyPropertyChanged)((BindingSource)welcome.DataBindings[0].DataSource).DataSource;
+                options.PropertyChanged += (o, e) => told.Add(e.PropertyName);
+                module.OverwriteSetup(read);
+                Assert.Contains("WelcomeMessage", told);
+                module.OnDisconnect();
+                session.Disconnect();
+            });
+        }
+    }
+}
