@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
 using GalleRex.Browsers.Modules;
 using GalleRex.Browsers.Modules.Pages;
+using GalleRex.Undo;
 using MultiDRX;
 using Xunit;
 
@@ -44,8 +46,27 @@ namespace BrowserOne.Tests
                 options.PropertyChanged += (o, e) => told.Add(e.PropertyName);
                 module.OverwriteSetup(read);
                 Assert.Contains("WelcomeMessage", told);
+                Assert.Equal("HELLO H2", welcome.Text);
                 module.OnDisconnect();
                 session.Disconnect();
+            });
+        }
+
+        [Fact]
+        public void AnEditUndoneAndRedoneIsShownOnThePage()
+        {
+            WithPages((module, welcome) =>
+            {
+                UndoManager<ModuleEditSource> undo = new UndoManager<ModuleEditSource>();
+                undo.Data = module.Setup;
+                typeof(Control).GetMethod("OnGotFocus", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(welcome, new object[] { EventArgs.Empty });
+                undo.ModificationSource = module.ModificationSource;
+                welcome.Text = "HELLO H2";
+
+                module.RefreshPages(undo.Undo());
+                Assert.Equal("", welcome.Text);
+                module.RefreshPages(undo.Redo());
+                Assert.Equal("HELLO H2", welcome.Text);
             });
         }
     }

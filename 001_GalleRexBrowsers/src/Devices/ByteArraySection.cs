@@ -190,10 +190,13 @@ namespace GalleRex.Browsers.Devices
 
 		/// <summary>
 		/// The encoded text is cut to length bytes or padded with the filler up to it; null writes
-		/// an empty text.
+		/// an empty text. The text already there is not written again, so a name read back from
+		/// zero bytes stays as it is.
 		/// </summary>
 		public void SetString(uint offset, uint length, string value, Encoding encoding)
 		{
+			if (GetString(offset, length, encoding) == (value == null ? String.Empty : value))
+				return;
 			byte[] bytes = encoding.GetBytes(value == null ? String.Empty : value);
 			SetBytes(offset, FixedLength.Fit(bytes, length, StringFiller));
 		}

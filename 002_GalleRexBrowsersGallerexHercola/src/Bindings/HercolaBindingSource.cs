@@ -2,6 +2,7 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
 {
     using GalleRex.Browsers.Modules;
     using System;
+    using System.ComponentModel;
     using System.Windows.Forms;
 
     internal abstract class HercolaBindingSource : BindingSource
@@ -17,6 +18,15 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
             // attached before DataSource exists.
             this.Module = module;
             base.DataSource = this.CreateDataSource();
+            // Mono's Binding does not follow the item's PropertyChanged (as .NET's BindingSource
+            // does), so a change of the setup under the page (undo, redo, a read) is handed on.
+            INotifyPropertyChanged item = base.DataSource as INotifyPropertyChanged;
+            if (item != null) { item.PropertyChanged += new PropertyChangedEventHandler(this.item_PropertyChanged); }
+        }
+
+        private void item_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            base.ResetBindings(false);
         }
 
         private void HercolaBindingSource_ModuleModeChanged(object sender, EventArgs e)
