@@ -69,5 +69,21 @@ namespace BrowserOne.Tests
                 Assert.Equal("HELLO H2", welcome.Text);
             });
         }
+
+        [Fact]
+        public void AnEditAfterALoadIsUndoneOnItsPage()
+        {
+            WithPages((module, welcome) =>
+            {
+                UndoManager<ModuleEditSource> undo = new UndoManager<ModuleEditSource>();
+                module.ModificationSourceChanged += (o, e) => undo.ModificationSource = module.ModificationSource;
+                ComboBox keypad = (ComboBox)module.Pages[0].Controls.Find("cmbControlDeviceOnboardKeypad", true)[0];
+                typeof(Control).GetMethod("OnEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(keypad, new object[] { EventArgs.Empty });
+                module.LoadDefaultSetup();
+                undo.Data = module.Setup;
+                keypad.SelectedIndex = 2;
+                Assert.Same(module.Pages[0], undo.Undo().Page);
+            });
+        }
     }
 }

@@ -296,7 +296,8 @@ namespace BrowserOne.Tests
                 UndoManager<ModuleEditSource> undo = new UndoManager<ModuleEditSource>();
                 undo.Data = module.Setup;
                 DataGridView grid = (DataGridView)module.Pages[2].Controls.Find("gridView_0", true)[0];
-                typeof(Control).GetMethod("OnGotFocus", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+                module.Pages.Current = module.Pages[2];
+                typeof(DataGridView).GetMethod("OnCellEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
                 undo.ModificationSource = module.ModificationSource;
 
                 byte[] before = module.Setup.Setup.Data;

@@ -321,15 +321,23 @@ namespace GalleRex.Browsers.Modules
         {
             // Only named controls get the focus hook, but unnamed ones are still walked for their
             // children. Each call adds another handler, and controls added later are not tracked.
+            // Mono raises no GotFocus for a combo box clicked open, only Enter, which .NET raises
+            // with it.
             if (!String.IsNullOrEmpty(control.Name))
+            {
                 control.GotFocus += control_GotFocus;
+                control.Enter += control_GotFocus;
+            }
 
             AddModificationSource(control.Controls);
         }
 
         private void control_GotFocus(object sender, EventArgs e)
         {
-            SetModificationSource((Control)sender);
+            // Mono also moves the focus into pages not shown when they are bound again at a load;
+            // an edit is made on the page shown.
+            if (Module == null || Module.Pages.CurrentIndex == Module.Pages.IndexOf(this))
+                SetModificationSource((Control)sender);
         }
 
         protected virtual void SetModificationSource(Control sender)
