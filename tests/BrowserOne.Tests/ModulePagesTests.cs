@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using GalleRex.Browsers.Filesystem;
 using GalleRex.Browsers.Modules;
 using GalleRex.Browsers.Modules.Pages;
 using GalleRex.Undo;
@@ -84,6 +86,35 @@ namespace BrowserOne.Tests
                 keypad.SelectedIndex = 2;
                 Assert.Same(module.Pages[0], undo.Undo().Page);
             });
+        }
+
+        [Fact]
+        public void ANewSetupComparedWithTheFileItWasSavedToIsEqualAndKeepsItsEdits()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "setupA_" + Guid.NewGuid().ToString("N") + ".stp");
+            try
+            {
+                WithPages((module, welcome) =>
+                {
+                    welcome.Text = "HELLO H2";
+                    module.LoadDefaultSetup();
+                    Assert.False(module.Setup.IsModified);
+                    module.SaveSetup(file);
+                    Assert.Empty(module.CompareConfiguration(new FileDeviceSetup(file), true));
+                    foreach (DataGridView areas in ModuleTests.Grids(module))
+                        if (areas.Columns.Count > 0 && "lblAreaName".Equals(areas.Columns[0].Tag))
+                        {
+                            object area = ((BindingSource)areas.DataSource)[0];
+                            TypeDescriptor.GetProperties(area)[areas.Columns[0].DataPropertyName].SetValue(area, "Hall");
+                        }
+                    Assert.NotEmpty(module.CompareConfiguration(new FileDeviceSetup(file), true));
+                    Assert.True(module.Setup.IsModified);
+                });
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }

@@ -186,7 +186,7 @@ namespace BrowserOne.Tests
             });
         }
 
-        private static IEnumerable<DataGridView> Grids(Control parent)
+        internal static IEnumerable<DataGridView> Grids(Control parent)
         {
             foreach (Control child in parent.Controls)
             {

@@ -1311,8 +1311,8 @@ namespace GalleRex.Browsers.Modules
             }
 
             // The compare swaps in the other setup, collects its print data, then restores the
-            // original in finally. Both assignments go through the Setup setter, so each one
-            // reloads every page and clears the already-read flag.
+            // original in finally. Both reload every page and clear the already-read flag; the
+            // original is put back as it is, not created again, so it keeps its modified flag.
             DeviceSetup old = Setup;
             List<ModulePagePrintData> data = new List<ModulePagePrintData>();
             try
@@ -1347,7 +1347,8 @@ namespace GalleRex.Browsers.Modules
             {
                 // Restoring the original setup here also runs when an exception is swallowed
                 // below. The caller then receives only the pages compared before the failure.
-                Setup = old;
+                _setup = old;
+                OnSetupChanged();
             }
             return data.ToArray();
         }
