@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using GalleRex.Browsers.Filesystem;
+using GalleRex.Browsers.Modules;
+using GalleRex.Browsers.Modules.Pages;
+using GalleRex.Undo;
+using MultiDRX;
+using Xunit;
+
+namespace BrowserOne.Tests
+{
+    /// <summary>
+    /// The module's pages in a shown form, as the main form holds them, following the setup under
+    /// them.
+    /// </summary>
+    [Collection("Modules")]
+    public class ModulePagesTests
+    {
+        private static void WithPages(Action<BrowserModule, Control> test)
+        {
+            ModuleTests.WithModule(module =>
+            {
+                using (Form form = new Form())
+                {
+                    form.Controls.Add(module);
+                    form.Show();
+                    test(module, module.Pages[0].Controls.Find("txtSysOptWelcome", true)[0]);
+                }
+            });
+        }
+
+        [Fact]
+        public void ASetupReadFromThePanelIsShownOnThePage()
+        {
+            WithPages((module, welcome) =>
+            {
+                CommunicationSession session = ModuleTests.Connect(module);
+                ModuleTests.WaitFor(() => ((StatusModulePage)module.Pages[5]).Status != null);
+                welcome.Text = "HELLO H2";
+                byte[] read = module.Setup.Setup.Data;
+                welcome.Text = "CHANGED";
+                List<string> told = new List<string>();
+                INotifyPropertyChanged options = (INotifyPropertyChanged)((BindingSource)welcome.DataBindings[0].DataSource).DataSource;
+                options.PropertyChanged += (o, e) => told.Add(e.PropertyName);
+                module.OverwriteSetup(read);
+                Assert.Contains("WelcomeMessage", told);
+                Assert.Equal("HELLO H2", welcome.Text);
+                module.OnDisconnect();
+                session.Disconnect();
+            });
+        }
+
+        [Fact]
+        public void AnEditUndoneAndRedoneIsShownOnThePage()
+        {
+            WithPages((module, welcome) =>
+            {
+                UndoManager<ModuleEditSource> undo = new UndoManager<ModuleEditSource>();
+                undo.Data = module.Setup;
+                typeof(Control).GetMethod("OnGotFocus", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(welcome, new object[] { EventArgs.Empty });
+                undo.ModificationSource = module.ModificationSource;
+                welcome.Text = "HELLO H2";
+
+                module.RefreshPages(undo.Undo());
+                Assert.Equal("", welcome.Text);
+                module.RefreshPages(undo.Redo());
+                Assert.Equal("HELLO H2", welcome.Text);
+            });
+        }
+
+        [Fact]
+        public void AnEditAfterALoadIsUndoneOnItsPage()
+        {
+            WithPages((module, welcome) =>
+            {
+                UndoManager<ModuleEditSource> undo = new UndoManager<ModuleEditSource>();
+                module.ModificationSourceChanged += (o, e) => undo.ModificationSource = module.ModificationSource;
+                ComboBox keypad = (ComboBox)module.Pages[0].Controls.Find("cmbControlDeviceOnboardKeypad", true)[0];
+                typeof(Control).GetMethod("OnEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(keypad, new object[] { EventArgs.Empty });
+                module.LoadDefaultSetup();
+                undo.Data = module.Setup;
+                keypad.SelectedIndex = 2;
+                Assert.Same(module.Pages[0], undo.Undo().Page);
+            });
+        }
+
+        [Fact]
+        public void ANewSetupComparedWithTheFileItWasSavedToIsEqualAndKeepsItsEdits()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "setupA_" + Guid.NewGuid().ToString("N") + ".stp");
+            try
+            {
+                WithPages((module, welcome) =>
+                {
+                    welcome.Text = "HELLO H2";
+                    module.LoadDefaultSetup();
+                    Assert.False(module.Setup.IsModified);
+                    module.SaveSetup(file);
+                    Assert.Empty(module.CompareConfiguration(new FileDeviceSetup(file), true));
+                    foreach (DataGridView areas in ModuleTests.Grids(module))
+                        if (areas.Columns.Count > 0 && "lblAreaName".Equals(areas.Columns[0].Tag))
+                        {
+                            object area = ((BindingSource)areas.DataSource)[0];
+                            TypeDescriptor.GetProperties(area)[areas.Columns[0].DataPropertyName].SetValue(area, "Hall");
+                        }
+                    Assert.NotEmpty(module.CompareConfiguration(new FileDeviceSetup(file), true));
+                    Assert.True(module.Setup.IsModified);
+                });
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
