@@ -495,11 +495,11 @@ namespace GalleRex.Browsers.GallerexHercola
             if (selectedIdxArray.Length < 1)
                 return;
             byte functionId = this.BindingFunctionLogic[grids[1].CurrentRow.Index].FunctionId;
-            List<StringItem> adjustedChecking = new List<StringItem>(OutputFunctionManager.GetInstance(OutputFunctionUsage.LogicFunction).OutputFunction(functionId).ModeStringsList);
+            List<StringItem> adjustedChecking = new List<StringItem>((OutputFunctionManager.GetInstance(OutputFunctionUsage.LogicFunction).OutputFunction(functionId) ?? new OutputFunction()).ModeStringsList);
 
             for (int i = 0; i < selectedIdxArray.Length; i++)
             {
-                List<StringItem> checker = OutputFunctionManager.GetInstance(OutputFunctionUsage.LogicFunction).OutputFunction(this.BindingFunctionLogic[selectedIdxArray[i]].FunctionId).ModeStringsList;
+                List<StringItem> checker = (OutputFunctionManager.GetInstance(OutputFunctionUsage.LogicFunction).OutputFunction(this.BindingFunctionLogic[selectedIdxArray[i]].FunctionId) ?? new OutputFunction()).ModeStringsList;
                 for (int j = 0; j < adjustedChecking.Count; )
                 {
                     if (checker.Contains(adjustedChecking[j]))
@@ -730,7 +730,7 @@ namespace GalleRex.Browsers.GallerexHercola
             bool enabled = true;
             foreach (int curRow in grids[1].GetSelectedRows())
             {
-                if (OutputFunctionManager.GetInstance(OutputFunctionUsage.LogicFunction).OutputFunction(this.BindingFunctionLogic[curRow].FunctionId).ModeStringsList.Count == 0)
+                if ((OutputFunctionManager.GetInstance(OutputFunctionUsage.LogicFunction).OutputFunction(this.BindingFunctionLogic[curRow].FunctionId) ?? new OutputFunction()).ModeStringsList.Count == 0)
                 {
                     enabled = false;
                     break;
@@ -803,7 +803,7 @@ namespace GalleRex.Browsers.GallerexHercola
             bool outDevName = true;
             foreach (int currentRow in grids[1].GetSelectedRows())
             {
-                short tempval = OutputFunctionManager.GetInstance(OutputFunctionUsage.LogicFunction).OutputFunction(this.BindingFunctionLogic[currentRow].FunctionId).Parameter;
+                short tempval = (OutputFunctionManager.GetInstance(OutputFunctionUsage.LogicFunction).OutputFunction(this.BindingFunctionLogic[currentRow].FunctionId) ?? new OutputFunction()).Parameter;
                 if ((tempval & (short)OutputParameterValues.Input) == 0)
                     inDevName = false;
                 if ((tempval & (short)OutputParameterValues.User) == 0)

@@ -89,6 +89,17 @@ namespace BrowserOne.Tests
         }
 
         [Fact]
+        public void ABlankSetupReadIsKeptByTheLogicRows()
+        {
+            WithPages((module, welcome) =>
+            {
+                byte[] read = new byte[module.Setup.Setup.Length];
+                module.Setup.Setup.SetBytes(0, read);
+                Assert.Equal(read, module.Setup.Setup.Data);
+            });
+        }
+
+        [Fact]
         public void ANewSetupComparedWithTheFileItWasSavedToIsEqualAndKeepsItsEdits()
         {
             string file = Path.Combine(Path.GetTempPath(), "setupA_" + Guid.NewGuid().ToString("N") + ".stp");

@@ -108,10 +108,13 @@ namespace GalleRex.Forms
         /// Mono picks the cell to move to before it commits the edit of the cell left. When that
         /// commit resets the bound list more than once, the cell picked (from rows since removed,
         /// without a column) is entered with no current cell left: the move is made again on the
-        /// new rows.
+        /// new rows. When a bound list reset removes the rows, Mono also commits the editor's text of a
+        /// cell not edited (.NET commits a dirty cell only), which wrote the old value back: that edit is
+        /// cancelled.
         /// </summary>
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
+            if (rowIndex < 0 && IsCurrentCellInEditMode && !IsCurrentCellDirty) CancelEdit();
             bool moved = base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
             if (moved && CurrentCell == null && columnIndex >= 0 && rowIndex >= 0 && rowIndex < Rows.Count)
                 CurrentCell = this[columnIndex, rowIndex];
