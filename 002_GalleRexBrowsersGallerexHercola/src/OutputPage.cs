@@ -489,17 +489,26 @@ namespace GalleRex.Browsers.GallerexHercola
         /// Same as UpdateFunctionModeComboBox, but for the logic function grid and the
         /// LogicFunction mode lists.
         /// </summary>
+        /// <summary>
+        /// The logic function of a code; a code with no function (0 in a blank setup) has no modes
+        /// and no parameter.
+        /// </summary>
+        private static OutputFunction LogicFunction(byte functionId)
+        {
+            return OutputFunctionManager.GetInstance(OutputFunctionUsage.LogicFunction).OutputFunction(functionId) ?? new OutputFunction();
+        }
+
         private void UpdateFunctionModeComboBoxEq(ComboBox comboBox)
         {
             int[] selectedIdxArray = grids[1].GetSelectedRows();
             if (selectedIdxArray.Length < 1)
                 return;
             byte functionId = this.BindingFunctionLogic[grids[1].CurrentRow.Index].FunctionId;
-            List<StringItem> adjustedChecking = new List<StringItem>((OutputFunctionManager.GetInstance(OutputFunctionUsage.LogicFunction).OutputFunction(functionId) ?? new OutputFunction()).ModeStringsList);
+            List<StringItem> adjustedChecking = new List<StringItem>(LogicFunction(functionId).ModeStringsList);
 
             for (int i = 0; i < selectedIdxArray.Length; i++)
             {
-                List<StringItem> checker = (OutputFunctionManager.GetInstance(OutputFunctionUsage.LogicFunction).OutputFunction(this.BindingFunctionLogic[selectedIdxArray[i]].FunctionId) ?? new OutputFunction()).ModeStringsList;
+                List<StringItem> checker = LogicFunction(this.BindingFunctionLogic[selectedIdxArray[i]].FunctionId).ModeStringsList;
                 for (int j = 0; j < adjustedChecking.Count; )
                 {
                     if (checker.Contains(adjustedChecking[j]))
@@ -730,7 +739,7 @@ namespace GalleRex.Browsers.GallerexHercola
             bool enabled = true;
             foreach (int curRow in grids[1].GetSelectedRows())
             {
-                if ((OutputFunctionManager.GetInstance(OutputFunctionUsage.LogicFunction).OutputFunction(this.BindingFunctionLogic[curRow].FunctionId) ?? new OutputFunction()).ModeStringsList.Count == 0)
+                if (LogicFunction(this.BindingFunctionLogic[curRow].FunctionId).ModeStringsList.Count == 0)
                 {
                     enabled = false;
                     break;
@@ -803,7 +812,7 @@ namespace GalleRex.Browsers.GallerexHercola
             bool outDevName = true;
             foreach (int currentRow in grids[1].GetSelectedRows())
             {
-                short tempval = (OutputFunctionManager.GetInstance(OutputFunctionUsage.LogicFunction).OutputFunction(this.BindingFunctionLogic[currentRow].FunctionId) ?? new OutputFunction()).Parameter;
+                short tempval = LogicFunction(this.BindingFunctionLogic[currentRow].FunctionId).Parameter;
                 if ((tempval & (short)OutputParameterValues.Input) == 0)
                     inDevName = false;
                 if ((tempval & (short)OutputParameterValues.User) == 0)

@@ -341,10 +341,18 @@ namespace GalleRex.Browsers.Modules
 
         private void control_GotFocus(object sender, EventArgs e)
         {
-            // Mono also moves the focus into pages not shown when they are bound again at a load;
-            // an edit is made on the page shown.
-            if (Module == null || Module.Pages.CurrentIndex == Module.Pages.IndexOf(this))
+            if (IsPageShown)
                 SetModificationSource((Control)sender);
+        }
+
+        /// <summary>
+        /// Whether this is the module's page shown (or a page of no module). An edit is made on the
+        /// page shown; Mono also moves the focus into, and enters the cells of, pages not shown
+        /// when they are bound again at a load.
+        /// </summary>
+        protected bool IsPageShown
+        {
+            get { return Module == null || Module.Pages.CurrentIndex == Module.Pages.IndexOf(this); }
         }
 
         protected virtual void SetModificationSource(Control sender)

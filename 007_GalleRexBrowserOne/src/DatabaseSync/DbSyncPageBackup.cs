@@ -161,12 +161,13 @@ namespace GalleRex.BrowserOne.DatabaseSync
 					);
 				// A process that never started has no exit code: the page goes on as before the
 				// backup, and lets the lock go when it is left.
-				this.StartLockTimer();
-				WaitThread.Stop();
 				return;
 			}
-			this.StartLockTimer();
-			WaitThread.Stop();
+			finally
+			{
+				this.StartLockTimer();
+				WaitThread.Stop();
+			}
 			if (process.ExitCode == 0)
 			{
 				MessageBox.Show

@@ -226,10 +226,8 @@ namespace GalleRex.Browsers.Modules.Pages
 
         private void grid_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
-            // Records CurrentGrid rather than sender as the source. Only a cell entered on the
-            // page shown is where an edit is made; Mono also enters a cell when the grid of a
-            // page not shown is bound again.
-            if (Module == null || Module.Pages.CurrentIndex == Module.Pages.IndexOf(this))
+            // Records CurrentGrid rather than sender as the source, on the page shown only.
+            if (IsPageShown)
                 SetModificationSource(CurrentGrid);
         }
 
