@@ -1,6 +1,7 @@
 // STAND-IN, not the real thing: the RS485 bus of the simulated panel (SimulatedPanel.cs) of the
 // communication control's stand-in, with one device of each kind that the program reads at address 1:
-// power supply, siren, Sensorone, MDVR, Nebula, RiverTH and the radio gateway. Each device keeps one
+// power supply, siren, Sensorone, MDVR, Nebula, RiverTH and the radio gateway, and a River Mini at address 2
+// (it shares the RiverTH's device class, so one address holds only one of the two). Each device keeps one
 // memory for its EPROM setup and its extended memory: what is written is read back. Version commands
 // answer with the device's identity, status commands with a device at rest (all zero; the RiverTH
 // answers its status and readings from its own type, inputs and temperatures, the Sensorone its
@@ -53,6 +54,9 @@ namespace MultiDRXLib
             Device nebula = Add("Nebula", 0x58, null, new byte[] { 0, 0, 0x10, 0x10 });
             nebula.Status[67] = 41;
             nebula.Status[73] = 16;
+            Device riverMini = Add("RiverMini4", 0x73, Version(0, "RiverMini4"), null);
+            _devices[Key(0x73, 2)] = riverMini;
+            riverMini.RiverStatus = new byte[] { 2 << 1, 0x55 };  // fast type, four inputs at rest
             Device riverTH = Add("RiverTH", 0x73, Version(0, "RiverTH"), null);
             riverTH.RiverStatus = new byte[] { 5 << 1, 0x55 };  // temperature type, four inputs at rest
             riverTH.Readings = new short[] { 215, 198, -45, 0 };
