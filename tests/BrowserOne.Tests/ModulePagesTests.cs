@@ -100,6 +100,28 @@ namespace BrowserOne.Tests
         }
 
         [Fact]
+        public void ADeviceSetupReadBeforeAnyPageHadTheFocusIsKeptAndTheReadEnds()
+        {
+            WithPages((module, welcome) =>
+            {
+                module.Setup.Devices485.GetDevice("Leda485", 1).Setup.SetBytes(0, new byte[] { 0xA5 });
+                UndoManager<ModuleEditSource> undo = new UndoManager<ModuleEditSource>();
+                undo.Data = module.Setup;
+                module.ModificationSourceChanged += delegate { undo.ModificationSource = module.ModificationSource; };
+                module.ModificationSource = null;
+                module.ReadWriteSetupEditSource = new ModuleEditSource(module.Pages.Current, null);
+                CommunicationSession session = ModuleTests.Connect(module);
+                bool read = false;
+                module.Read485SetupCompleted += delegate { read = true; };
+                module.ReadSetup();
+                ModuleTests.WaitFor(() => read);
+                Assert.NotEqual(0xA5, module.Setup.Devices485.GetDevice("Leda485", 1).Setup.Data[0]);
+                module.OnDisconnect();
+                session.Disconnect();
+            });
+        }
+
+        [Fact]
         public void ANewSetupComparedWithTheFileItWasSavedToIsEqualAndKeepsItsEdits()
         {
             string file = Path.Combine(Path.GetTempPath(), "setupA_" + Guid.NewGuid().ToString("N") + ".stp");

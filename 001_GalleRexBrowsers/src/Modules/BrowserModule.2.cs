@@ -1795,9 +1795,11 @@ namespace GalleRex.Browsers.Modules
             if (args.IsSuccessful || args.ErrorCode == CommunicationErrors.NotInFactoryDefaultSetup)
             {
                 SetStatusText("CONN_READ_SUCCESSFULL");
-                // ModificationSource is switched to ReadWriteSetupEditSource only while the read
-                // bytes are applied, so those changes are attributed to that source. The previous
-                // source is restored right after, even when it was null.
+                // ModificationSource is switched to ReadWriteSetupEditSource while the read bytes
+                // are applied, so those changes are attributed to that source. The previous source
+                // is restored right after; with none (no page has had the focus yet, as on Mono,
+                // where the focus does not go into the page shown) the read source stays for the
+                // 485 read that follows, whose changes need a source too.
                 ModuleEditSource old = ModificationSource;
                 if (ReadWriteSetupEditSource != null)
                 {
@@ -1807,7 +1809,8 @@ namespace GalleRex.Browsers.Modules
                 // so OnSetupChanged does not run here and the already-read flag set below is not
                 // cleared again.
                 OverwriteSetup(args.Data);
-                ModificationSource = old;
+                if (old != null)
+                    ModificationSource = old;
                 _alreadyReaded = true;
 
                 // A successful panel read chains straight into the 485 read. Its false result is
