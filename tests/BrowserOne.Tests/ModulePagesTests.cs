@@ -100,6 +100,21 @@ namespace BrowserOne.Tests
         }
 
         [Fact]
+        public void ALogicFunctionInNoItemIsShownEmptyAsOnDotNet()
+        {
+            WithPages((module, welcome) =>
+            {
+                module.Setup.Setup.SetBytes(0, new byte[module.Setup.Setup.Length]);
+                List<object> shown = new List<object>();
+                foreach (DataGridView logic in ModuleTests.Grids(module))
+                    if (logic.Columns.Count > 0 && "lblLogicFunction".Equals(logic.Columns[0].Tag))
+                        foreach (DataGridViewRow row in logic.Rows) shown.Add(row.Cells[0].FormattedValue);
+                Assert.Equal(16, shown.Count);
+                Assert.All(shown, text => Assert.Equal("", text));
+            });
+        }
+
+        [Fact]
         public void ANewSetupComparedWithTheFileItWasSavedToIsEqualAndKeepsItsEdits()
         {
             string file = Path.Combine(Path.GetTempPath(), "setupA_" + Guid.NewGuid().ToString("N") + ".stp");

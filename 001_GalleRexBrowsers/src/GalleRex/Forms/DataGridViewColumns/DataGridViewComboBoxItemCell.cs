@@ -6,7 +6,8 @@ namespace GalleRex.Forms.DataGridViewColumns
 {
     /// <summary>
     /// Combo box cell that shows the DisplayMember of the item whose ValueMember equals the value,
-    /// and writes back the ValueMember of the item whose text is chosen, as the .NET cell does.
+    /// and writes back the ValueMember of the item whose text is chosen, as the .NET cell does; a value
+    /// in no item is shown as no value (empty text), as .NET shows it.
     /// Mono's DataGridViewComboBoxCell ignores both members: it shows the raw value and parses the
     /// text with the value type's converter.
     /// </summary>
@@ -34,7 +35,7 @@ namespace GalleRex.Forms.DataGridViewColumns
             foreach (object item in Column.Items)
                 if (Object.Equals(Member(item, Column.ValueMember), value))
                     return Convert.ToString(Member(item, Column.DisplayMember));
-            return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+            return base.GetFormattedValue(null, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
         }
 
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
