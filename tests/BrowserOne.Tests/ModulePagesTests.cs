@@ -89,13 +89,19 @@ namespace BrowserOne.Tests
         }
 
         [Fact]
-        public void ABlankSetupReadIsKeptByTheLogicRows()
+        public void ABlankSetupReadIsKeptByTheLogicRowsAndItsFunctionInNoItemShownEmptyAsOnDotNet()
         {
             WithPages((module, welcome) =>
             {
                 byte[] read = new byte[module.Setup.Setup.Length];
                 module.Setup.Setup.SetBytes(0, read);
                 Assert.Equal(read, module.Setup.Setup.Data);
+                List<object> shown = new List<object>();
+                foreach (DataGridView logic in ModuleTests.Grids(module))
+                    if (logic.Columns.Count > 0 && "lblLogicFunction".Equals(logic.Columns[0].Tag))
+                        foreach (DataGridViewRow row in logic.Rows) shown.Add(row.Cells[0].FormattedValue);
+                Assert.Equal(16, shown.Count);
+                Assert.All(shown, text => Assert.Equal("", text));
             });
         }
 
