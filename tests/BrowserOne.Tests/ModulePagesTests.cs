@@ -128,7 +128,7 @@ namespace BrowserOne.Tests
         }
 
         [Fact]
-        public void ANewSetupComparedWithTheFileItWasSavedToIsEqualAndKeepsItsEdits()
+        public void ASetupComparedWithTheFileItWasSavedToIsEqualWithNoErrorAndKeepsItsEdits()
         {
             string file = Path.Combine(Path.GetTempPath(), "setupA_" + Guid.NewGuid().ToString("N") + ".stp");
             try
@@ -138,8 +138,17 @@ namespace BrowserOne.Tests
                     welcome.Text = "HELLO H2";
                     module.LoadDefaultSetup();
                     Assert.False(module.Setup.IsModified);
+                    module.Setup.Setup.SetBytes(0, new byte[module.Setup.Setup.Length]);
+                    List<Exception> errors = new List<Exception>();
+                    foreach (DataGridView grid in ModuleTests.Grids(module))
+                    {
+                        grid.DataError += (o, e) => errors.Add(e.Exception);
+                        if (grid.Columns.Count > 0 && "lblLogicFunction".Equals(grid.Columns[0].Tag))
+                            typeof(Control).GetMethod("RecreateHandle", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, null);
+                    }
                     module.SaveSetup(file);
                     Assert.Empty(module.CompareConfiguration(new FileDeviceSetup(file), true));
+                    Assert.Empty(errors);
                     foreach (DataGridView areas in ModuleTests.Grids(module))
                         if (areas.Columns.Count > 0 && "lblAreaName".Equals(areas.Columns[0].Tag))
                         {

@@ -122,6 +122,18 @@ namespace GalleRex.Forms
         }
 
         /// <summary>
+        /// Mono also commits the editor's text of a cell not edited when the grid's handle is made
+        /// (a tab page shown for the first time, as for a print or a compare): a combo cell whose
+        /// value is in none of its items shows no text, which is no value for the bound property. That
+        /// edit is cancelled too.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            if (IsCurrentCellInEditMode && !IsCurrentCellDirty) CancelEdit();
+            base.OnHandleCreated(e);
+        }
+
+        /// <summary>
         /// Text and check marks are refreshed on every open, so header text or visibility changed
         /// in code shows correctly. Every item's Tag must be a DataGridViewColumn, or the cast
         /// throws.
