@@ -54,8 +54,7 @@ namespace MultiDRXLib
             Device nebula = Add("Nebula", 0x58, null, new byte[] { 0, 0, 0x10, 0x10 });
             nebula.Status[67] = 41;
             nebula.Status[73] = 16;
-            Device riverMini = Add("RiverMini4", 0x73, Version(0, "RiverMini4"), null);
-            _devices[Key(0x73, 2)] = riverMini;
+            Device riverMini = Add("RiverMini4", 0x73, Version(0, "RiverMini4"), null, 2);
             riverMini.RiverStatus = new byte[] { 2 << 1, 0x55 };  // fast type, four inputs at rest
             Device riverTH = Add("RiverTH", 0x73, Version(0, "RiverTH"), null);
             riverTH.RiverStatus = new byte[] { 5 << 1, 0x55 };  // temperature type, four inputs at rest
@@ -69,13 +68,13 @@ namespace MultiDRXLib
             return (deviceClass << 16) | address;
         }
 
-        Device Add(string name, int deviceClass, byte[] version, byte[] shortVersion)
+        Device Add(string name, int deviceClass, byte[] version, byte[] shortVersion, int address = 1)
         {
             Device device = new Device();
             device.Name = name;
             device.Version = version;
             device.ShortVersion = shortVersion;
-            _devices[Key(deviceClass, 1)] = device;
+            _devices[Key(deviceClass, address)] = device;
             return device;
         }
 
