@@ -2047,7 +2047,7 @@ namespace GalleRex.BrowserOne
             }
 
             UpdateFormCaption();
-            fileSaveMenu.Enabled = String.IsNullOrEmpty(_setupCache.CurrentFilename) && this.Permissions[Permission.SaveSetup];
+            fileSaveMenu.Enabled = this.Permissions[Permission.SaveSetup];
 
             if (!String.IsNullOrEmpty(_setupCache.CurrentFilename))
             {
