@@ -22,8 +22,25 @@ namespace GalleRex.Browsers.Examples
                 // power485, siren485, nebula
 
                 // ngtrx-info, ngtrx-statistics, analog-values, diagnostic-wait
+                case "ngtrx-info":
+                    MultiDRX.Devices485.Devices.GatewayNGTRX gateway = new MultiDRX.Devices485.Devices.GatewayNGTRX(1);
+                    gateway.Session = Connect();
+                    dialog = new Forms.GatewayNGTRXInfoFormPanel(gateway);
+                    break;
+                case "ngtrx-statistics":
+                    dialog = new NgtrxStatistics(LoadModule());
+                    break;
+                case "analog-values":
+                    dialog = AnalogValues(LoadModule());
+                    break;
+                case "diagnostic-wait":
+                    dialog = DiagnosticWaiting(LoadModule());
+                    break;
 
                 // sim-balance, sensorone-test
+                case "sim-balance":
+                    dialog = SimBalanceProfiles();
+                    break;
 
                 // advanced485
 
@@ -51,10 +68,128 @@ namespace GalleRex.Browsers.Examples
         /// <summary>The panel module, loaded through ModulesManager from the Modules folder beside this program, on a line.</summary>
         static BrowserModule LoadModule()
         {
+            ModulesManager.Manager.LoadAvailableModules();
             ModulesManager.Manager.LoadModule("GalleRex.Browsers.Hercola");
             BrowserModule module = ModulesManager.Manager.CurrentModule;
             module.Session = Connect();
             return module;
+        }
+
+        /// <summary>The module's manager of its bus's devices, which a module holds as a protected member.</summary>
+        static Devices.Devices485Manager DiagnosticDevices485(BrowserModule module)
+        {
+            System.Reflection.PropertyInfo manager = typeof(BrowserModule).GetProperty("Devices485Manager", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            return (Devices.Devices485Manager)manager.GetValue(module, null);
+        }
+
+        /// <summary>The analog values of the bus's devices, over the module's zones, in a window.</summary>
+        static Form AnalogValues(BrowserModule module)
+        {
+            Forms.Device485Management.Device485AnalogValues values = new Forms.Device485Management.Device485AnalogValues();
+            values.PanelZoneCount = module.GetZoneCount();
+            values.FirstPanelSerialZoneIndex = module.GetFirstSerialZoneIndex();
+            values.DevicesManager = DiagnosticDevices485(module);
+            values.Dock = DockStyle.Fill;
+            Form form = new Form();
+            form.Text = "Device485AnalogValues";
+            form.ClientSize = values.Size;
+            form.Controls.Add(values);
+            values.StringManager.SetControlText(form);
+            return form;
+        }
+
+        /// <summary>
+        /// The diagnostic of the module's bus over all its zones, as the advanced 485 management runs it,
+        /// with the waiting form showing its progress: an abort stops it, and it closes when the diagnostic ends.
+        /// </summary>
+        static Form DiagnosticWaiting(BrowserModule module)
+        {
+            int first = (int)module.GetFirstSerialZoneIndex();
+            Devices.Devices485Manager diagnostic = DiagnosticDevices485(module).GetDiagnosticManager(first, first + (int)module.GetZoneCount() - 1, first);
+            int total = diagnostic.GetDiagnosticTotal(), done = 0;
+            Forms.Device485Management.Device485DiagnosticWaitingForm waiting = new Forms.Device485Management.Device485DiagnosticWaitingForm();
+            diagnostic.BeforeDiagnosticDevice += delegate { waiting.SetValue(done++ * 100 / total); };
+            diagnostic.DiagnosticDeviceCompleted += delegate(object sender, Devices.ReportEventArgs e)
+            {
+                Console.WriteLine("Diagnostic: {0} of {1} devices reported", e.Devices.Count, total);
+                waiting.SetValue(100);
+                waiting.Close();
+            };
+            waiting.AbortDiagnosticSelected += delegate { diagnostic.AbortRequest(); };
+            waiting.Shown += delegate { diagnostic.PerformDiagnostic(); };
+            return waiting;
+        }
+
+        /// <summary>
+        /// The SIM balance profiles' combo in a window; its custom entry's edit button opens the custom
+        /// profile's form on the profile it holds (the last one edited), and OK hands the edited one back.
+        /// </summary>
+        static Form SimBalanceProfiles()
+        {
+            Forms.SimBalanceCustomProfileCombo combo = new Forms.SimBalanceCustomProfileCombo();
+            Label edited = new Label();
+            edited.SetBounds(12, 48, 400, 60);
+            combo.Location = new System.Drawing.Point(12, 12);
+            Form form = new Form();
+            form.Text = "SimBalanceCustomProfileCombo";
+            form.StartPosition = FormStartPosition.CenterScreen;
+            form.ClientSize = new System.Drawing.Size(420, 120);
+            form.Controls.Add(combo);
+            form.Controls.Add(edited);
+            combo.StringManager.SetControlText(form);
+            Forms.SimBalanceCustomProfileForm profileForm = new Forms.SimBalanceCustomProfileForm();
+            combo.CustomProfileClick += delegate
+            {
+                profileForm.UpdateGUI();
+                if (profileForm.ShowDialog(form) != DialogResult.OK) return;
+                Config.SimBalanceCheckProfile custom = profileForm.Profile;
+                edited.Text = string.Format("{0}: out {1}, in {2}, send '{3}', search '{4}', low credit {5}",
+                    custom.Description, custom.OutNum, custom.InNum, custom.StringToSend, custom.StringToSearch, custom.LowCredit);
+                Console.WriteLine(edited.Text);
+            };
+            return form;
+        }
+
+        /// <summary>
+        /// The statistics of the remotes that the panel keeps from its radio gateway, in its memory 88,
+        /// read as a module reads them: per remote its packets (four bytes), retransmitted and lost packets
+        /// (two bytes each) and its signal bar (one byte), big-endian.
+        /// </summary>
+        class NgtrxStatistics : Forms.NGTRXStatisticsForm, Forms.INGTRXStatistics
+        {
+            const int REMOTES = 8, SIZE = 9;
+            readonly System.Collections.Generic.List<Forms.INGTRXStatWrapper> _remotes = new System.Collections.Generic.List<Forms.INGTRXStatWrapper>();
+
+            public NgtrxStatistics(BrowserModule module) : base(module, Forms.ModelNGTRX.AtlanteNGTR) { }
+
+            protected override uint MemoryOffset { get { return 0; } set { } }
+            protected override uint MemoryLength { get { return REMOTES * SIZE; } set { } }
+            protected override string GetUserName(int index) { return Module.StringManager.GetString("GNR_User") + " " + (index + 1); }
+
+            protected override Forms.INGTRXStatistics GetStats(byte[] data)
+            {
+                _remotes.Clear();
+                for (int i = 0; i < REMOTES; i++) _remotes.Add(new Remote(data, i * SIZE));
+                return this;
+            }
+
+            public Forms.INGTRXStatWrapper this[int index] { get { return _remotes[index]; } }
+            public uint Count { get { return (uint)_remotes.Count; } }
+
+            class Remote : Forms.INGTRXStatWrapper
+            {
+                public Remote(byte[] data, int o)
+                {
+                    Total = (uint)(data[o] << 24 | data[o + 1] << 16 | data[o + 2] << 8 | data[o + 3]);
+                    Retransmission = (ushort)(data[o + 4] << 8 | data[o + 5]);
+                    Loss = (ushort)(data[o + 6] << 8 | data[o + 7]);
+                    RssiBar = data[o + 8];
+                }
+                public byte RssiBar { get; private set; }
+                public uint Total { get; set; }
+                public ushort Retransmission { get; set; }
+                public ushort Loss { get; set; }
+            }
         }
     }
 }

@@ -5,7 +5,8 @@
 // memory for its EPROM setup and its extended memory: what is written is read back. Version commands
 // answer with the device's identity, status commands with a device at rest (all zero; the RiverTH
 // answers its status and readings from its own type, inputs and temperatures, the Sensorone its
-// waveforms from its channels' levels and its temperature), firmware update commands are accepted;
+// waveforms from its channels' levels and its temperature), firmware update commands are accepted
+// (the radio gateway's bootloader runs from an update's start to its end of writing, and it tells so);
 // an unknown command is refused (NAK) and an absent device does not answer.
 using System;
 using System.Collections.Generic;
@@ -17,6 +18,7 @@ namespace MultiDRXLib
     {
         const byte ACK = 0x06;
         const byte NAK = 0x15;
+        const byte ENQ = 0x05;
         const int MEMORY_SIZE = 0x40000;
 
         class Device
@@ -26,6 +28,7 @@ namespace MultiDRXLib
             public byte[] ShortVersion;
             public Dictionary<short, int> Status = new Dictionary<short, int>();
             public bool Updatable;
+            public bool Bootloader;     // updatable: its bootloader runs, from an update's start to its end of writing
             public byte[] Memory;
             public byte[] RiverStatus;  // River: type (bits 1-3) and tamper (bit 0), then two bits per input
             public short[] Readings;    // RiverTH: the inputs' readings in tenths of a degree
@@ -151,7 +154,9 @@ namespace MultiDRXLib
                 return readings.ToArray();
             }
             if (device.Updatable && command >= 0xE0 && command <= 0xE4) {
-                return new byte[] { ACK, 0 };
+                if (command == 0xE3) device.Bootloader = true;                     // update started
+                if (command == 0xE0 && data[0] == 1) device.Bootloader = false;    // end of writing: the new firmware runs
+                return new byte[] { command == 0xE4 && !device.Bootloader ? ENQ : ACK, 0 };     // bootloader running? ENQ: no
             }
             if (device.Status.TryGetValue(command, out length)) {
                 byte[] status = new byte[length];

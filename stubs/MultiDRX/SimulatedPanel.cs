@@ -2,8 +2,9 @@
 // stand-in (MultiDRXStandIn.cs). It keeps what a panel keeps, in memory for the life of the program: the
 // setup (12288 bytes ending with the two-byte big-endian magic, as the panel module reads it), a dialer
 // memory, the status and its bitmaps, a history of 16-byte event records, a clock, element names, the
-// extended memory areas and the RS485 devices of its bus (Bus485Devices.cs). Writes are kept and read back;
-// each setup write gives a new magic and a history event.
+// extended memory areas (the radio statistics area, type 88, starts with every counter zero) and the
+// RS485 devices of its bus (Bus485Devices.cs). Writes are kept and read back; each setup write gives a
+// new magic and a history event.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -33,6 +34,8 @@ namespace MultiDRXLib
         const int EV_REMOTE_COMMAND = 5;
 
         const short VOICE_MEMORY = 0x53;
+        const short RADIO_STATISTICS = 88;
+        const int RADIO_STATISTICS_SIZE = 0x1000;
 
         // Selectors of GenericRequest.
         const short GET_VERSION_EXTENDED = 3;
@@ -66,6 +69,9 @@ namespace MultiDRXLib
             // block plus 65, and the info block with the voice data version (1.0.0.0).
             WriteMemory(VOICE_MEMORY, 0, new byte[] { 0, 66, 0 });
             WriteMemory(VOICE_MEMORY, 0x1000, Encoding.ASCII.GetBytes("===== Villeggio info data =====\r\nVer=0001000000\r\n"));
+            // The radio statistics (type 88) that the panel keeps of the devices of its NGTRX
+            // gateway: no radio traffic yet, every counter zero.
+            WriteMemory(RADIO_STATISTICS, 0, new byte[RADIO_STATISTICS_SIZE]);
             AddEvent(EV_PROGRAMMING, 0);
         }
 

@@ -64,6 +64,9 @@ namespace GalleRex.Browsers.Forms
 
         private void cmbDialerSimBalanceCheckProfile_SelectedIndexChanged(object sender, System.EventArgs e)
         {
+            // Mono also raises this event, with no item selected, when the selected custom entry is
+            // removed (.NET raises none): a change to no item is left alone.
+            if (cmbDialerSimBalanceCheckProfile.SelectedData == null) return;
             // The selected item's data is unboxed as a byte. The edit button is shown only while
             // the custom profile is selected.
             if ((byte)cmbDialerSimBalanceCheckProfile.SelectedData == SimBalanceCustomProfileForm.CUSTOM_PROFILE_ID)

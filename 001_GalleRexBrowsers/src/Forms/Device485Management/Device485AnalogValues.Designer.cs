@@ -251,7 +251,8 @@ namespace GalleRex.Browsers.Forms.Device485Management
                 catch { }
             }
 
-            for (int temperature = 0; temperature < rth.InputCount; temperature++)
+            // The inputs of a device beyond the panel's zones have no row.
+            for (int temperature = 0; temperature < rth.InputCount && temperature + rowStart < dataGridViewDiagnostic.Rows.Count; temperature++)
             {
                 if (rthStatus == null)
                 {
