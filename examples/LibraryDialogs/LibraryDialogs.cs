@@ -20,6 +20,16 @@ namespace GalleRex.Browsers.Examples
             switch (args.Length > 0 ? args[0] : string.Empty)
             {
                 // power485, siren485, nebula
+                case "power485":
+                    // the module shows the power supply's page only in the program's test mode (Ctrl+Alt+T)
+                    dialog = Device485Page(item => { ModulesManager.Manager.CurrentModule.EnableTestMode(); return new GalleRex.Browsers.Forms.Power485FormPanel(item); }, "PowerSupply485");
+                    break;
+                case "siren485":
+                    dialog = Device485Page(item => new GalleRex.Browsers.Forms.Siren485FormPanel(item), "Leda485");
+                    break;
+                case "nebula":
+                    dialog = Device485Page(item => new GalleRex.Browsers.Forms.NebulaFormPanel(item), "Nebula");
+                    break;
 
                 // ngtrx-info, ngtrx-statistics, analog-values, diagnostic-wait
 
@@ -51,10 +61,32 @@ namespace GalleRex.Browsers.Examples
         /// <summary>The panel module, loaded through ModulesManager from the Modules folder beside this program, on a line.</summary>
         static BrowserModule LoadModule()
         {
+            ModulesManager.Manager.LoadAvailableModules();
             ModulesManager.Manager.LoadModule("GalleRex.Browsers.Hercola");
             BrowserModule module = ModulesManager.Manager.CurrentModule;
             module.Session = Connect();
             return module;
+        }
+
+        /// <summary>
+        /// The device page (power485, siren485, nebula) on the item at address 1 of the collection of the module's
+        /// Devices485Manager (the module's setup), added there as the module adds its own where it holds none, with
+        /// its factory setup (blank for the Nebula, which has none). Once closed, the page is opened again on the
+        /// same item, which shows what was written read back from the device.
+        /// </summary>
+        static Form Device485Page(Func<GalleRex.Browsers.Devices.Device485Item, Form> page, string productName)
+        {
+            GalleRex.Browsers.Devices.Devices485Collection devices = LoadModule().Setup.Devices485;
+            if (devices.GetDevice(productName, 1) == null)
+            {
+                MultiDRX.Devices485.Device485 device = MultiDRX.Devices485.Device485.CreateDevice(productName, 1);
+                byte[] setup = GalleRex.Browsers.Config.Settings.Default.Device485Setups.GetDefaultSetupByProductName(productName);
+                devices.Add(device, setup ?? new byte[device.EpromLength]);
+            }
+            GalleRex.Browsers.Devices.Device485Item item = devices.GetDevice(productName, 1);
+            Form dialog = page(item);
+            dialog.FormClosed += delegate { dialog.Hide(); page(item).ShowDialog(); };
+            return dialog;
         }
     }
 }

@@ -21,6 +21,9 @@ namespace GalleRex.Browsers.Devices.Bindings
 		{
 			Module = module;
 			DataSource = CreateDataSource();
+			// A property change of the data object is shown again, as .NET's BindingSource does for
+			// an item that notifies its changes; Mono's leaves the controls as they were.
+			((INotifyPropertyChanged)DataSource).PropertyChanged += delegate { ResetBindings(false); };
 		}
 
 		protected virtual IPower485SetupItem Module
