@@ -83,6 +83,9 @@ namespace GalleRex.Browsers
             {
                 Thread.Sleep(1000);
                 _requestStop = true;
+                // The wait window is closed before the caller goes on: under Mono a message box
+                // shown meanwhile disables every form, and a disabled form ignores its Close.
+                _thread.Join();
             }
         }
 

@@ -109,6 +109,20 @@ namespace BrowserOne.Tests
             Assert.Equal(new byte[] { 7, 8, 9 }, second.GetSetup(second.GetSetupFromID(copyId), "Setup"));
         }
 
+        /// <summary>
+        /// The wait window of a sync page's operation (Test connection, a sync) is gone when the page
+        /// stops the wait, before the page shows its message: under Mono a message box disables the
+        /// window, which then ignores its Close and stays over the box.
+        /// </summary>
+        [Fact]
+        public void TheWaitWindowIsGoneWhenTheWaitStops()
+        {
+            WaitThread.Start();
+            Form wait = (Form)typeof(WaitThread).GetField("_waitForm", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            WaitThread.Stop();
+            Assert.True(wait.IsDisposed);
+        }
+
         [Fact]
         public void UnreachableServerIsReported()
         {

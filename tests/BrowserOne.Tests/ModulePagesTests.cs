@@ -127,6 +127,55 @@ namespace BrowserOne.Tests
             });
         }
 
+        /// <summary>
+        /// Area 1 renamed as the Areas page's grid writes it, the status page loaded on the panel's
+        /// status with area 1 selected.
+        /// </summary>
+        [Fact]
+        public void TheStatusPageTitlesFollowARenameOfTheSelectedArea()
+        {
+            WithPages((module, welcome) =>
+            {
+                CommunicationSession session = ModuleTests.Connect(module);
+                ModuleTests.WaitFor(() => ((StatusModulePage)module.Pages[5]).Status != null);
+                foreach (DataGridView areas in ModuleTests.Grids(module.Pages[1]))
+                    if (areas.Columns.Count > 0 && "lblAreaName".Equals(areas.Columns[0].Tag))
+                    {
+                        object area = ((BindingSource)areas.DataSource)[0];
+                        TypeDescriptor.GetProperties(area)[areas.Columns[0].DataPropertyName].SetValue(area, "Ground floor");
+                    }
+                Assert.EndsWith("Ground floor", module.Pages[5].Controls.Find("groupStatusAreaStatus", true)[0].Text);
+                Assert.EndsWith("Ground floor", module.Pages[5].Controls.Find("groupStatusAreaAnomalies", true)[0].Text);
+                module.OnDisconnect();
+                session.Disconnect();
+            });
+        }
+
+        /// <summary>
+        /// Basic mode chosen in the mode form when the module is loaded (-module), the reset of the
+        /// pages that it asks for answered Yes.
+        /// </summary>
+        [Fact]
+        public void BasicModeChosenAtTheLoadResetsThePagesWithNoErrorBox()
+        {
+            List<Form> boxes = null;
+            VoiceMenuTests.WithPanelModule((main, opened) =>
+            {
+                bool advanced = ModulesManager.Manager.CurrentModule.IsAdvancedOperationMode;
+                ModulesManager.Manager.CurrentModule.IsAdvancedOperationMode = true;
+                Assert.False(advanced);
+            }, form =>
+            {
+                GalleRex.Browsers.ModuleModeForm mode = form as GalleRex.Browsers.ModuleModeForm;
+                if (mode != null) { mode.IsAdvancedOperationMode = false; boxes = new List<Form>(); }
+                else if (boxes != null && !boxes.Contains(form)) boxes.Add(form);
+                if (form.AcceptButton != null) form.AcceptButton.PerformClick();
+                else form.Close();
+            });
+            // After the mode form, the reset's question alone.
+            Assert.Single(boxes);
+        }
+
         [Fact]
         public void ASetupComparedWithTheFileItWasSavedToIsEqualWithNoErrorAndKeepsItsEdits()
         {

@@ -121,9 +121,9 @@ namespace BrowserOne.Tests
 
         /// <summary>
         /// The main form with the panel module loaded as -module loads it; the modal forms and
-        /// boxes opened meanwhile are recorded and closed.
+        /// boxes opened meanwhile are recorded and closed, or handed to the given answer.
         /// </summary>
-        internal static void WithPanelModule(Action<GalleRex.BrowserOne.BrowserOne, List<Form>> body)
+        internal static void WithPanelModule(Action<GalleRex.BrowserOne.BrowserOne, List<Form>> body, Action<Form> answer = null)
         {
             List<ModuleInfo> modules = (List<ModuleInfo>)typeof(ModulesManager)
                 .GetField("_modules", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ModulesManager.Manager);
@@ -138,7 +138,8 @@ namespace BrowserOne.Tests
             closer.Tick += delegate
             {
                 foreach (Form form in new List<Form>(GetOpenForms()))
-                    if (form.Modal) { opened.Add(form); form.Close(); }
+                    if (form.Modal && answer != null) answer(form);
+                    else if (form.Modal) { opened.Add(form); form.Close(); }
             };
             GalleRex.BrowserOne.BrowserOne main = new GalleRex.BrowserOne.BrowserOne();
             closer.Start();

@@ -399,6 +399,10 @@ namespace GalleRex.Browsers.Modules
                     ModuleModeForm form = new ModuleModeForm();
                     form.IsAdvancedOperationMode = CurrentModule.IsAdvancedOperationMode;
                     form.ShowDialog();
+                    // No page has had the focus yet: a reset of the pages that the mode asks for
+                    // is written with the read's source, as a read is (the undo step needs one).
+                    if (CurrentModule.ModificationSource == null)
+                        CurrentModule.ModificationSource = CurrentModule.ReadWriteSetupEditSource;
                     CurrentModule.IsAdvancedOperationMode = form.IsAdvancedOperationMode;
                     CurrentModule.ShowFormModuleMode = form.ShowAgain;
                 }

@@ -1,6 +1,7 @@
 namespace GalleRex.Browsers.GallerexHercola.Bindings
 {
     using System;
+    using System.ComponentModel;
     using System.Windows.Forms;
 
     internal abstract class HercolaStatusBindingSource : BindingSource
@@ -18,6 +19,13 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
         {
             this.Page = page;
             base.DataSource = this.CreateDataSource();
+            // A change of the current item is shown by every binding of it, as .NET's bindings do;
+            // Mono's leave those of the other properties (an area's titles after its rename) as they were.
+            this.ListChanged += delegate(object sender, ListChangedEventArgs e)
+            {
+                if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex == this.Position)
+                    foreach (Binding binding in this.CurrencyManager.Bindings) { binding.ReadValue(); }
+            };
         }
 
         private void Module_SetupChanged(object sender, EventArgs e)
