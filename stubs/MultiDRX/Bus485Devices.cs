@@ -44,7 +44,7 @@ namespace MultiDRXLib
             power.Status[71] = 2;
             Device siren = Add("Leda485", 0x42, Version(10, "Leda485"), null);
             siren.Status[0x43] = 12;
-            Device sensorone = Add("Tres", 128, null, new byte[] { 1, 1, 0x10, 0x10 });
+            Device sensorone = Add("Tres", 128, Version(0, "Tres"), new byte[] { 1, 1, 0x10, 0x10 });
             sensorone.Status[65] = 8;
             sensorone.Status[67] = 8;
             sensorone.Status[73] = 16;

@@ -105,7 +105,10 @@ namespace GalleRex.Browsers.Forms.Device485Management
 			// 9.
 			for (int i = 0; i < PanelZoneCount - FirstPanelSerialZoneIndex + 1; i++)
 			{
-				string[] entry = new string[dataGridViewDiagnostic.ColumnCount];
+				object[] entry = new object[dataGridViewDiagnostic.ColumnCount];
+				// Mono paints its missing-image icon for a null value whatever the column's
+				// NullValue, so the image cells start with that NullValue, as .NET shows them.
+				for (int j = 1; j < entry.Length; j++) entry[j] = NullImage;
 				// The limits are input numbers, so they are moved to row indices before the
 				// comparison.
 				if ((i >= diagnosticDownerLimitInput - FirstPanelSerialZoneIndex) &&
@@ -337,7 +340,7 @@ namespace GalleRex.Browsers.Forms.Device485Management
 
 					for (int j = 1; j < dataGridViewDiagnostic.Columns.Count; j++)
 					{
-						// Cells never filled hold null, and the placeholder image is 1x1. An image
+						// Cells never filled hold the 1x1 NullImage (or null). An image
 						// wider than 1 pixel in another module column of the same row means two
 						// modules claim this input, so both cells turn red.
 						if ((colIndex != j) && (dataGridViewDiagnostic.Rows[rowIndex].Cells[j].Value != null) && ((Image)dataGridViewDiagnostic.Rows[rowIndex].Cells[j].Value).Width > 1)

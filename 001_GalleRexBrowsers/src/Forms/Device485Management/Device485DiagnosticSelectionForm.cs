@@ -22,7 +22,7 @@ namespace GalleRex.Browsers.Forms.Device485Management
         private NumericUpDown _fromInput = new NumericUpDown();
         private NumericUpDown _toInput = new NumericUpDown();
 
-        /// <param name="firstInput">First input on the bus (zone index, from 0)</param>
+        /// <param name="firstInput">First input on the bus, the input of the device at address 1</param>
         /// <param name="inputCount">Number of the panel's inputs</param>
         public Device485DiagnosticSelectionForm(int firstInput, int inputCount)
         {
@@ -31,8 +31,8 @@ namespace GalleRex.Browsers.Forms.Device485Management
             ClientSize = new Size(220, 110);
             foreach (NumericUpDown input in new NumericUpDown[] { _fromInput, _toInput })
             {
-                input.Minimum = firstInput + 1;
-                input.Maximum = Math.Max(firstInput + 1, inputCount);
+                input.Minimum = firstInput;
+                input.Maximum = Math.Max(firstInput, inputCount);
                 input.Width = 80;
             }
             _fromInput.Location = new Point(20, 20);
@@ -53,7 +53,7 @@ namespace GalleRex.Browsers.Forms.Device485Management
         }
 
         /// <summary>
-        /// First input of the range, counted from 1
+        /// First input of the range, numbered as the panel's inputs (those of the bus from firstInput)
         /// </summary>
         public int FromInput
         {
@@ -61,7 +61,7 @@ namespace GalleRex.Browsers.Forms.Device485Management
         }
 
         /// <summary>
-        /// Last input of the range, counted from 1
+        /// Last input of the range, numbered as FromInput
         /// </summary>
         public int ToInput
         {

@@ -571,6 +571,9 @@ namespace GalleRex.Browsers.Forms.Device485Management
 
         public void PerformStep(string productName, bool errorOccurred, bool devicePresent, params object[] args)
         {
+            // The products with no control on this form (see InitDevice485Data) are read and written
+            // too, in the mode of no entry (All), but have no bar to step.
+            if (!_devicesControlDictionary.ContainsKey(productName)) return;
             _errorOccurred |= errorOccurred;
             if(devicePresent)
             {

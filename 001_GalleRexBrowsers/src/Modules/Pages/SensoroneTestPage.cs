@@ -2069,7 +2069,9 @@ namespace GalleRex.Browsers.Modules.Pages
         private void cmbPlotRange_SelectedIndexChanged(object sender, EventArgs e)
         {
             StringItem range = (StringItem)cmbPlotRange.SelectedItem;
-            if (range.Equals(SensoronePageCustom)) { return; }
+            // Mono also raises this event, with no item selected, when the selected custom item
+            // is removed.
+            if (range == null || range.Equals(SensoronePageCustom)) { return; }
 
             SensoroneType type = Device485Setup.SensoroneSetup.GetSensoroneType(this.Setup.ProductVersion.ProductFamily, this.Setup.ProductVersion.ProductType);
             Setup.MwThreshold.Value = _mwThresholds[type][range];
@@ -2085,7 +2087,7 @@ namespace GalleRex.Browsers.Modules.Pages
         private void cmbPlotSensibility_SelectedIndexChanged(object sender, EventArgs e)
         {
             StringItem sensitivity = (StringItem)cmbPlotSensibility.SelectedItem;
-            if (sensitivity.Equals(SensoronePageCustom)) { return; }
+            if (sensitivity == null || sensitivity.Equals(SensoronePageCustom)) { return; }
             _defaultSetup.SetDefaultSetup(this.Setup.ProductVersion.ProductFamily, this.Setup.ProductVersion.ProductType);
             //
             SensoroneType type = Device485Setup.SensoroneSetup.GetSensoroneType(this.Setup.ProductVersion.ProductFamily, this.Setup.ProductVersion.ProductType);
