@@ -51,9 +51,6 @@ namespace GalleRex.Browsers
             }
             _waitForm.OnCancel -= _waitForm_OnCancel;
             _waitForm.Close();
-            // Mono leaves the window open when a modal box of another thread is up as it closes
-            // (the box disables every form); this thread ends here, so nothing would close it later.
-            _waitForm.Dispose();
         }
 
 
