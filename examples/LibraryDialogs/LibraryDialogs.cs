@@ -267,6 +267,13 @@ namespace GalleRex.Browsers.Examples
             ModulesManager.Manager.LoadingModule += delegate(object sender, ModuleCancelEventArgs e) { e.Module.Advanced485ManagementEnabled = true; };
             BrowserModule module = LoadModule();
             Form window = SensoroneTestAndAdvanced485Window(module);
+            // the program's Write setup, after which the module writes the bus to the form's report
+            // (the form's own Write button is hidden by its design)
+            Button write = new Button();
+            write.Text = "Write setup";
+            write.Dock = DockStyle.Top;
+            write.Click += delegate { module.WriteSetup(); };
+            window.Controls.Add(write);
             window.Shown += delegate { module.Device485FormShowAdvancedForm(); };
             return window;
         }
