@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using GalleRex.Browsers.Config;
 using GalleRex.Browsers.Devices;
@@ -46,11 +48,21 @@ namespace BrowserOne.Tests
             });
         }
 
-        /// <summary>The page shown, once its setup has been read from the device and its status polled.</summary>
+        /// <summary>
+        /// The page shown, once its setup has been read from the device and its status polled; a poll
+        /// that fails is retried by the form at its other address first, after the bus's timeout.
+        /// </summary>
         static Form Open(Form form, string page)
         {
             form.Show();
-            CommunicationTests.WaitFor(() => !Field<bool>(form, "_readSetupRequest") && Field<object>(Field<Control>(form, page), "_status") != null);
+            Stopwatch watch = Stopwatch.StartNew();
+            while ((Field<bool>(form, "_readSetupRequest") || Field<object>(Field<Control>(form, page), "_status") == null) && watch.ElapsedMilliseconds < 30000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            Assert.False(Field<bool>(form, "_readSetupRequest"));
+            Assert.NotNull(Field<object>(Field<Control>(form, page), "_status"));
             Application.DoEvents();
             return form;
         }
