@@ -15,10 +15,10 @@ namespace BrowserOne.Tests
     /// </summary>
     public class CommunicationTests
     {
-        internal static void WaitFor(Func<bool> done)
+        internal static void WaitFor(Func<bool> done, int milliseconds = 10000)
         {
             Stopwatch watch = Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < 10000)
+            while (!done() && watch.ElapsedMilliseconds < milliseconds)
             {
                 Application.DoEvents();
                 Thread.Sleep(5);

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using GalleRex.Browsers.Config;
 using GalleRex.Browsers.Devices;
@@ -55,14 +53,7 @@ namespace BrowserOne.Tests
         static Form Open(Form form, string page)
         {
             form.Show();
-            Stopwatch watch = Stopwatch.StartNew();
-            while ((Field<bool>(form, "_readSetupRequest") || Field<object>(Field<Control>(form, page), "_status") == null) && watch.ElapsedMilliseconds < 30000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-            Assert.False(Field<bool>(form, "_readSetupRequest"));
-            Assert.NotNull(Field<object>(Field<Control>(form, page), "_status"));
+            CommunicationTests.WaitFor(() => !Field<bool>(form, "_readSetupRequest") && Field<object>(Field<Control>(form, page), "_status") != null, 30000);
             Application.DoEvents();
             return form;
         }

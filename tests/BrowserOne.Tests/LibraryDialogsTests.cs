@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using GalleRex.Browsers.Config;
 using GalleRex.Browsers.Devices;
@@ -35,16 +33,7 @@ namespace BrowserOne.Tests
         }
 
         /// <summary>Reads over every device of the module's bus, absent ones too, take longer than one wait.</summary>
-        static void WaitLong(Func<bool> done)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < 60000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-            Assert.True(done());
-        }
+        const int LONG_WAIT = 60000;
 
         [Fact]
         public void TheGatewaysInformationShowsTheVersionsItReportsOutOfItsBootloader()
@@ -124,7 +113,7 @@ namespace BrowserOne.Tests
                     form.Show();
                     Button detect = Find<Button>(values, "btnDiagnosticDetect");
                     detect.PerformClick();
-                    WaitLong(() => detect.Enabled);
+                    CommunicationTests.WaitFor(() => detect.Enabled, LONG_WAIT);
                     DataGridView grid = Find<DataGridView>(values, "dataGridViewDiagnostic");
                     Assert.Equal("+21.5°C", grid.Rows[0].Cells["RiverTH"].Value);
                     Assert.Equal("-4.5°C", grid.Rows[2].Cells["RiverTH"].Value);
@@ -157,7 +146,7 @@ namespace BrowserOne.Tests
                     waiting.AbortDiagnosticSelected += delegate { diagnostic.AbortRequest(); };
                     waiting.Show();
                     diagnostic.PerformDiagnostic();
-                    WaitLong(() => report != null);
+                    CommunicationTests.WaitFor(() => report != null, LONG_WAIT);
                     Assert.Equal((total / 2 - 1) * 100 / total + "%", progress.Text);
                     Assert.Equal(total / 2, report.Count);
                     Assert.False(waiting.Visible);
