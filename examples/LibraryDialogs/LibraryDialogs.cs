@@ -96,10 +96,10 @@ namespace GalleRex.Browsers.Examples
         }
 
         /// <summary>The module's manager of its bus's devices, which a module holds as a protected member.</summary>
-        static Devices.Devices485Manager DiagnosticDevices485(BrowserModule module)
+        static Devices485Manager ModuleDevices485(BrowserModule module)
         {
             System.Reflection.PropertyInfo manager = typeof(BrowserModule).GetProperty("Devices485Manager", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            return (Devices.Devices485Manager)manager.GetValue(module, null);
+            return (Devices485Manager)manager.GetValue(module, null);
         }
 
         /// <summary>The analog values of the bus's devices, over the module's zones, in a window.</summary>
@@ -108,7 +108,7 @@ namespace GalleRex.Browsers.Examples
             Forms.Device485Management.Device485AnalogValues values = new Forms.Device485Management.Device485AnalogValues();
             values.PanelZoneCount = module.GetZoneCount();
             values.FirstPanelSerialZoneIndex = module.GetFirstSerialZoneIndex();
-            values.DevicesManager = DiagnosticDevices485(module);
+            values.DevicesManager = ModuleDevices485(module);
             values.Dock = DockStyle.Fill;
             Form form = new Form();
             form.Text = "Device485AnalogValues";
@@ -125,11 +125,11 @@ namespace GalleRex.Browsers.Examples
         static Form DiagnosticWaiting(BrowserModule module)
         {
             int first = (int)module.GetFirstSerialZoneIndex();
-            Devices.Devices485Manager diagnostic = DiagnosticDevices485(module).GetDiagnosticManager(first, first + (int)module.GetZoneCount() - 1, first);
+            Devices485Manager diagnostic = ModuleDevices485(module).GetDiagnosticManager(first, first + (int)module.GetZoneCount() - 1, first);
             int total = diagnostic.GetDiagnosticTotal(), done = 0;
             Forms.Device485Management.Device485DiagnosticWaitingForm waiting = new Forms.Device485Management.Device485DiagnosticWaitingForm();
             diagnostic.BeforeDiagnosticDevice += delegate { waiting.SetValue(done++ * 100 / total); };
-            diagnostic.DiagnosticDeviceCompleted += delegate(object sender, Devices.ReportEventArgs e)
+            diagnostic.DiagnosticDeviceCompleted += delegate(object sender, ReportEventArgs e)
             {
                 Console.WriteLine("Diagnostic: {0} of {1} devices reported", e.Devices.Count, total);
                 waiting.SetValue(100);
@@ -178,7 +178,7 @@ namespace GalleRex.Browsers.Examples
         class NgtrxStatistics : Forms.NGTRXStatisticsForm, Forms.INGTRXStatistics
         {
             const int REMOTES = 8, SIZE = 9;
-            readonly System.Collections.Generic.List<Forms.INGTRXStatWrapper> _remotes = new System.Collections.Generic.List<Forms.INGTRXStatWrapper>();
+            readonly List<Forms.INGTRXStatWrapper> _remotes = new List<Forms.INGTRXStatWrapper>();
 
             public NgtrxStatistics(BrowserModule module) : base(module, Forms.ModelNGTRX.AtlanteNGTR) { }
 
@@ -218,23 +218,23 @@ namespace GalleRex.Browsers.Examples
         /// its factory setup (blank for the Nebula, which has none). Once closed, the page is opened again on the
         /// same item, which shows what was written read back from the device.
         /// </summary>
-        static Form Device485Page(Func<GalleRex.Browsers.Devices.Device485Item, Form> page, string productName)
+        static Form Device485Page(Func<Device485Item, Form> page, string productName)
         {
-            GalleRex.Browsers.Devices.Devices485Collection devices = LoadModule().Setup.Devices485;
+            Devices485Collection devices = LoadModule().Setup.Devices485;
             if (devices.GetDevice(productName, 1) == null)
             {
                 MultiDRX.Devices485.Device485 device = MultiDRX.Devices485.Device485.CreateDevice(productName, 1);
                 byte[] setup = GalleRex.Browsers.Config.Settings.Default.Device485Setups.GetDefaultSetupByProductName(productName);
                 devices.Add(device, setup ?? new byte[device.EpromLength]);
             }
-            GalleRex.Browsers.Devices.Device485Item item = devices.GetDevice(productName, 1);
+            Device485Item item = devices.GetDevice(productName, 1);
             Form dialog = page(item);
             dialog.FormClosed += delegate { dialog.Hide(); page(item).ShowDialog(); };
             return dialog;
         }
 
         /// <summary>The module in a window, as the program's main window holds it (sensorone-test, advanced485).</summary>
-        static Form SensoroneTestAndAdvanced485Window(BrowserModule module)
+        static Form ModuleWindow(BrowserModule module)
         {
             Form window = new Form();
             window.Text = module.Info.BaseName;
@@ -254,7 +254,7 @@ namespace GalleRex.Browsers.Examples
             page.Devices = new List<Device485Item> { module.Setup.Devices485.GetDevice("Tres", 1) };
             page.UpdateSetupData(new List<string> { name + " (1)" }, new List<string> { name }, new List<bool> { true });
             page.Connected = true;
-            Form window = SensoroneTestAndAdvanced485Window(module);
+            Form window = ModuleWindow(module);
             window.Shown += delegate { module.Pages.Current = page; };
             return window;
         }
@@ -266,7 +266,7 @@ namespace GalleRex.Browsers.Examples
         {
             ModulesManager.Manager.LoadingModule += delegate(object sender, ModuleCancelEventArgs e) { e.Module.Advanced485ManagementEnabled = true; };
             BrowserModule module = LoadModule();
-            Form window = SensoroneTestAndAdvanced485Window(module);
+            Form window = ModuleWindow(module);
             // the program's Write setup, after which the module writes the bus to the form's report
             // (the form's own Write button is hidden by its design)
             Button write = new Button();
