@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using GalleRex.Browsers.Devices;
 using GalleRex.Browsers.Filesystem;
 using GalleRex.Browsers.Modules;
 using GalleRex.Browsers.Modules.Pages;
@@ -212,6 +213,38 @@ namespace BrowserOne.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void UntickingTheHistorysToPickerShowsEveryEventAgain()
+        {
+            WithPages((module, welcome) =>
+            {
+                HistoryModulePage page = (HistoryModulePage)module.Pages[6];
+                byte[] data = new byte[48];
+                for (int i = 0; i < 3; i++)
+                {
+                    data[i * 16 + 1] = 2;
+                    data[i * 16 + 4] = data[i * 16 + 5] = 1;
+                }
+                page.History = new DeviceHistory(data);
+                DataGridView grid = (DataGridView)page.Controls.Find("gridView", true)[0];
+                DateTimePicker to = (DateTimePicker)page.Controls.Find("toPicker", true)[0];
+                // A click on the picker's check box, as the user ticks or unticks it.
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 8, to.Height / 2, 0);
+                Action tick = () =>
+                {
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(to, new object[] { click });
+                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(to, new object[] { click });
+                };
+                tick();
+                Assert.True(to.Checked);
+                to.Value = to.Value.AddDays(-1);
+                Assert.Equal(0, grid.Rows.Count);
+                tick();
+                Assert.False(to.Checked);
+                Assert.Equal(3, grid.Rows.Count);
+            });
         }
     }
 }

@@ -433,6 +433,8 @@ namespace GalleRex.Browsers.Modules.Pages
             this.toPicker.Size = new System.Drawing.Size(107, 20);
             this.toPicker.TabIndex = 6;
             this.toPicker.ValueChanged += new System.EventHandler(this.OnToPicker_ValueChanged);
+            this.toPicker.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnPicker_MouseOrKeyUp);
+            this.toPicker.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnPicker_MouseOrKeyUp);
             // 
             // fromPicker
             // 
@@ -444,6 +446,8 @@ namespace GalleRex.Browsers.Modules.Pages
             this.fromPicker.Size = new System.Drawing.Size(107, 20);
             this.fromPicker.TabIndex = 4;
             this.fromPicker.ValueChanged += new System.EventHandler(this.OnFromPicker_ValueChanged);
+            this.fromPicker.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnPicker_MouseOrKeyUp);
+            this.fromPicker.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnPicker_MouseOrKeyUp);
             // 
             // highlightCheckBox
             // 

@@ -560,6 +560,16 @@ namespace GalleRex.Browsers.Modules.Pages
             }
         }
 
+        protected virtual void OnPicker_MouseOrKeyUp(object sender, EventArgs e)
+        {
+            // .NET raises ValueChanged when a picker's check box is ticked or unticked, Mono none
+            // (click or space bar): a bound that does not follow its check box is set here.
+            if (fromPicker.Checked == (_list.Filter.DateStart == DateTime.MinValue))
+                OnFromPicker_ValueChanged(sender, e);
+            if (toPicker.Checked == (_list.Filter.DateEnd == DateTime.MaxValue))
+                OnToPicker_ValueChanged(sender, e);
+        }
+
         protected virtual void OnHighlightCheckedListBox_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             // ItemCheck fires before the item's check state changes, so the list built here still
