@@ -42,6 +42,8 @@ namespace MultiDRXLib
         {
             Device power = Add("PowerSupply485", 0x41, Version(0x16, "PowerSupply485"), null);
             _devices[Key(0x40, 1)] = power;
+            power.Memory = new byte[MEMORY_SIZE];
+            power.Memory[0] = 1;    // its setup's first byte is its address: the one it answers at
             power.Status[83] = 0x57;
             power.Status[67] = 2;
             power.Status[71] = 2;

@@ -101,6 +101,21 @@ namespace BrowserOne.Tests
         }
 
         [Fact]
+        public void SirenLedComboComesBackWhenTheFormIsEnabledAgain()
+        {
+            WithItem("Leda485", item =>
+            {
+                Form form = Open(new Siren485FormPanel(item), "siren485Page");
+                Control ledArming = form.Controls.Find("cmbLedMode", true)[0];
+                form.Enabled = false;  // as a message box over it does under Mono
+                form.Enabled = true;
+                Assert.True(ledArming.Enabled);
+                Assert.True(ledArming.Parent.Controls["chkShow"].Enabled);
+                form.Close();
+            });
+        }
+
+        [Fact]
         public void NebulaSetupWrittenIsReadBackWhenThePageIsOpenedAgain()
         {
             WithItem("Nebula", item =>

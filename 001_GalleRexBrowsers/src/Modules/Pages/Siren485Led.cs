@@ -42,13 +42,13 @@ namespace GalleRex.Browsers.Modules.Pages {
         }
 
         /// <summary>
-        /// The sender is cmbLedMode itself, so the first assignment changes nothing; the point is
-        /// to keep chkShow enabled in step with the combo.
+        /// Keeps chkShow enabled in step with the combo. The combo's own Enabled is left alone: it
+        /// also changes with its parents' (under Mono a message box disables the form), and the
+        /// combo must come back with them.
         /// </summary>
         private void cmbLedMode_EnabledChanged(object sender, EventArgs e) {
             bool isEnabled = ((Control)sender).Enabled;
 
-            cmbLedMode.Enabled = isEnabled;
             chkShow.Enabled = isEnabled;
         }
 
