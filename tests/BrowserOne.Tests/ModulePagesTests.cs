@@ -127,6 +127,24 @@ namespace BrowserOne.Tests
             });
         }
 
+        /// <summary>Actions > Read 485 devices unchecked, handed to the module as the program hands it.</summary>
+        [Fact]
+        public void ASetupReadWithRead485DevicesUncheckedReadsThePanelAndNoBus()
+        {
+            WithPages((module, welcome) =>
+            {
+                module.ReadTransponder = false;
+                CommunicationSession session = ModuleTests.Connect(module);
+                ReadWriteStatusEnum after = ReadWriteStatusEnum.Read;
+                module.ReadSetupCompleted += delegate { after = module.ReadWriteStatus; };
+                module.ReadSetup();
+                ModuleTests.WaitFor(() => after != ReadWriteStatusEnum.Read);
+                Assert.Equal(ReadWriteStatusEnum.Idle, after);
+                module.OnDisconnect();
+                session.Disconnect();
+            });
+        }
+
         /// <summary>
         /// Area 1 renamed as the Areas page's grid writes it, the status page loaded on the panel's
         /// status with area 1 selected.

@@ -1791,7 +1791,7 @@ namespace GalleRex.Browsers.Modules
             ReadWriteStatus = ReadWriteStatusEnum.Idle;
 
             // A NotInFactoryDefaultSetup code is handled like a success: the device data is
-            // applied and the 485 read follows.
+            // applied and the 485 read follows (when ReadTransponder is set).
             if (args.IsSuccessful || args.ErrorCode == CommunicationErrors.NotInFactoryDefaultSetup)
             {
                 SetStatusText("CONN_READ_SUCCESSFULL");
@@ -1813,9 +1813,11 @@ namespace GalleRex.Browsers.Modules
                     ModificationSource = old;
                 _alreadyReaded = true;
 
-                // A successful panel read chains straight into the 485 read. Its false result is
-                // not checked here; the 485 completion handler reports the outcome.
-                Read485Setup();
+                // A successful panel read chains into the 485 read when ReadTransponder (Actions >
+                // Read 485 devices) is set. Its false result is not checked here; the 485
+                // completion handler reports the outcome.
+                if (ReadTransponder)
+                    Read485Setup();
             }
             else if (args.ErrorCode == CommunicationErrors.FactoryDefaultSetup)
             {
@@ -1824,7 +1826,8 @@ namespace GalleRex.Browsers.Modules
                 // flag must therefore be set after this call, not before it.
                 LoadDefaultSetup();
                 _alreadyReaded = true;
-                Read485Setup();
+                if (ReadTransponder)
+                    Read485Setup();
             }
             else
             {
