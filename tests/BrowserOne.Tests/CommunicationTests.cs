@@ -7,8 +7,25 @@ using MultiDRX.Devices485.Devices;
 using MultiDRX.Settings;
 using Xunit;
 
+[assembly: BrowserOne.Tests.PointerInTheCorner]
+
 namespace BrowserOne.Tests
 {
+    /// <summary>
+    /// Puts the X pointer in the screen's corner before each test. The wait window opens in the
+    /// middle, where Xvfb's pointer starts, on its own thread; Mono's pointer-hover timer is one
+    /// for all threads, and the crossings of the pointer made that thread start and stop it on the
+    /// test thread's timer list while the test thread ran it (an index out of range in
+    /// XplatUIX11.CheckTimers, or a page's poll timer lost).
+    /// </summary>
+    class PointerInTheCornerAttribute : Xunit.Sdk.BeforeAfterTestAttribute
+    {
+        public override void Before(System.Reflection.MethodInfo methodUnderTest)
+        {
+            Cursor.Position = System.Drawing.Point.Empty;
+        }
+    }
+
     /// <summary>
     /// Part 009's session on the communication control, created as the main form creates it; its
     /// completions arrive through the message loop, which these tests run while they wait.
