@@ -56,7 +56,10 @@ namespace GalleRex.Browsers.Examples
                     break;
 
                 case "sensorone-test":
-                    dialog = SensoroneTestPageOverModule(LoadModule());
+                    ModulesManager.Manager.LoadAvailableModules();
+                    BrowserModule module = new SensoroneTestModule(ModulesManager.Manager.FindModule("GalleRex.Browsers.Hercola").DirectoryPath);
+                    module.Session = Connect();
+                    dialog = SensoroneTestPageOverModule(module);
                     break;
 
                 // advanced485
@@ -242,6 +245,22 @@ namespace GalleRex.Browsers.Examples
             module.Dock = DockStyle.Fill;
             window.Controls.Add(module);
             return window;
+        }
+
+        /// <summary>The module that adds the Sensorone test page (sensorone-test): the panel module, made from its folder as
+        /// ModulesManager makes it, which gives the print tables that the test's log holds, in the numbering of a module
+        /// that adds the page (0,0 its zones, 0,1 its areas, 9,0 its programs): its areas from its area page, and none
+        /// for zones and programs, of which it has no table.</summary>
+        class SensoroneTestModule : Hercola.BrowserHercola
+        {
+            public SensoroneTestModule(string directoryPath) : base(directoryPath, ModulesManager.Manager.StringManager.LanguageID) { }
+
+            public override Printing.ModulePagePrintTableSection BuildPrintTable(int page, int index)
+            {
+                foreach (ModulePage areas in Pages)
+                    if (page == 0 && index == 1 && areas is GallerexHercola.AreaPage) return ((GallerexHercola.AreaPage)areas).BuildPrintTable(0);
+                return null;
+            }
         }
 
         /// <summary>The Sensorone test page added to the module's pages as a module adds it, with the module's

@@ -5,7 +5,7 @@
 // memory for its EPROM setup and its extended memory: what is written is read back. Version commands
 // answer with the device's identity, status commands with a device at rest (all zero; the RiverTH
 // answers its status and readings from its own type, inputs and temperatures, the Sensorone its
-// waveforms from its channels' levels and its temperature), firmware update commands are accepted
+// waveforms from its channels' levels, its temperature and whether it is armed), firmware update commands are accepted
 // (the radio gateway's bootloader runs from an update's start to its end of writing, and it tells so);
 // an unknown command is refused (NAK) and an absent device does not answer.
 using System;
@@ -34,6 +34,7 @@ namespace MultiDRXLib
             public short[] Readings;    // RiverTH: the inputs' readings in tenths of a degree
             public byte[] Signals;      // Sensorone: the levels of its channels (PIR 1, PIR 2, MW)
             public int Temperature;     // Sensorone: degrees
+            public bool Armed;          // Sensorone: armed (its status's 0x04), as the panel arms the sensors it tests
         }
 
         readonly Dictionary<int, Device> _devices = new Dictionary<int, Device>();
@@ -53,6 +54,7 @@ namespace MultiDRXLib
             sensorone.Status[73] = 16;
             sensorone.Signals = new byte[] { 128, 128, 128 };
             sensorone.Temperature = 22;
+            sensorone.Armed = true;
             Add("MDDVR485", 0x91, Version(0x19, "MDDVR485"), null);
             Device nebula = Add("Nebula", 0x58, null, new byte[] { 0, 0, 0x10, 0x10 });
             nebula.Status[67] = 41;
@@ -113,10 +115,10 @@ namespace MultiDRXLib
         static byte[] Answer(Device device, short command, byte[] data)
         {
             int length;
-            if (device.Signals != null && command == 87) {     // Sensorone waveforms: the samples asked for, status at rest, temperature + 50
+            if (device.Signals != null && command == 87) {     // Sensorone waveforms: the samples asked for, status (armed or not), temperature + 50
                 List<byte> frame = new List<byte> { (byte)(data[0] - data[0] % 3) };
                 for (int i = 0; i < frame[0]; i++) frame.Add(device.Signals[i % 3]);
-                frame.AddRange(new byte[] { 0, 0, (byte)(device.Temperature + 50) });
+                frame.AddRange(new byte[] { 0, (byte)(device.Armed ? 4 : 0), (byte)(device.Temperature + 50) });
                 return frame.ToArray();
             }
             switch (command) {

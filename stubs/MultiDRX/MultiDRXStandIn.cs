@@ -2,12 +2,12 @@
 // that talks to alarm panels over serial, modem or TCP/IP). It implements MultiDRXLib._DMultiDRX for the
 // members that part 009 calls and holds one simulated panel on its line (SimulatedPanel.cs): setup memory,
 // status, history, clock, version, extended memory and an RS485 bus. Requests are checked and accepted at
-// once; their completions are raised as the control raises them, afterwards, from the message loop of the
-// thread that created the control (through a hidden window), to the _DMultiDRXEvents sinks advised on its
-// connection point. Serial and TCP/IP lines open on the simulated panel, but for the serial ports of an
-// MDDVR485 board (SimulatedBoard.cs), where the board answers version and setup; modem lines need an
-// authorization, and the authorization calls refuse every key, so the licence checks of the program stay
-// in force.
+// once; their completions are raised as the control raises them, afterwards (an RS485 device's answer once
+// the bus has carried it), from the message loop of the thread that created the control (through a hidden
+// window), to the _DMultiDRXEvents sinks advised on its connection point. Serial and TCP/IP lines open on
+// the simulated panel, but for the serial ports of an MDDVR485 board (SimulatedBoard.cs), where the board
+// answers version and setup; modem lines need an authorization, and the authorization calls refuse every
+// key, so the licence checks of the program stay in force.
 // Only AxMultiDRXLib.AxMultiDRX creates it, where the control object would come from.
 using System;
 using System.Collections.Generic;
@@ -155,16 +155,27 @@ namespace MultiDRXLib
 
         /// <summary>
         /// Carries out the request on the panel once the current message has been handled, then
-        /// raises its completion on every sink.
+        /// raises its completion on every sink, after the milliseconds that its bus takes where given.
         /// </summary>
-        void Complete(short resourceID, int deviceID, short requestID, Func<short> request, Action<_DMultiDRXEvents, short, int, short, short> completion)
+        void Complete(short resourceID, int deviceID, short requestID, Func<short> request, Action<_DMultiDRXEvents, short, int, short, short> completion, Func<int> busTime = null)
         {
             _window.BeginInvoke((MethodInvoker)delegate {
                 // The panel answers only while the line is open.
                 short result = _resources.ContainsKey(resourceID) ? request() : (short)mdxResultCodes.mdxrcCommPortClosed;
-                foreach (_DMultiDRXEvents sink in new List<_DMultiDRXEvents>(_sinks.Values)) {
-                    completion(sink, resourceID, deviceID, result, requestID);
+                MethodInvoker complete = delegate {
+                    foreach (_DMultiDRXEvents sink in new List<_DMultiDRXEvents>(_sinks.Values)) {
+                        completion(sink, resourceID, deviceID, result, requestID);
+                    }
+                };
+                int time = busTime == null ? 0 : busTime();
+                if (time == 0) {
+                    complete();
+                    return;
                 }
+                Timer bus = new Timer();
+                bus.Interval = time;
+                bus.Tick += delegate { bus.Dispose(); complete(); };
+                bus.Start();
             });
         }
         #endregion helpers
@@ -832,8 +843,12 @@ namespace MultiDRXLib
             }
             byte[] data = Bytes(CommData) ?? new byte[0];
             object answer = null;
+            // A device's answer comes after the panel's RS485 bus has carried the command and the answer,
+            // each with six bytes of framing, at 19200 baud (as the program's own 485 protocol opens its
+            // port), ten bits a byte.
             Complete(ResourceID, DeviceID, RequestID, delegate { byte[] reply; short res = _panel.Bus485(CommClass, CommAddress, CommCommand, data, out reply); answer = reply; return res; },
-                delegate(_DMultiDRXEvents s, short r, int d, short res, short q) { short c = CommClass, a = CommAddress, k = CommCommand; s.Comm485Complete(ref r, ref d, ref res, ref c, ref a, ref k, ref answer, ref q); });
+                delegate(_DMultiDRXEvents s, short r, int d, short res, short q) { short c = CommClass, a = CommAddress, k = CommCommand; s.Comm485Complete(ref r, ref d, ref res, ref c, ref a, ref k, ref answer, ref q); },
+                delegate { return answer == null ? 0 : (12 + data.Length + ((byte[])answer).Length) * 10 * 1000 / 19200; });
             return OK;
         }
         #endregion history and remote commands

@@ -83,6 +83,50 @@ namespace BrowserOne.Tests
         }
 
         /// <summary>
+        /// A module that adds the Sensorone test page: the panel module, which gives the print
+        /// tables that the test's log holds; it has none of them (null, as the log accepts).
+        /// </summary>
+        class SensoroneTestModule : GalleRex.Browsers.Hercola.BrowserHercola
+        {
+            public SensoroneTestModule() : base(ModuleTests.Manager.FindModule("GalleRex.Browsers.Hercola").DirectoryPath, "en") { }
+
+            public override GalleRex.Browsers.Printing.ModulePagePrintTableSection BuildPrintTable(int page, int index) { return null; }
+        }
+
+        /// <summary>
+        /// Start test on the test page polls the stand-in's Sensorone, which the panel arms for a
+        /// test, over its bus: its readings show and the test goes on (a cycle under 10 ms, an
+        /// answer with no bus time, ends it); Stop test writes its log.
+        /// </summary>
+        [Fact]
+        public void TheSensoroneTestPagesStartTestPollsTheStandInsSensorone()
+        {
+            using (BrowserModule module = new SensoroneTestModule())
+            using (Form window = new Form())
+            {
+                module.Session = CommunicationTests.Connect(new CommunicationControl());
+                SensoroneTestPage page = new SensoroneTestPage(module, "SensoroneTest", null, module.GetZoneCount());
+                module.Pages.Add(page);
+                page.Devices = new List<Device485Item> { module.Setup.Devices485.GetDevice("Tres", 1) };
+                page.UpdateSetupData(new List<string> { "Sensorone (1)" }, new List<string> { "Sensorone" }, new List<bool> { true });
+                page.Connected = true;
+                module.Dock = DockStyle.Fill;
+                window.Controls.Add(module);
+                window.Show();
+                module.Pages.Current = page;
+                CommunicationTests.WaitFor(() => !WaitThread.IsRunning());
+
+                Field<Button>(page, "buttonStartTest").PerformClick();
+                CommunicationTests.WaitFor(() => page.Grids[0].Rows[0].Cells["MaxMW"].Value != null);
+                Assert.Equal(8, page.Grids[0].Rows[0].Cells["MaxMW"].Value);
+                Assert.False(Field<Button>(page, "buttonStartTest").Enabled);
+                Field<Button>(page, "buttonStopTest").PerformClick();
+                string log = (string)typeof(SensoroneTestPage).GetProperty("FileName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page, null) + ".log";
+                Assert.Contains("Max MW: 8", System.IO.File.ReadAllText(log));
+            }
+        }
+
+        /// <summary>
         /// The module as ModuleTests creates it, made the current module; the boxes the 485
         /// forms open are closed once no wait window runs, but the diagnostic's range form, which
         /// is accepted.
