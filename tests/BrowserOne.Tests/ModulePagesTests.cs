@@ -121,7 +121,7 @@ namespace BrowserOne.Tests
                 bool read = false;
                 module.Read485SetupCompleted += delegate { read = true; };
                 module.ReadSetup();
-                ModuleTests.WaitFor(() => read);
+                CommunicationTests.WaitFor(() => read, 60000);  // the module's whole bus, each answer in its bus time
                 Assert.NotEqual(0xA5, module.Setup.Devices485.GetDevice("Leda485", 1).Setup.Data[0]);
                 module.OnDisconnect();
                 session.Disconnect();
