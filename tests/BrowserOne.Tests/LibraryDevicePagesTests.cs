@@ -79,6 +79,32 @@ namespace BrowserOne.Tests
             });
         }
 
+        /// <summary>
+        /// A power supply whose setup holds a tamper type that no item of the page has (flags bits
+        /// 01, as a bus test leaves the stand-in's) is shown with none and polled: Mono's binding
+        /// wrote the combo's "no data" back into the setup and threw out of the read's completion.
+        /// </summary>
+        [Fact]
+        public void PowerSupplyWithATamperTypeNoItemHasIsShownWithNoneAndPolled()
+        {
+            WithItem("PowerSupply485", item =>
+            {
+                ModulesManager.Manager.CurrentModule.EnableTestMode();
+                byte[] setup = new byte[item.Setup.Length];
+                setup[0] = 1;
+                setup[9] = 2;
+                bool written = false;
+                item.Device.EPROMWriteCompleted += delegate { written = true; };
+                item.Device.WriteEprom(setup);
+                CommunicationTests.WaitFor(() => written);
+                item.Setup.SetBytes(0, new byte[item.Setup.Length]);  // what is shown is read from the device
+
+                Form form = Open(new Power485FormPanel(item), "power485Page");
+                Assert.Equal(-1, ((ComboBox)Field<Control>(form, "power485Page").Controls.Find("cmbTamperType", true)[0]).SelectedIndex);
+                form.Close();
+            });
+        }
+
         [Fact]
         public void SirenSetupWrittenIsReadBackWhenThePageIsOpenedAgain()
         {

@@ -17,9 +17,12 @@ namespace GalleRex.Localization.Controls
         /// </summary>
         public event EventHandler SelectedDataChanged;
 
+        private bool _unknownData;
+
         /// <summary>
         /// Data of the selected StringItem, null if none. Setting it selects the first item with
-        /// equal data, or nothing if no item has it.
+        /// equal data, or nothing if no item has it; that is not reported as a change, so a binding
+        /// showing such data does not write "no data" back (Mono's binding would, and throw).
         /// </summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public virtual object SelectedData
@@ -31,7 +34,10 @@ namespace GalleRex.Localization.Controls
             }
             set
             {
-                SelectedIndex = value == null ? -1 : FindDataIndex(value);
+                int index = value == null ? -1 : FindDataIndex(value);
+                _unknownData = value != null && index == -1;
+                SelectedIndex = index;
+                _unknownData = false;
             }
         }
 
@@ -52,6 +58,8 @@ namespace GalleRex.Localization.Controls
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
+            if (_unknownData)
+                return;
             if (SelectedDataChanged != null)
                 SelectedDataChanged(this, EventArgs.Empty);
             if (PropertyChanged != null)
