@@ -169,13 +169,7 @@ namespace BrowserOne.Tests
 
         static void WaitFor(Func<bool> done)
         {
-            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < 10000)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(done(), "no completion from the communication control");
+            CommunicationTests.WaitFor(done);
         }
 
         [Fact]

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
-using System.Diagnostics;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -314,13 +313,7 @@ namespace BrowserOne.Tests
 
         internal static void WaitFor(Func<bool> done)
         {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < 15000)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(done());
+            CommunicationTests.WaitFor(done, 15000);
         }
 
         /// <summary>

@@ -168,13 +168,7 @@ namespace BrowserOne.Tests
 
         private static void WaitFor(Func<bool> done)
         {
-            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < 15000)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(done());
+            CommunicationTests.WaitFor(done, 15000);
         }
 
         [Fact]
