@@ -6,6 +6,7 @@ using GalleRex.Browsers.Config;
 using GalleRex.Browsers.Devices;
 using GalleRex.Browsers.Forms;
 using GalleRex.Browsers.Modules;
+using GalleRex.Browsers.Modules.Pages;
 using MultiDRX;
 using MultiDRX.Devices485;
 using Xunit;
@@ -137,6 +138,21 @@ namespace BrowserOne.Tests
                 form.Enabled = true;
                 Assert.True(ledArming.Enabled);
                 Assert.True(ledArming.Parent.Controls["chkShow"].Enabled);
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void SirenSoundComboIsEnabledWithTheVoiceMessages()
+        {
+            WithItem("Leda485", item =>
+            {
+                Form form = Open(new Siren485FormPanel(item), "siren485Page");
+                Siren485Page page = Field<Siren485Page>(form, "siren485Page");
+                CommunicationTests.WaitFor(() => page.SyntControlEnable);  // once the voice memory is read
+                Control alarmSound = page.Controls.Find("cmbSoundMode", true)[0];  // SignalAlarm's, the first
+                Assert.True(alarmSound.Enabled);
+                Assert.True(alarmSound.Parent.Controls["chkShow"].Enabled);
                 form.Close();
             });
         }

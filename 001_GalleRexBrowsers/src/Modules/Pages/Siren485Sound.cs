@@ -432,11 +432,15 @@ namespace GalleRex.Browsers.Modules.Pages
                 StartPlaying();
         }
 
+        /// <summary>
+        /// Keeps chkShow enabled in step with the combo. The combo's own Enabled is left alone: it
+        /// also changes with its parents' (the page disables the sounds until the voice memory is
+        /// read), and the combo must come back with them.
+        /// </summary>
         private void cmbSoundMode_EnabledChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = ((Control)sender).Enabled;
 
-            cmbSoundMode.Enabled = bEnabled;
             chkShow.Enabled = bEnabled;
         }
 
