@@ -128,31 +128,21 @@ namespace BrowserOne.Tests
         }
 
         [Fact]
-        public void SirenLedComboComesBackWhenTheFormIsEnabledAgain()
-        {
-            WithItem("Leda485", item =>
-            {
-                Form form = Open(new Siren485FormPanel(item), "siren485Page");
-                Control ledArming = form.Controls.Find("cmbLedMode", true)[0];
-                form.Enabled = false;  // as a message box over it does under Mono
-                form.Enabled = true;
-                Assert.True(ledArming.Enabled);
-                Assert.True(ledArming.Parent.Controls["chkShow"].Enabled);
-                form.Close();
-            });
-        }
-
-        [Fact]
-        public void SirenSoundComboIsEnabledWithTheVoiceMessages()
+        public void SirenLedAndSoundCombosComeBackWithTheirParents()
         {
             WithItem("Leda485", item =>
             {
                 Form form = Open(new Siren485FormPanel(item), "siren485Page");
                 Siren485Page page = Field<Siren485Page>(form, "siren485Page");
-                CommunicationTests.WaitFor(() => page.SyntControlEnable);  // once the voice memory is read
-                Control alarmSound = page.Controls.Find("cmbSoundMode", true)[0];  // SignalAlarm's, the first
-                Assert.True(alarmSound.Enabled);
-                Assert.True(alarmSound.Parent.Controls["chkShow"].Enabled);
+                CommunicationTests.WaitFor(() => page.SyntControlEnable);  // the sounds are enabled once the voice memory is read
+                form.Enabled = false;  // as a message box over it does under Mono
+                form.Enabled = true;
+                foreach (string name in new[] { "cmbLedMode", "cmbSoundMode" })  // LED arming's and SignalAlarm's, the first of each
+                {
+                    Control combo = form.Controls.Find(name, true)[0];
+                    Assert.True(combo.Enabled, name);
+                    Assert.True(combo.Parent.Controls["chkShow"].Enabled, name);
+                }
                 form.Close();
             });
         }
