@@ -36,23 +36,24 @@ namespace GalleRex.Browsers.Devices.Bindings
             set
             {
                 var currentRiverType = (MDvr485Type)Setup.RiverType.Value;
+                var output = Setup.OutToCmd[Index].NumeroUscitaCentrale.Value;
+                var setting = value != MDvr485CommandListEnum.CMD_NONE;
                 switch (currentRiverType)
                 {
                     case MDvr485Type.River2:
-                        if (Index >= 508) throw new System.Exception();
+                        if (setting && output >= 508) throw new System.Exception();
                         break;
                     case MDvr485Type.River4:
-                        if (Index >= 1016) throw new System.Exception();
+                        if (setting && output >= 1016) throw new System.Exception();
                         break;
                     case MDvr485Type.River8:
-                        if (Index >= 1024) throw new System.Exception();
+                        if (setting && output >= 1024) throw new System.Exception();
                         break;
                     default:
                         throw new System.Exception();
                 }
 
                 // update bmp mask
-                var output = Setup.OutToCmd[Index].NumeroUscitaCentrale.Value;
                 if (value == MDvr485CommandListEnum.CMD_NONE)
                 {
                     Setup.ResetRiverBmp(output);
@@ -60,9 +61,9 @@ namespace GalleRex.Browsers.Devices.Bindings
                 else
                 {
                     // update output available:
-                    if (Index < 508) Setup.River2Bmp[output / 2] = true;
-                    if (Index < 1016) Setup.River4Bmp[output / 4] = true;
-                    if (Index < 1024) Setup.River8Bmp[output / 8] = true;
+                    if (output < 508) Setup.River2Bmp[output / 2] = true;
+                    if (output < 1016) Setup.River4Bmp[output / 4] = true;
+                    if (output < 1024) Setup.River8Bmp[output / 8] = true;
                 }
 
                 Setup.OutToCmd[Index].Evento.Value = (byte)value;
