@@ -15,7 +15,7 @@ namespace GalleRex.Browsers.Devices.Bindings
 				// Row i maps to the zero-based zone-name slot i + first serial zone - 1.
 				int index = i + (int)module.GetFirstSerialZoneIndex() - 1;
 				
-				if (module != null && module.ZonesNames != null && module.ZonesNames.Count > i && module.ZonesNames[index] != null)
+				if (module != null && module.ZonesNames != null && module.ZonesNames.Count > index && module.ZonesNames[index] != null)
 				{
 					zonename = module.ZonesNames[index];
 				}
