@@ -96,7 +96,7 @@ namespace GalleRex.Browsers.Devices.ByteArraySections
         {
             // The stored element object is never replaced. ElementSize bytes are copied from value
             // into it, so references already returned by GetElement keep seeing the new data.
-            _elements[index].SetBytes(this._indexOffset(index), (value).GetBytes(0, ElementSize));
+            _elements[index].SetBytes(0, (value).GetBytes(0, ElementSize));
         }
     }
 }
