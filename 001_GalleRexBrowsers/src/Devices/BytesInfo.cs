@@ -51,7 +51,8 @@ namespace GalleRex.Browsers.Devices
 
       if (typeof(BytesInfo).IsInstanceOfType(obj))
       {
-        return ByteArray.Equals(this._data, 0, ((BytesInfo)obj)._data, 0, (uint)this._data.Length);
+        return this._data.Length == ((BytesInfo)obj)._data.Length
+          && ByteArray.Equals(this._data, 0, ((BytesInfo)obj)._data, 0, (uint)this._data.Length);
       }
 
       return base.Equals(obj);
