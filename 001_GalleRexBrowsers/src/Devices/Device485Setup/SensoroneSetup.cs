@@ -266,6 +266,13 @@ namespace GalleRex.Browsers.Devices.Device485Setup
             byte type = this.ProductVersion.ProductType;
 
             byte[] defSetup = GetDefaultSetup(family, type);
+            if (defSetup == null)
+            {
+                IsDefaultSetup = false;
+                if (OnDefaultSetup != null)
+                    OnDefaultSetup(this, EventArgs.Empty);
+                return;
+            }
 
             // All 16 bytes are compared, the product version included. One differing byte is
             // enough to leave the default state.
