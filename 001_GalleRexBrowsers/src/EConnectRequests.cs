@@ -34,7 +34,8 @@ namespace GalleRex.Browsers
             {
                 // On an HTTP error the status comes from the error response, and Items stays an
                 // empty JObject.
-                response.StatusCode = ((HttpWebResponse)ex.Response).StatusCode;
+                HttpWebResponse errorResponse = ex.Response as HttpWebResponse;
+                response.StatusCode = errorResponse != null ? errorResponse.StatusCode : HttpStatusCode.ServiceUnavailable;
             }
 
             System.Net.ServicePointManager.ServerCertificateValidationCallback -=
