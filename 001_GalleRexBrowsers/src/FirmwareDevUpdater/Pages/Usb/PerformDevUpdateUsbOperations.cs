@@ -160,6 +160,7 @@ namespace GalleRex.Browsers.FirmwareDevUpdater.Pages.Usb
                 EndWithError();
                 return;
             }
+            Connected = true;
             // Progress is 50 once connected and 100 once the firmware update reports success.
             OnProgress(50);
 
