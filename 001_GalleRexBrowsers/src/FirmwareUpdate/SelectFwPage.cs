@@ -180,7 +180,7 @@ namespace GalleRex.Browsers.FirmwareUpdate
                     // A failed delete is ignored and the loop goes on with the next file.
                     try
                     {
-                        if (keepFile || deletionConfirmed)
+                        if (!keepFile && deletionConfirmed)
                         {
                             System.IO.File.Delete(System.IO.Path.Combine(GetFwArchiveLocalFolder(), localFile));
                         }
