@@ -43,6 +43,15 @@ namespace GalleRex.Browsers.Forms
 				base.Text = BSLocalization.getInstance().StringManager.GetString(_tag);
 			}
 		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				BSLocalization.getInstance().StringManager.LanguadeIDChanged -= new EventHandler(StringManager_LanguadeIDChanged);
+			}
+			base.Dispose(disposing);
+		}
 		#endregion
 
 		#region PUBLIC PROPERTIES
