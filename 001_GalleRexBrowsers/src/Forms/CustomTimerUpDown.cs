@@ -276,6 +276,18 @@ namespace GalleRex.Browsers.Forms
 
     protected override void Dispose(bool disposing)
     {
+      if (disposing)
+      {
+        try
+        {
+          BSLocalization.getInstance().StringManager.LanguadeIDChanged -= new EventHandler(StringManager_LanguadeIDChanged);
+        }
+        catch
+        {
+        }
+        _timer.Stop();
+        _timer.Dispose();
+      }
       if (disposing && (components != null))
       {
         components.Dispose();
