@@ -27,6 +27,13 @@ namespace GalleRex.Browsers.Forms.DataGridViewColumns
 		#endregion
 
 		#region OVERRIDE
+		public override object Clone()
+		{
+			DataGridViewImageButtonCell cell = (DataGridViewImageButtonCell)base.Clone();
+			cell._image = _image;
+			return cell;
+		}
+
 		protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates elementState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
 		{
 			base.Paint(graphics, clipBounds, cellBounds, rowIndex, elementState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
