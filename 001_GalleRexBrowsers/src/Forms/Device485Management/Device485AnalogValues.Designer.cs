@@ -304,6 +304,7 @@ namespace GalleRex.Browsers.Forms.Device485Management
             }
             btnDiagnosticRefresh.Enabled = false;
             dataGridViewDiagnostic.Columns.Clear();
+            _lastDevicesFound.Clear();
             dataGridViewDiagnostic.Rows.Clear();
 
             DataGridViewColumn column = null;
@@ -355,7 +356,7 @@ namespace GalleRex.Browsers.Forms.Device485Management
             groupBoxAddress.Controls.Clear();
             groupBoxAddress.Width = 6;
 
-            if (columnIndex == 0)
+            if (columnIndex == 0 && dataGridViewDiagnostic.ColumnCount > 1)
             {
                 columnIndex = 1;
             }
@@ -405,6 +406,11 @@ namespace GalleRex.Browsers.Forms.Device485Management
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                _refreshTimer.Stop();
+                _refreshTimer.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
