@@ -468,11 +468,10 @@ namespace GalleRex.Browsers.Forms.Device485Management
             // Reset here because the loop below can raise these to 2.
             _river8TypeCount = 1;
             _river4TypeCount = 1;
-            // The loop is bounded by the dictionary size (6), yet it indexes devices by position.
-            // devices must hold at least 6 entries, and entries past index 5 are never visited.
+            // The loop visits every entry of devices by position.
             // Any name not skipped below must be a dictionary key, or the lookups throw
             // KeyNotFoundException.
-            for (int i = 0; i < _devicesControlDictionary.Count; i++)
+            for (int i = 0; i < devices.Count; i++)
             {
                 if (devices[i].ProductName.Equals("RiverRF") || 
                     devices[i].ProductName.Equals("RiverTH") || 
