@@ -153,8 +153,8 @@ namespace GalleRex.Browsers.Forms
 
                 // Fraction of the sweep travelled clockwise from BaseArcStart, times the range.
                 // Pointer straight up (90): (220 − 90) / 260 = 0.5, so 50 for 0..100. The result
-                // spans 0 to MaxValue − MinValue.
-                float newvalue = (m_max - m_min) * NormalizeAngle(NormalizeAngle(BaseArcStart) - NormalizeAngle((float)angolo)) / m_BaseArcSweep;
+                // spans MinValue to MaxValue.
+                float newvalue = m_min + (m_max - m_min) * NormalizeAngle(NormalizeAngle(BaseArcStart) - NormalizeAngle((float)angolo)) / m_BaseArcSweep;
 
                 // Angles in the bottom gap, between 220 and 320 counterclockwise, give a fraction
                 // above 1. With the default range the drag is then ignored and the indicator stays
@@ -280,10 +280,10 @@ namespace GalleRex.Browsers.Forms
             // since their difference is the divisor.
             set
             {
-                if (m_value > m_max || m_value < m_min) return;
+                if (value > m_max || value < m_min) return;
                 m_value = value;
 
-                m_Angle = NormalizeAngle(NormalizeAngle(BaseArcStart) - NormalizeAngle((float)(m_value * 1.0 * m_BaseArcSweep / (m_max - m_min))));
+                m_Angle = NormalizeAngle(NormalizeAngle(BaseArcStart) - NormalizeAngle((float)((m_value - m_min) * 1.0 * m_BaseArcSweep / (m_max - m_min))));
                 Refresh();
             }
             get { return m_value; }
@@ -518,7 +518,7 @@ namespace GalleRex.Browsers.Forms
                 int st = 360 - value;
                 if (m_BaseArcStart == st) return;
                 m_BaseArcStart = st;
-                this.Angle = st;
+                this.Angle = value;
                 Refresh();
             }
             get { return 360 - m_BaseArcStart; }
