@@ -21,6 +21,7 @@ namespace GalleRex.Browsers.Forms
             Color = LedColor.OFF;
 
             this.Controls.Add(_ledElement);
+            this.Disposed += new EventHandler(LedControl_Disposed);
         }
         #endregion
 
@@ -84,6 +85,11 @@ namespace GalleRex.Browsers.Forms
         #endregion
 
         #region EventHandlers
+        private void LedControl_Disposed(object sender, EventArgs e)
+        {
+            LedTimer.BlinkTimer.BlinkChanged -= new EventHandler(BlinkTimer_BlinkChanged);
+        }
+
         private void _ledElement_MouseLeave(object sender, EventArgs e)
         {
             this.OnMouseLeave(e);
