@@ -353,10 +353,8 @@ namespace GalleRex.Browsers.Forms
                     RequestClose();
                     return;
                 }
-                // On retry the handshake is repeated instead of the read. Both setup flags are
-                // cleared, so a pending write is dropped, and after the version reply polling
-                // resumes with status.
-                this._readSetupRequest = false;
+                // On retry the handshake is repeated, then the read. A pending write is dropped.
+                this._readSetupRequest = true;
                 this._writeSetupRequest = false;
                 if (!WaitThread.IsRunning())
                 {
