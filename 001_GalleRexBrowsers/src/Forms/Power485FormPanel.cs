@@ -157,6 +157,7 @@ namespace GalleRex.Browsers.Forms
             _device.ReadExtendedStatusCompleted -= new DataEvent(_device_ReadExtendedStatusCompleted);
             _device.EPROMReadCompleted -= new EventHandler<CommunicationEventArgs>(_device_EPROMReadCompleted);
             _device.EPROMWriteCompleted -= new EventHandler<CommunicationEventArgs>(_device_EPROMWriteCompleted);
+            _device.ExecuteCommandCompleted -= new DataEvent(_device_ExecuteCommandCompleted);
             _timer.Stop();
             WaitThread.Stop();
             WaitThread.Kill();   
@@ -538,8 +539,7 @@ namespace GalleRex.Browsers.Forms
                 if (Status == Power485FormPanelStatus.NormalMode)
                     Status = Power485FormPanelStatus.InstallingMode;
                 else Status = Power485FormPanelStatus.NormalMode;
-                _readSetupRequest = false;
-                _writeSetupRequest = false;
+                _readSetupRequest = true;
                 if (!WaitThread.IsRunning()) WaitThread.Start();
                 _device.ReadFwVersionCompleted += new VersionEvent(_device_ReadFwVersionCompleted);
                 _device.ReadFwVersion();
