@@ -44,7 +44,7 @@ namespace GalleRex.Browsers.Forms
                 // requested position.
                 if (value >= (TotalSample - 1))
                 {
-                    _sample_index = (TotalSample - 1);
+                    _sample_index = Math.Max(0, TotalSample - 1);
                 }
                 else if (value <= 0)
                 {
