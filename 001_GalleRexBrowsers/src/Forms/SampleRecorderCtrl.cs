@@ -273,7 +273,18 @@ namespace GalleRex.Browsers.Forms
                 System.Threading.Thread t = new System.Threading.Thread(
                     () =>
                     {
-                        SaveFile(dialog.FileName, _recorder.Data1, _recorder.Data2, _recorder.Data3);
+                        try
+                        {
+                            SaveFile(dialog.FileName, _recorder.Data1, _recorder.Data2, _recorder.Data3);
+                        }
+                        catch (System.IO.IOException ex)
+                        {
+                            MessageBox.Show(ex.Message);
+                        }
+                        catch (UnauthorizedAccessException ex)
+                        {
+                            MessageBox.Show(ex.Message);
+                        }
                     });
                 t.Start();
                 labelFileName.Text = dialog.FileName;
