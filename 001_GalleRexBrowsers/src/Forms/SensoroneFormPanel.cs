@@ -178,6 +178,11 @@ namespace GalleRex.Browsers.Forms
         {
             // With an item, a lost connection switches the form to offline mode instead of closing
             // it. Without one, the form closes, on the UI thread if needed.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(this.RequestClose));
+                return;
+            }
             if (_item != null)
             {
                 lblOffline.Visible = true;
