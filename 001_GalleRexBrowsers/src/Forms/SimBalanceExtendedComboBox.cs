@@ -102,7 +102,7 @@ namespace GalleRex.Browsers.Forms
             {
                 // While invalidated, the placeholder reports -1 so callers never read it as a real
                 // choice.
-                if(invalidated && base.SelectedIndex == this.Items.Count -1)
+                if(invalidated && invalidItemPresent && base.SelectedIndex == this.Items.Count -1)
                     return -1;
 
                 return base.SelectedIndex;
@@ -144,7 +144,7 @@ namespace GalleRex.Browsers.Forms
         {
             // The user picked a real item, so the placeholder is dropped and the change is
             // reported below.
-            if (invalidated && this.SelectedIndex != this.Items.Count -1 && SelectedIndex>=0)
+            if (invalidated && (!invalidItemPresent || this.SelectedIndex != this.Items.Count -1) && SelectedIndex>=0)
             {
                 if (invalidItemPresent)
                 {
