@@ -877,8 +877,8 @@ namespace GalleRex.Browsers.Forms
                     return;
                 }
                 // Same alternation as the firmware-version retry. The sequence then restarts from
-                // the firmware-version read with a voice memory read re-requested, and pending
-                // setup read and write requests are dropped.
+                // the firmware-version read with a voice memory read and the setup read
+                // re-requested, and a pending setup write request is dropped.
                 if (_status == Siren485FormPanelStatus.NormalMode)
                 {
                     Status = Siren485FormPanelStatus.InstallingMode;
@@ -887,7 +887,7 @@ namespace GalleRex.Browsers.Forms
                 {
                     Status = Siren485FormPanelStatus.NormalMode;
                 }
-                _readSetupRequest = false;
+                _readSetupRequest = true;
                 _writeSetupRequest = false;
                 _readSyntRequest = true;
                 if (WaitThread.IsRunning() == false)
