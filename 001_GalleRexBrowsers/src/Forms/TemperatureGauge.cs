@@ -136,9 +136,9 @@ namespace GalleRex.Browsers.Forms
 		}
 
 		/// <summary>
-		/// Bar height in pixels from the inner frame bottom, margin included. It is set only by the
-		/// Temperature setter, so a new size or range shows only after Temperature is assigned
-		/// again.
+		/// Bar height in pixels from the inner frame bottom, margin included. It is set by the
+		/// Temperature setter and recomputed on every paint, so it follows the current size and
+		/// range.
 		/// </summary>
 		private Int32 TemperaturePx
 		{
@@ -437,6 +437,8 @@ namespace GalleRex.Browsers.Forms
 			{
 				// The bar is 40 px narrower than the inner frame and centred 20 px from each side;
 				// its bottom stays at y + h and it grows upward.
+				Single clampedTemp = Math.Max(MinTemp, Math.Min(MaxTemp, _temperature));
+				TemperaturePx = _marginBottom + ZeroTempPx + (Int32)(TotalHeight * clampedTemp * 1.0 / (MaxTemp - MinTemp));
 				Int32 indW = w - 40;
 				Int32 indX = x + (w - indW) / 2;
 				Int32 indY = y + h - TemperaturePx - 2;
