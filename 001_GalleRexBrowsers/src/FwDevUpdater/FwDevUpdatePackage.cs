@@ -117,7 +117,8 @@ namespace GalleRex.Browsers.FwDevUpdater
 		{
 			try
 			{
-				ZipInputStream s = new ZipInputStream(File.OpenRead(zipPath));
+				using (ZipInputStream s = new ZipInputStream(File.OpenRead(zipPath)))
+				{
 				s.Password = ZIP_PASSWORD;
 				ZipEntry theEntry = null;
 
@@ -152,6 +153,7 @@ namespace GalleRex.Browsers.FwDevUpdater
 						writer.Close();
 						streamWriter.Close();
 					}	
+				}
 				}
 			}
 			catch
