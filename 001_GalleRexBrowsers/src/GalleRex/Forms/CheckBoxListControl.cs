@@ -147,6 +147,8 @@ namespace GalleRex.Forms {
             tableLayoutPanel1.ColumnStyles.Clear();
             tableLayoutPanel1.ColumnCount = CheckBoxNumber;
             _controls = new CheckBoxItem[CheckBoxNumber];
+            if (CheckBoxNumber == 0)
+                return;
             // Each column gets an equal whole-number share, e.g. 4 boxes give 25 percent.
             float percent = 100 / CheckBoxNumber;
             // Button-style boxes keep a fixed 32 pixel width; normal ones share the control width,
@@ -212,7 +214,7 @@ namespace GalleRex.Forms {
                 return GetListAsString(_values);
             }
             set {
-                _values = GetListAsBool(value);
+                Value = GetListAsBool(value);
             }
         }
 
@@ -260,9 +262,12 @@ namespace GalleRex.Forms {
         /// <param name="list">stato dei checkbox in formato stringa</param>
         /// <returns>lista stato dei checkbox</returns>
         public static bool[] GetListAsBool(string list) {
-            // Null or empty input throws, so an empty list cannot be read back from this form.
-            if (string.IsNullOrEmpty(list)) {
+            // Null input throws; an empty string reads back as an empty list.
+            if (list == null) {
                 throw new ArgumentException("Stringa non valida");
+            }
+            if (list.Length == 0) {
+                return new bool[0];
             }
             string[] values = list.Split(' ');
             bool[] ret = new bool[values.Length];
