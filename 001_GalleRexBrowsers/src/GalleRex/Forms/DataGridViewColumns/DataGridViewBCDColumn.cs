@@ -32,6 +32,17 @@ namespace GalleRex.Forms.DataGridViewColumns
         }
 
         /// <summary>
+        /// Creates a copy of this column, including the BCD settings.
+        /// </summary>
+        public override object Clone()
+        {
+            DataGridViewBCDColumn column = (DataGridViewBCDColumn)base.Clone();
+            column.BcdMode = BcdMode;
+            column.MaxCellInputLength = MaxCellInputLength;
+            return column;
+        }
+
+        /// <summary>
         /// Gets / Sets the input mode of BCD textbox.
         /// </summary>
         public BCDTextBoxMode BcdMode
@@ -143,7 +154,10 @@ namespace GalleRex.Forms.DataGridViewColumns
         protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
         {
             // Replaces the base formatting entirely, so the cell style's Format and the type
-            // converters are not used. A value that is not a byte[] makes the cast throw.
+            // converters are not used. A database null is shown as an empty value; any other value
+            // that is not a byte[] makes the cast throw.
+            if (value is DBNull)
+                return string.Empty;
             return BcdUtilities.BcdToString((byte[])value, MaxCellInputLength, BcdMode);
         }
         /// <summary>
