@@ -121,7 +121,8 @@ namespace GalleRex.Forms
             ctl.Step = Step;
             // The stored value can be any convertible numeric type, for example the int 0 of a new
             // row. It is turned into the decimal the control expects.
-            object result = Convert.ChangeType(GetValue(rowIndex), typeof(decimal));
+            object stored = GetValue(rowIndex);
+            object result = (stored == null || stored == DBNull.Value) ? 0m : Convert.ChangeType(stored, typeof(decimal));
             ctl.Value = (decimal)result;
         }
 
@@ -152,6 +153,8 @@ namespace GalleRex.Forms
         /// </summary>
         protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
         {
+            if (value == null || value == DBNull.Value)
+                return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
             object result = Convert.ChangeType(value, typeof(decimal));
             // The display text depends on the value, the column Maximum and the Step. Minimum
             // plays no part in formatting.
