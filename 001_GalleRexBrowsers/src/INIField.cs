@@ -82,8 +82,8 @@ namespace GalleRex.Browsers
                 System.Text.RegularExpressions.MatchCollection matchs = _regUnicode.Matches(data);
                 for (i = 0; i < matchs.Count; i++)
                 {
-                    char value = char.Parse(matchs[i].Groups[1].Value);
-                    data.Replace(matchs[i].Groups[0].Value, value.ToString());
+                    char value = (char)int.Parse(matchs[i].Groups[1].Value);
+                    data = data.Replace(matchs[i].Groups[0].Value, value.ToString());
                 }
             }
 
@@ -102,9 +102,9 @@ namespace GalleRex.Browsers
                 s2 = "";
 
                 if (i < data.Length)
-                    s2 = data.Substring(i + 1);
+                    s2 = data.Substring(i + 2);
 
-                switch (data[i])
+                switch (data[i + 1])
                 {
                     case '\\':
                         s1 = "\\";
@@ -140,11 +140,11 @@ namespace GalleRex.Browsers
                         s1 = ":";
                         break;
                     default:
-                        throw new UnrecognizedEscapeSequenceException(data[i]);
+                        throw new UnrecognizedEscapeSequenceException(data[i + 1]);
                 }
 
                 data = s0 + s1 + s2;
-                i = s0.Length + s1.Length + 1;
+                i = s0.Length + s1.Length;
             }
 
             return data;
