@@ -15,13 +15,13 @@ namespace GalleRex.Browsers
         /// Takes the text between the first "[" and the last "]", with blanks allowed around it, so
         /// "  [Main] " gives "Main".
         /// </summary>
-        static Regex _regSection = new Regex(@"[\t ]*\[(.*)\][\t ]*");
+        static Regex _regSection = new Regex(@"^[\t ]*\[(.*)\][\t ]*$");
         /// <summary>
         /// The name needs at least two characters, and its last may not be a backslash. "Port=10"
         /// gives name "Port" and value "10".
         /// </summary>
         static Regex _regField = new Regex(@"([^=]+[^\\])=(.*)");
-        static Regex _regComment1 = new Regex(@"[^\\]((;.*)|(#.*))");
+        static Regex _regComment1 = new Regex(@"(?<=[^\\])((;.*)|(#.*))");
         /// <summary>
         /// Blanks a line that is only a comment, including one starting with ";" or "#". The first
         /// pattern cannot catch these, because it needs a character before the marker.
