@@ -48,8 +48,8 @@ namespace GalleRex.Browsers.Modules
 		{
 			get
 			{
-				// The result is cached on the first read that yields a non-empty string. A later
-				// change of Device does not refresh it.
+				// The result is cached on the first read that yields a non-empty string. Setting
+				// Device clears it.
 				if (string.IsNullOrEmpty(_deviceDescription) && Device != null)
 				{
 					string device = Device.Description;
@@ -98,6 +98,7 @@ namespace GalleRex.Browsers.Modules
 			{
 				CheckReadOnly();
 				_device = value;
+				_deviceDescription = string.Empty;
 			}
 		}
 
@@ -243,7 +244,7 @@ namespace GalleRex.Browsers.Modules
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode ();
+			return FullDescription.ToLower().GetHashCode ();
 		}
 
 		protected void CheckReadOnly()
