@@ -611,8 +611,11 @@ namespace GalleRex.Browsers.Modules.Pages
         {
             // The archive's add and remove events are hooked, and listView1 is rebuilt from the
             // archive.
-            Module.HistoryList.HistoryAdded += HistoryList_OnHistoryAdded;
-            Module.HistoryList.HistoryRemoved += HistoryList_OnHistoryRemoved;
+            if (Module.HistoryList != null)
+            {
+                Module.HistoryList.HistoryAdded += HistoryList_OnHistoryAdded;
+                Module.HistoryList.HistoryRemoved += HistoryList_OnHistoryRemoved;
+            }
             UpdateHistoryList();
         }
 
@@ -671,7 +674,7 @@ namespace GalleRex.Browsers.Modules.Pages
         {
             listView1.Items.Clear();
             HistoryList archive = Module.HistoryList;
-            for (int i = 0; i < archive.Count; i++)
+            for (int i = 0; archive != null && i < archive.Count; i++)
             {
                 listView1.Items.Add(archive[i].ToString());
             }
@@ -685,9 +688,9 @@ namespace GalleRex.Browsers.Modules.Pages
             // enabled only when it holds at least one entry.
             archiveGroupBox.Enabled = archive != null;
             archiveButton.Enabled = archive != null && History != null;
-            listView1.Enabled = archive.Count > 0;
-            deleteArchiveButton.Enabled = archive.Count > 0;
-            loadArchiveButton.Enabled = archive.Count > 0;
+            listView1.Enabled = archive != null && archive.Count > 0;
+            deleteArchiveButton.Enabled = archive != null && archive.Count > 0;
+            loadArchiveButton.Enabled = archive != null && archive.Count > 0;
         }
         #endregion
 
