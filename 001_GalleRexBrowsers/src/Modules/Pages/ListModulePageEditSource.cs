@@ -30,9 +30,11 @@ namespace GalleRex.Browsers.Modules.Pages
 
 		public override void Highlight(Localization.Controls.HighlightPanel panel)
 		{
-			// Restored only when the grid has rows. The recorded cell must still exist.
+			// Restored only when the grid has rows. The recorded cell is restored only if it still exists.
 			if ( _grid.Rows.Count > 0 ) {
-				_grid.CurrentCell = _grid.Rows[_currentCell.Y].Cells[_currentCell.X];
+				if ( _currentCell.Y >= 0 && _currentCell.Y < _grid.Rows.Count && _currentCell.X >= 0 && _currentCell.X < _grid.Columns.Count ) {
+					_grid.CurrentCell = _grid.Rows[_currentCell.Y].Cells[_currentCell.X];
+				}
 				_grid.SelectRows(_rows);
 				_grid.DisplayRows(_rows);
 			}
