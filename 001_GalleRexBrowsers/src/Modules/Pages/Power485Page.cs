@@ -109,6 +109,7 @@ namespace GalleRex.Browsers.Modules.Pages
             if (panelOutput != string.Empty)
                 ledStatusSwitchTecnologico.Text += " (" + panelOutput + ")";
             
+            cmbTamperType.Items.Clear();
             cmbTamperType.Items.AddRange(TamperTypeStrings);
             
             // Test mancata interrogazione
