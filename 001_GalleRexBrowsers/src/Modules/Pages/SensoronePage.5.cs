@@ -706,7 +706,7 @@ namespace GalleRex.Browsers.Modules.Pages
             {
                 // The result is capped at the last full window. With 500 samples and the bar at
                 // 400 it returns 380.
-                if (tbPlay.Value >= TotalRecordedSample - PlotSurfaceLength) return TotalRecordedSample - PlotSurfaceLength;
+                if (tbPlay.Value >= TotalRecordedSample - PlotSurfaceLength) return Math.Max(0, TotalRecordedSample - PlotSurfaceLength);
                 return tbPlay.Value;
             }
             set
