@@ -3667,13 +3667,13 @@ namespace GalleRex.Browsers.Modules.Pages
                     sb.AppendLine("[" + _warningSensorTimeStamp + "] " + StringManager.GetString("SensoroneUnresponsiveSensor"));
                     sb.AppendLine();
                 }
-                // Inputs whose result is OK are written as NOT TESTED; every other input gets a
-                // detailed block.
+                // Inputs that received no samples are written as NOT TESTED; every other input
+                // gets a detailed block.
                 for (int index = 0; index < _alertList.Count; index++)
                 {
                     sb.AppendLine();
                     sb.AppendLine();
-                    if (_alertList[index].TestResult == TresTestResult.OK)
+                    if (grids[0].Rows[index].Cells["MaxIR1"].Value == null)
                     {
                         sb.AppendLine("Input " + _alertList[index].Index + ": NOT TESTED");
                     }
