@@ -85,7 +85,7 @@ namespace GalleRex.Browsers.Modules {
         }
 
         public void Clear() {
-            foreach (ModulePage i in _pagesList) {
+            foreach (ModulePage i in _pagesList.ToArray()) {
                 Remove(i);
             }
         }
@@ -111,8 +111,10 @@ namespace GalleRex.Browsers.Modules {
         /// viewable page remains, the exception comes after the page is already gone.
         /// </summary>
         public bool Remove(ModulePage item) {
+            int index = _pagesList.IndexOf(item);
             bool result = _pagesList.Remove(item);
             if (result) {
+                if (index < _curPageIndex) _curPageIndex--;
                 RemovePageFromToolstrip(item);
                 RemovePageFromClient(item);
                 FixCurrentIndex();
@@ -203,7 +205,7 @@ namespace GalleRex.Browsers.Modules {
             if (Current == page) {
                 int pos = IndexOf(page);
                 for (int i = 0; i < Count; i++) {
-                    if ((i != pos) && IsPageEnabled(this[i])) {
+                    if ((i != pos) && GetIndexIsValid(i) && IsPageEnabled(this[i])) {
                         CurrentIndex = i;
                         break;
                     }
