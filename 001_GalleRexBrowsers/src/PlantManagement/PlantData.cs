@@ -639,6 +639,7 @@ namespace GalleRex.Browsers.PlantManagement
 
 			// Refresh del setup
 			_setupDataBinding.Refresh();
+			_setup = null;
 		}
 
 
