@@ -196,10 +196,10 @@ namespace GalleRex.Browsers.Protocols.Protocol485
 			for (int i = 0; i < data.Length; i++)
 			{
 				// se il buffer è pieno, lo svuota e viene preso dalla routine successiva
-				if (_rxBuffer.Count >= _rxBuffer.Capacity)
+				if (_rxBuffer.Count >= FRAME_MAX_SIZE)
 				{
-					// Clear keeps the capacity at 128, so a frame that would store more than 128
-					// bytes is dropped and reception waits for the next STX.
+					// A frame that would store more than FRAME_MAX_SIZE bytes is dropped and
+					// reception waits for the next STX.
 					_rxBuffer.Clear();
 					_stx = false;
 				}
