@@ -194,6 +194,12 @@ namespace RegistratoreAudio
             if (!audioFileName.EndsWith(".wav"))
                 throw new ArgumentException("Needs a .wav file");
 
+            if (_waveOutDevice != null)
+            {
+                _waveOutDevice.PlaybackStopped -= this.WaveOutDevice_PlaybackStopped;
+                AudioStopPlay();
+            }
+
             _waveOutDevice = new WaveOut();
             WaveStream reader = new WaveFileReader(audioFileName);
             _volumeStream = new WaveChannel32(reader);
@@ -306,7 +312,7 @@ namespace RegistratoreAudio
 
             try
             {
-                WaveStream reader = new WaveFileReader(audioFileName);
+                using (WaveStream reader = new WaveFileReader(audioFileName))
                 if (reader.WaveFormat.Channels != (int)channel || reader.WaveFormat.SampleRate != (int)rate || reader.WaveFormat.BitsPerSample != 16)
                     return false;
             }
