@@ -29,16 +29,17 @@ namespace GalleRex.Browsers.VoiceSynthesis
 
         private void SetVolume()
         {
-            Brush brush = new SolidBrush(Color.LightGreen);
-            Pen pen = new Pen(Color.Red);
-
-            Graphics g = this.CreateGraphics();
+            using (Brush brush = new SolidBrush(Color.LightGreen))
+            using (Pen pen = new Pen(Color.Red))
+            using (Graphics g = this.CreateGraphics())
+            {
             // The division is done in integers before the conversion to double. With Height 115,
             // amplitude 16384 and max 32767, the bar is 57 pixels. MaxAmplitude 0 throws, and an
             // amplitude above the maximum overflows the control.
             double db = this.Height * _amplitude / this.MaxAmplitude;
             g.DrawRectangle(Pens.Black, -1, -1, this.Width - 1, this.Height - 1);
             g.FillRectangle(brush, 0, this.Height - (int)db - 1, this.Width - 1, (int)db);
+            }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
