@@ -419,7 +419,7 @@ namespace GalleRex.Browsers.VoiceSynthesis
                 // An empty placeholder gives an empty name and leaves its slot zeroed.
                 var trackName = Path.GetFileNameWithoutExtension(_sourceList[i]);
                 var byteTrackName = Encoding.ASCII.GetBytes(trackName);
-                Buffer.BlockCopy(byteTrackName, 0, trackArray, indexCount, byteTrackName.Length);
+                Buffer.BlockCopy(byteTrackName, 0, trackArray, indexCount, Math.Min(byteTrackName.Length, TRACKNAME_MAXDIMENSION));
                 indexCount = indexCount + TRACKNAME_MAXDIMENSION;
             }
             #endregion
