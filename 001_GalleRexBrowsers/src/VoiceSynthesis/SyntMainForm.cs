@@ -946,8 +946,8 @@ namespace GalleRex.Browsers.VoiceSynthesis
                 if( saveProjectFileDialog.ShowDialog() != DialogResult.OK )
                     return;
 
-                if( saveProjectFileDialog.FileName != string.Empty )
-                    SaveProjectAs( saveProjectFileDialog.FileName );
+                if( ( saveProjectFileDialog.FileName != string.Empty ) &&
+                    SaveProjectAs( saveProjectFileDialog.FileName ) )
                 {
                     // Libero tutte le risorse.
                     CleanProject();
