@@ -175,9 +175,10 @@ namespace GalleRex.Browsers.VoiceSynthesis
 
         protected virtual bool PerformUnzip(string projectFile, string baseDir)
         {
+            ZipInputStream s = null;
             try
             {
-                ZipInputStream s = new ZipInputStream(new FileStream(projectFile, FileMode.Open, FileAccess.Read));
+                s = new ZipInputStream(new FileStream(projectFile, FileMode.Open, FileAccess.Read));
                 s.Password = ZIP_PASSWORD;
 
                 ZipEntry entry = null;
@@ -226,6 +227,11 @@ namespace GalleRex.Browsers.VoiceSynthesis
             catch
             {                
                 return false;
+            }
+            finally
+            {
+                if (s != null)
+                    s.Close();
             }
 
             return true;
