@@ -290,6 +290,7 @@ namespace GalleRex.Browsers.VoiceSynthesis
             // maxTrackNumber sets how many slots exist. It does not change the MaxTrackNumber
             // property shown in the label.
             CreateTrackNodes(maxTrackNumber);
+            TrackCounter = 0;
 
             Root.Text = projectName;
             Root.Expand();
