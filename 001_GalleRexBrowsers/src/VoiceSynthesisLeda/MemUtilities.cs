@@ -62,7 +62,7 @@ namespace GalleRex.Browsers.VoiceSynthesisLeda
             }
             catch
             {
-                return MemUtilities.SubArray<T>(data, index, length);
+                throw;
             }
             System.Array.Copy(data, index, arrayS, 0, length);
             return arrayS;
