@@ -606,10 +606,7 @@ namespace GalleRex.Browsers.VoiceSynthesisLeda
 
 				if (saveProjectFileDialog.ShowDialog() != DialogResult.OK) return;
 
-				if (saveProjectFileDialog.FileName != string.Empty)
-				{
-					SaveProjectAs(saveProjectFileDialog.FileName);
-				}
+				if (saveProjectFileDialog.FileName == string.Empty || !SaveProjectAs(saveProjectFileDialog.FileName)) return;
 				CleanProject();
         CleanDirectory();
 
@@ -657,6 +654,8 @@ namespace GalleRex.Browsers.VoiceSynthesisLeda
 				}
 				
 				SetProject(_syntManager.ProjectFolder, trackList, editable);
+				voiceMacroEditor.AddVoicePromptList(trackAudioViewControl.GetTrackList());
+				voiceMacroEditor.ProjectFolder = _syntManager.ProjectFolder;
 				saveProjectFileDialog.FileName = string.Empty;
 			}
 			catch (Exception ex)
@@ -1399,7 +1398,7 @@ namespace GalleRex.Browsers.VoiceSynthesisLeda
 			for (int x = 0; x < trackList.Length; x++ )
 			{
 				if(string.IsNullOrEmpty(trackList[x])) trackPath[x] = string.Empty;
-				else trackPath[x] = Path.Combine(_syntManager.ProjectFolder, trackList[x] + ".wav");
+				else trackPath[x] = Path.Combine(x < 5 ? Path.Combine(_syntManager.ProjectFolder, "defaults") : _syntManager.ProjectFolder, trackList[x] + ".wav");
 			}
 
 			return AudioRecDriver.GetTotalAudioTracksLength(trackPath);
