@@ -12,6 +12,7 @@ namespace GalleRex.Browsers.VoiceSynthesisLeda
     public class VmTreeNode : TreeNode, IEnumerator
     {
         private VoiceMacro _vm;
+        private IEnumerator _nodeEnumerator;
         public VmTreeNode(String messaggio) : base(messaggio)
         {
             this.Text = messaggio;
@@ -64,19 +65,21 @@ namespace GalleRex.Browsers.VoiceSynthesisLeda
         }
 
         /// <summary>
-        /// Each of these members creates a new enumerator over Nodes, so no position carries from
-        /// one call to the next.
+        /// These members share one enumerator over Nodes, so the position carries from one call to
+        /// the next until Reset is called.
         /// </summary>
         public bool MoveNext()
         {
-            return this.Nodes.GetEnumerator().MoveNext();
+            if (_nodeEnumerator == null)
+                _nodeEnumerator = this.Nodes.GetEnumerator();
+            return _nodeEnumerator.MoveNext();
         }
 
 
 
         public void Reset()
         {
-            this.Nodes.GetEnumerator().Reset();
+            _nodeEnumerator = null;
         }
 
 
@@ -85,7 +88,7 @@ namespace GalleRex.Browsers.VoiceSynthesisLeda
         {
             get
             {
-                return this.Nodes.GetEnumerator().Current;
+                return (_nodeEnumerator ?? this.Nodes.GetEnumerator()).Current;
             }
         }
 
