@@ -216,6 +216,8 @@ namespace GalleRex.Browsers.WinAssImportTool
                     streamWriter.Close();
                 }
             }
+            zipStream.Close();
+            fs.Close();
 
             //Check if correct files are present
             if (!System.IO.File.Exists(System.IO.Path.Combine(baseDir, IMPIANTI_FILENAME)) ||
@@ -370,10 +372,11 @@ namespace GalleRex.Browsers.WinAssImportTool
                 catch (System.IO.EndOfStreamException)
                 {
                     ret.Add(prec);
-                    break;
+                    return ret;
                 }
             }
 
+            ret.Add(prec);
             return ret;
         }
 
