@@ -191,9 +191,11 @@ namespace GalleRex.Browsers.WinAssImportTool
 				}
 				else if (i == FieldListArray.Count - 1)
 				{
-					result.Add(Encoding.ASCII.GetString(FieldListArray.GetRange(lastFoundIndex, i - lastFoundIndex).ToArray()));
+					result.Add(Encoding.ASCII.GetString(FieldListArray.GetRange(lastFoundIndex, i - lastFoundIndex + 1).ToArray()));
 				}
 			}
+			if (lastFoundIndex == FieldListArray.Count - 1)
+				result.Add(Encoding.ASCII.GetString(FieldListArray.GetRange(lastFoundIndex, 1).ToArray()));
 			return result;
 		}
 	}
