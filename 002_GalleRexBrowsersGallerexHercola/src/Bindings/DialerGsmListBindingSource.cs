@@ -79,11 +79,17 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
 
 		private void GsmDialerEvent2_OnElementModified(ByteArraySection section, int index)
 		{
-			// Maps a GsmDialerEvent2 index to a list position: adding 210 gives the slot, then 5
-			// skipped slots (199 to 204 excluding 202) and 64 skipped slots (32 to 63 and 154) are
-			// taken off. Example: index 0 gives slot 210 and position 141.
-			this[(index + 210) - 5 - 64].OnNotifyPropertyChanged("PhoneNumberBitmap");
-			this[(index + 210) - 5 - 64].OnNotifyPropertyChanged("Message");
+			// A GsmDialerEvent2 index plus 210 gives the slot; the row of that slot is notified.
+			// Slots 213 to 219 and those past 220 have no row. Example: index 0 gives slot 210 and
+			// position 140.
+			for (int i = 0; i < Count; i++)
+			{
+				if (this[i].Index == index + 210)
+				{
+					this[i].OnNotifyPropertyChanged("PhoneNumberBitmap");
+					this[i].OnNotifyPropertyChanged("Message");
+				}
+			}
 
 			if (DialerGsmListChanged != null)
 			{
