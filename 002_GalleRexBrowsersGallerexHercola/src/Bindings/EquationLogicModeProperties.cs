@@ -555,6 +555,14 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
             OnNotifyPropertyChanged("Equation6FunctionLogic");
             OnNotifyPropertyChanged("Equation7FunctionLogic");
             OnNotifyPropertyChanged("Equation8FunctionLogic");
+            OnNotifyPropertyChanged("Equation1ModeEnabled");
+            OnNotifyPropertyChanged("Equation2ModeEnabled");
+            OnNotifyPropertyChanged("Equation3ModeEnabled");
+            OnNotifyPropertyChanged("Equation4ModeEnabled");
+            OnNotifyPropertyChanged("Equation5ModeEnabled");
+            OnNotifyPropertyChanged("Equation6ModeEnabled");
+            OnNotifyPropertyChanged("Equation7ModeEnabled");
+            OnNotifyPropertyChanged("Equation8ModeEnabled");
         }
        #endregion
     }
