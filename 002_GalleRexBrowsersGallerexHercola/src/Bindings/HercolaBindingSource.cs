@@ -48,6 +48,16 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
             try { base.ResetBindings(false); } catch { }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this._module != null))
+            {
+                this._module.SetupChanged -= new EventHandler(this.module_SetupChanged);
+                this._module.ModuleModeChanged -= new EventHandler(this.HercolaBindingSource_ModuleModeChanged);
+            }
+            base.Dispose(disposing);
+        }
+
         // Properties
         protected BrowserModule Module
         {
