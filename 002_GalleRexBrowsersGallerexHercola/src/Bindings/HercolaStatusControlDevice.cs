@@ -83,6 +83,12 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
 
         #endregion
 
+        #region Private Members
+
+        private HercolaStatus _subscribedStatus;
+
+        #endregion
+
         #region Constructors
 
         public StatusControlDeviceList(HercolaSetupV8 setup, HercolaStatus status)
@@ -107,8 +113,13 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
         public override void OnStatusChanged()
         {
             base.OnStatusChanged();
-            // Handlers are added on every status change and never removed here, so repeated calls
-            // add further subscriptions.
+            // Handlers on the previously observed status are removed before subscribing to the current one.
+            if (_subscribedStatus != null)
+            {
+                _subscribedStatus.KeypadTamper.OnSectionModified -= new SectionModifiedEventHandler(KeypadTamper_OnSectionModified);
+                _subscribedStatus.KeypadTamperMemory.OnSectionModified -= new SectionModifiedEventHandler(KeypadTamperMemory_OnSectionModified);
+            }
+            _subscribedStatus = Status;
             Status.KeypadTamper.OnSectionModified += new SectionModifiedEventHandler(KeypadTamper_OnSectionModified);
             Status.KeypadTamperMemory.OnSectionModified += new SectionModifiedEventHandler(KeypadTamperMemory_OnSectionModified);
 
