@@ -632,9 +632,10 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
                 OutputPort = _default.OutputPort;
                 FollowOn = _default.FollowOn;
                 Anomaly = _default.Anomaly;
-                // KeyZone writes Event again, so the event left after this block comes from this
-                // line rather than from the first assignment.
+                // KeyZone writes Event again, so the default event is written once more right
+                // after it.
                 KeyZone = _default.KeyZone;
+                Event = _default.Event;
                 KeySetReset = _default.KeySetReset;
                 Area2 = _default.Area2;
                 Area3 = _default.Area3;
