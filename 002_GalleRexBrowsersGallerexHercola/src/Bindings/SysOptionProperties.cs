@@ -130,6 +130,8 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
             // The registration bit and the two mode bits all live in this section, so the whole
             // radio group and the registration-dependent properties are notified.
             OnNotifyPropertyChanged("GallerexConnectRegistered");
+            OnNotifyPropertyChanged("ConnectAccountName");
+            OnNotifyPropertyChanged("ConnectAccountColor");
             OnNotifyPropertyChanged("EnableGprsToGallerexConnect");
             OnNotifyPropertyChanged("EnableGprsToGallerexConnectEnabled");
             OnNotifyPropertyChanged("DisableDnsForGallerexConnect");
