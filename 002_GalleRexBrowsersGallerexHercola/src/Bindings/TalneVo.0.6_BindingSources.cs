@@ -66,6 +66,9 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
             // Subscribed last, after all 168 sources exist, so a setup change never finds a partly
             // filled array.
             _module.SetupChanged += new EventHandler(module_SetupChanged);
+            // Attach to the setup already present, if any
+            if (_module.Setup != null)
+                module_SetupChanged(_module, EventArgs.Empty);
         }
 
         /// <summary>
