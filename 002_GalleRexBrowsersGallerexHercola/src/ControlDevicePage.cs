@@ -291,6 +291,7 @@ namespace GalleRex.Browsers.GallerexHercola
                 // The layout of the mask controls follows ScenarioProperties.SectorPerArea. See
                 // ModifyControlLayout.
                 ScenarioProperties.SectorPerAreaChanged += new EventHandler(ScenarioProperties_SectorPerAreaChanged);
+                ScenarioProperties.SectorPerAreaChanged += new EventHandler(BindingControlDevice_SectorPerAreaChanged);
             }
 
             if (this._scenarioControlsSource == null)
@@ -1103,6 +1104,10 @@ namespace GalleRex.Browsers.GallerexHercola
             // SelectedData.
             cmbControlDeviceOnboardKeypad.Items.Clear();
             cmbControlDeviceOnboardKeypad.Items.AddRange(OnboardPresentationAreaItems);
+            if (cmbControlDeviceOnboardKeypad.DataBindings.Count > 0)
+            {
+                cmbControlDeviceOnboardKeypad.DataBindings[0].ReadValue();
+            }
         }
 
         /// <summary>
