@@ -256,6 +256,10 @@ namespace GalleRex.Browsers.GallerexHercola.Pages.CustomControls
             tableLayoutPanel1.ColumnStyles.Clear();
             tableLayoutPanel1.ColumnCount = CheckBoxNumber;
             _controls = new CheckBoxItem[CheckBoxNumber];
+            if (CheckBoxNumber == 0)
+            {
+                return;
+            }
             // Integer division: 16 boxes give 6 per column.
             float width = 100 / CheckBoxNumber;
             int widthButton = 32; // in pixel
@@ -317,9 +321,8 @@ namespace GalleRex.Browsers.GallerexHercola.Pages.CustomControls
             }
             set
             {
-                // Only the stored array is replaced: unlike Value, no boxes are rebuilt or updated
-                // and no events are raised.
-                _values = CheckBoxListControl.GetListAsBool(value);
+                // Goes through Value, so the boxes are rebuilt or updated and the events are raised.
+                Value = CheckBoxListControl.GetListAsBool(value);
             }
         }
 
