@@ -103,7 +103,7 @@ namespace GalleRex.Browsers.GallerexHercola.Pages.CustomControls
             get
             {
                 // The "not supported" entry is reported as no selection.
-                if (invalidated && base.SelectedIndex == this.Items.Count - 1)
+                if (invalidated && invalidItemPresent && base.SelectedIndex == this.Items.Count - 1)
                 {
                     return -1;
                 }
@@ -144,7 +144,7 @@ namespace GalleRex.Browsers.GallerexHercola.Pages.CustomControls
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             // Choosing a real item leaves the invalid state and drops the "not supported" entry.
-            if (invalidated && this.SelectedIndex != this.Items.Count-1 && this.SelectedIndex >= 0)
+            if (invalidated && (!invalidItemPresent || this.SelectedIndex != this.Items.Count-1) && this.SelectedIndex >= 0)
             {
                 if (invalidItemPresent)
                 {
