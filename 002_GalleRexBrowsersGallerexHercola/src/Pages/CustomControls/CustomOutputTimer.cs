@@ -98,8 +98,8 @@ namespace GalleRex.Browsers.GallerexHercola.Pages.CustomControls
 		    int seconds = 0;
 		    if (timer >= (decimal) 60)
             {
-                hours = (int) ((timer - 60) * 10 / 3600);
-                minutes = (int) (((timer - 60) * 10 % 3600 / 60) + 1);
+                hours = (int) (((timer - 60) * 10 + 60) / 3600);
+                minutes = (int) (((timer - 60) * 10 + 60) % 3600 / 60);
                 seconds = (int) ((timer - 60) * 10 % 3600 % 60);
             }
             else
