@@ -36,10 +36,11 @@ namespace GalleRex.Browsers.GallerexHercola.Pages.CustomControls
         {
             get
             {
-                if (String.IsNullOrEmpty(Text))
+                int result;
+                if (String.IsNullOrEmpty(Text) || !Int32.TryParse(Text, out result))
                     return 0;
-                // Empty text reads as 0. Any other text must parse as an integer.
-                return Int32.Parse(Text);
+                // Empty or non-numeric text reads as 0.
+                return result;
             }
             set
             {
