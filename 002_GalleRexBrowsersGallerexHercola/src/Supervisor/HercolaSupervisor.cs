@@ -91,9 +91,9 @@ namespace GalleRex.Browsers.GallerexHercola.Supervisor
 				this.Area[i].Name = setupv8.AreaName[i].Value;
 				for (int a = 0; a < setupv8.SectorPerAreaValue; a++)
 				{
-					// The sector index is area times AreaCount plus sector. For example, with 4
+					// The sector index is area times SectorPerAreaValue plus sector. For example, with 4
 					// areas of 4 sectors, area 1 sector 2 reads slot 6.
-					this.Area[i][a].Name = setupv8.SectorName[(i * setupv8.AreaCount) + a].Value;
+					this.Area[i][a].Name = setupv8.SectorName[(i * setupv8.SectorPerAreaValue) + a].Value;
 					// All sectors start disabled; the user loop below enables each sector that any
 					// user has permission for.
 					this.Area[i][a].Enabled = false;
@@ -119,9 +119,9 @@ namespace GalleRex.Browsers.GallerexHercola.Supervisor
 				{
 					for (int b = 0; b < setupv8.SectorPerAreaValue; b++)
 					{
-						// Uses the same area times AreaCount indexing as the sector names, so both
+						// Uses the same area times SectorPerAreaValue indexing as the sector names, so both
 						// must change together.
-						if (setupv8.UserPermissionGroup[i][(a * setupv8.AreaCount) + b])
+						if (setupv8.UserPermissionGroup[i][(a * setupv8.SectorPerAreaValue) + b])
 						{
 							this.Area[a][b].Enabled = true;
 						}
