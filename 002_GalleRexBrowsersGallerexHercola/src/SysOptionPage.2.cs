@@ -76,7 +76,7 @@ namespace GalleRex.Browsers.GallerexHercola
             this.numSysOptEmergencyLightTime.Minimum = 0;
             this.numSysOptEmergencyLightTime.Maximum = 10;
             this.numSysOptEmergencyLightTime.Increment = 1;
-            this.numSysOptDoubleConfirmTime.TagToShow = "SOP_EmergencyLightTime";
+            this.numSysOptEmergencyLightTime.TagToShow = "SOP_EmergencyLightTime";
             // Siren volumes run from 1 to 8 and the buzzer volume from 1 to 4, so 0 can never be
             // entered for these.
             this.numSysOptSirenVolumeIntrusion.Minimum = 1;
