@@ -275,8 +275,8 @@ namespace GalleRex.Browsers.GallerexHercola
                 string _currentLanguage = LocalizationManager.CurrentLanguage.Culture.Name;
                 if (_currentLanguage.Contains("ru-RU"))
                 {
-                    if (_page.Name == tpScenario.Name) _page.Hide();
-                    else if (_page.Name == tpSectors.Name) _page.Hide();
+                    if (_page.Name == tpScenario.Name) tabControl1.TabPages.Remove(_page);
+                    else if (_page.Name == tpSectors.Name) tabControl1.TabPages.Remove(_page);
                 }
             }
         }
@@ -388,10 +388,10 @@ namespace GalleRex.Browsers.GallerexHercola
                     chkSysOptIpFlag6.Visible = jbrowser.Iris4M || jbrowser.Plutus36C;
                     if (chkSysOptIpFlag6.Visible)  chkSysOptIpFlag6.BindBooleanProperty(_sourceSysOption, "SysOptIpFlag[6]");
                 }
-                chkSysOptFlag2_2.Visible = jbrowser.HerculesDualCore || jbrowser.Iris4M || jbrowser.Plutus36C;
-                chkSysOptFlag2_3.Visible = jbrowser.HerculesDualCore || jbrowser.Iris4M || jbrowser.Plutus36C;
-                chkSysOptFlag2_7.Visible = jbrowser.HerculesDualCore || jbrowser.Iris4M || jbrowser.Plutus36C;
-                chkSysOptFlag2_8.Visible = jbrowser.HerculesDualCore || jbrowser.Iris4M || jbrowser.Plutus36C;
+                chkSysOptFlag2_2.Visible = jbrowser.HerculesDualCore || jbrowser.Iris4M || jbrowser.Plutus36C || jbrowser.Plutus36L;
+                chkSysOptFlag2_3.Visible = jbrowser.HerculesDualCore || jbrowser.Iris4M || jbrowser.Plutus36C || jbrowser.Plutus36L;
+                chkSysOptFlag2_7.Visible = jbrowser.HerculesDualCore || jbrowser.Iris4M || jbrowser.Plutus36C || jbrowser.Plutus36L;
+                chkSysOptFlag2_8.Visible = jbrowser.HerculesDualCore || jbrowser.Iris4M || jbrowser.Plutus36C || jbrowser.Plutus36L;
 
                 groupSysOptActiveColor.Visible = jbrowser.HerculesDualCore || jbrowser.Plutus36C;
                 groupSysOptIdleColor.Visible = jbrowser.HerculesDualCore;
