@@ -105,6 +105,7 @@ namespace GalleRex.Browsers.GallerexHercola.Wizards.FirmwareUpdate
 
         private bool PerformUnzip(string zipPath, string baseDir)
         {
+            ZipInputStream s = null;
             try
             {
                 string fullBaseDir = Path.GetFullPath(baseDir);
@@ -113,7 +114,7 @@ namespace GalleRex.Browsers.GallerexHercola.Wizards.FirmwareUpdate
                 if (!fullBaseDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
                     fullBaseDir += Path.DirectorySeparatorChar;
 
-                ZipInputStream s = new ZipInputStream(File.OpenRead(zipPath));
+                s = new ZipInputStream(File.OpenRead(zipPath));
                 s.Password = ZIP_PASSWORD;
 
                 ZipEntry theEntry = null;
@@ -165,6 +166,11 @@ namespace GalleRex.Browsers.GallerexHercola.Wizards.FirmwareUpdate
             catch
             {
                 return false;
+            }
+            finally
+            {
+                if (s != null)
+                    s.Close();
             }
             return true;
         }
@@ -300,8 +306,9 @@ namespace GalleRex.Browsers.GallerexHercola.Wizards.FirmwareUpdate
             get
             {
                 // The firmware is reparsed on every read of this property; a parse failure gives
-                // null, which is then passed on to the checksum.
-                return DeviceFileCRC == CalculateFileCheckSum(DeviceFirmwareData());
+                // null, which reports the checksum as incorrect.
+                byte[] deviceFirmware = DeviceFirmwareData();
+                return deviceFirmware != null && DeviceFileCRC == CalculateFileCheckSum(deviceFirmware);
             }
         }
 
