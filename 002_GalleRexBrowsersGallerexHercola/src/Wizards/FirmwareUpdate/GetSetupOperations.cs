@@ -387,16 +387,25 @@ namespace GalleRex.Browsers.GallerexHercola.Wizards.FirmwareUpdate
 				return;
 			}
 
-			int offsetV = audioinfo.IndexOf("Ver=");
-			// Takes 10 characters after "Ver="; characters 2 to 9 form four two-digit parts.
-			// Example: "xx01020304" gives 1.2.3.4. Characters that are not digits make int.Parse
-			// throw.
-			string AudioV = audioinfo.Substring(offsetV + "Ver=".Length, 10);
-			int mJrev = int.Parse(AudioV[2].ToString()) * 10 + int.Parse(AudioV[3].ToString());
-			int mMrev = int.Parse(AudioV[4].ToString()) * 10 + int.Parse(AudioV[5].ToString());
-			int mArev = int.Parse(AudioV[6].ToString()) * 10 + int.Parse(AudioV[7].ToString());
-			int mHrev = int.Parse(AudioV[8].ToString()) * 10 + int.Parse(AudioV[9].ToString());
-			_wizard.AudioVersion = new VersionData((uint)mJrev, (uint)mMrev, (uint)mArev, (uint)mHrev);
+			try
+			{
+				int offsetV = audioinfo.IndexOf("Ver=");
+				// Takes 10 characters after "Ver="; characters 2 to 9 form four two-digit parts.
+				// Example: "xx01020304" gives 1.2.3.4. Characters that are not digits make int.Parse
+				// throw.
+				string AudioV = audioinfo.Substring(offsetV + "Ver=".Length, 10);
+				int mJrev = int.Parse(AudioV[2].ToString()) * 10 + int.Parse(AudioV[3].ToString());
+				int mMrev = int.Parse(AudioV[4].ToString()) * 10 + int.Parse(AudioV[5].ToString());
+				int mArev = int.Parse(AudioV[6].ToString()) * 10 + int.Parse(AudioV[7].ToString());
+				int mHrev = int.Parse(AudioV[8].ToString()) * 10 + int.Parse(AudioV[9].ToString());
+				_wizard.AudioVersion = new VersionData((uint)mJrev, (uint)mMrev, (uint)mArev, (uint)mHrev);
+			}
+			catch (Exception ex)
+			{
+				Message = GetErrorString("WIZ_ERROR_READING", ex);
+				EndWithError();
+				return;
+			}
 
 			int offsetLang = audioinfo.IndexOf("Lang=");
 			// The language is taken as the 3 characters after "Lang=".
