@@ -129,7 +129,8 @@ namespace GalleRex.Forms.Wizard
                         deg = 0;
                         break;
                 }
-                gb = new LinearGradientBrush(grid, GradientColor, BackColor, deg);
+                if (grid.Width > 0)
+                    gb = new LinearGradientBrush(grid, GradientColor, BackColor, deg);
             }
             gp.Clear(BackColor);
             if (drawGrad && gb!=null )
