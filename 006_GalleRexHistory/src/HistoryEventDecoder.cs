@@ -202,7 +202,7 @@ namespace GalleRex.History
                             throw new InvalidDataException("Errore lettura pattern");
                         }
                         valueBuilder.Append(line.Trim());
-                    } while (line[0] == ' ' || line[0] == '\t');
+                    } while (line.Length > 0 && (line[0] == ' ' || line[0] == '\t'));
                     value = CleanString(valueBuilder.ToString());
                 }
                 paramClass = new ParamClass(value, fileReader.ReadStringParameter(
@@ -457,6 +457,7 @@ namespace GalleRex.History
             _decodeIndex++;
             int elindex = startingFromZero ?
                 GetValue('$') : GetValue('$') - 1;
+            if (_verifySyntax) { return string.Empty; }
             if (nameclass.Equals('E')) { return GetEventName(elindex); }
             return NameSource.GetName(nameclass, elindex);
         }
@@ -710,7 +711,8 @@ namespace GalleRex.History
                         bool patternFound = false;
                         foreach (DecoderConstant constant in _decoderConstants)
                         {
-                            if (_decodeClass.Pattern.IndexOf(constant.Text, _decodeIndex, constant.Text.Length) == _decodeIndex)
+                            if (_decodeIndex + constant.Text.Length <= _decodeClass.Pattern.Length &&
+                                _decodeClass.Pattern.IndexOf(constant.Text, _decodeIndex, constant.Text.Length) == _decodeIndex)
                             {
                                 patternFound = true;
                                 _decodeIndex += constant.Text.Length;
