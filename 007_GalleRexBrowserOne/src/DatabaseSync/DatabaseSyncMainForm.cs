@@ -22,6 +22,10 @@ namespace GalleRex.BrowserOne.DatabaseSync
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                DbSyncPageContainer.CustomDbStatus -= new EventHandler<CustomDbStatusEventArgs>(DbSyncPageContainer_CustomDbStatus);
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
