@@ -72,6 +72,9 @@ namespace GalleRex.BrowserOne.DatabaseSync
             // other server call.
             DataBindingManager localUserManager = this.Connect();
 
+            try
+            {
+
             if (!SetLock()) return false;
 
             WaitThread.CustomMessage = BOLocalization.getInstance().StringManager.GetString("DB_SYNC_MSG_IN_PROGRESS");
@@ -192,6 +195,13 @@ namespace GalleRex.BrowserOne.DatabaseSync
             ServerDbManager.ClearLocks();
 
             return true;
+            }
+            catch
+            {
+                WaitThread.OnCancel -= WaitThread_OnCancel;
+                ServerDbManager.ClearLocks();
+                throw;
+            }
         }
 
         /// <summary>
