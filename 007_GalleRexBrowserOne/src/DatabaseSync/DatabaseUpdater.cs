@@ -502,12 +502,19 @@ namespace GalleRex.BrowserOne.DatabaseSync
                     {
                         Log("Updating Column...");
                         // A changed length is applied by dropping the column and adding it again.
-                        // Every value stored in that column of the old database is lost, because
-                        // nothing copies it first.
-                        commandDropColumn = _oldDb.Connection.CreateCommand(String.Format("ALTER TABLE {0} DROP COLUMN {1}", tableName, newColumnInfo["column_name"].ToString()));
+                        // The values stored in that column of the old database are kept in a copy
+                        // column meanwhile.
+                        string columnName = newColumnInfo["column_name"].ToString();
+                        string copyName = columnName + "_copy";
+                        string addColumn = CreateAddColumnCmd(newColumnInfo);
+                        _oldDb.Connection.CreateCommand(addColumn.Replace(ADD_COLUMN + columnName + " ", ADD_COLUMN + copyName + " ")).ExecuteNonQuery();
+                        _oldDb.Connection.CreateCommand(String.Format("UPDATE {0} SET {1} = {2}", tableName, copyName, columnName)).ExecuteNonQuery();
+                        commandDropColumn = _oldDb.Connection.CreateCommand(String.Format("ALTER TABLE {0} DROP COLUMN {1}", tableName, columnName));
                         commandDropColumn.ExecuteNonQuery();
-                        commandAddColumn = _oldDb.Connection.CreateCommand(CreateAddColumnCmd(newColumnInfo));
+                        commandAddColumn = _oldDb.Connection.CreateCommand(addColumn);
                         commandAddColumn.ExecuteNonQuery();
+                        _oldDb.Connection.CreateCommand(String.Format("UPDATE {0} SET {1} = {2}", tableName, columnName, copyName)).ExecuteNonQuery();
+                        _oldDb.Connection.CreateCommand(String.Format("ALTER TABLE {0} DROP COLUMN {1}", tableName, copyName)).ExecuteNonQuery();
                         Log("Column Updated");
                     }
                 }
@@ -548,7 +555,10 @@ namespace GalleRex.BrowserOne.DatabaseSync
 
                     //Nel caso ci fosse una FK non presente, va aggiunta
                     foreach (DataRow oldFKinfo in oldForeignKeys.Rows)
-                        if (oldFKinfo["pk_column_name"].ToString() == newFKinfo["pk_column_name"].ToString())
+                        if (oldFKinfo["pk_column_name"].ToString() == newFKinfo["pk_column_name"].ToString()
+                            && oldFKinfo["pk_table_name"].ToString() == newFKinfo["pk_table_name"].ToString()
+                            && oldFKinfo["fk_column_name"].ToString() == newFKinfo["fk_column_name"].ToString()
+                            && oldFKinfo["fk_table_name"].ToString() == newFKinfo["fk_table_name"].ToString())
                             foreignKeyExists = true;
 
                     if (!foreignKeyExists )
@@ -592,7 +602,9 @@ namespace GalleRex.BrowserOne.DatabaseSync
 
                     //Nel caso ci fosse un Index non presente, va aggiunto
                     foreach (DataRow oldIxInfo in oldIndexes.Rows)
-                        if (oldIxInfo["column_name"].ToString() == newIxInfo["column_name"].ToString())
+                        if (oldIxInfo["column_name"].ToString() == newIxInfo["column_name"].ToString()
+                            && (oldIxInfo["index_name"].ToString() == newIxInfo["index_name"].ToString()
+                                || ((bool)oldIxInfo["PRIMARY_KEY"] && (bool)newIxInfo["PRIMARY_KEY"])))
                             indexExists = true;
 
                     if (!indexExists)
@@ -702,11 +714,13 @@ namespace GalleRex.BrowserOne.DatabaseSync
 
         private string CreatePkCmd(DataTable pkTable)
         {
-            // Only the first row is used, so a composite key gets just its first column. A table
+            // Every row is used, so a composite key gets all its columns. A table
             // without a primary key has no rows here, and the indexer throws. CopyTable then
             // returns false after the table has already been created.
             string table = pkTable.Rows[0]["TABLE_NAME"].ToString();
             string column = pkTable.Rows[0]["COLUMN_NAME"].ToString();
+            for (int i = 1; i < pkTable.Rows.Count; i++)
+                column += ", " + pkTable.Rows[i]["COLUMN_NAME"].ToString();
             return string.Format(PRIMARY_KEY, table, column);
         }
 
