@@ -212,6 +212,8 @@ namespace GalleRex.BrowserOne.DatabaseSync
         public void Init()
         {
             GalleRex.Browsers.WaitThread.Start();
+            try
+            {
 
             // Calcola la dimensione del database
             string strDbSize = "-";
@@ -260,8 +262,11 @@ namespace GalleRex.BrowserOne.DatabaseSync
 
             // Recupera la dimensione delle tabelle storiche
             this.lblDbCount4.Text = StringManager.GetString("lblDbCount4", GalleRex.Browsers.Directories.GetBytesReadableInteger(DbWrapper.GetTableSize("_sys_plant_log") + DbWrapper.GetTableSize("_sys_history_log") + DbWrapper.GetTableSize("_sys_setup_log") + DbWrapper.GetTableSize("_sys_profiles_log"), out nTotal));
-
+            }
+            finally
+            {
             GalleRex.Browsers.WaitThread.Stop();
+            }
         }
 
         /// <summary>
