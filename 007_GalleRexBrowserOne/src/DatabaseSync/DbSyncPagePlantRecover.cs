@@ -107,9 +107,8 @@ namespace GalleRex.BrowserOne.DatabaseSync
         private void btnDbSyncComparePrevious_Click(object sender, EventArgs e)
         {
             DataRow oldRow = ((DataRowView)this.PlantLogList.Source.Current).Row;
-            // The neighbour is found by DataTable position, while the menu was built from grid
-            // position. The two agree only while the source is neither sorted nor filtered.
-            DataRow newRow = this.PlantLogList.DataTable.Rows[this.PlantLogList.DataTable.Rows.IndexOf(oldRow) - 1];
+            // The neighbour is found by grid position, the same position the menu was built from.
+            DataRow newRow = ((DataRowView)this.grid.Rows[this.grid.Rows.IndexOf(this.grid.SelectedRows[0]) - 1].DataBoundItem).Row;
             DbSyncPagePlantCompare syncComparePage = new DbSyncPagePlantCompare();
             // The lower-index row always goes first: here it is the row above, and in the Next
             // handler it is the current row.
@@ -120,7 +119,7 @@ namespace GalleRex.BrowserOne.DatabaseSync
         private void btnDbSyncCompareNext_Click(object sender, EventArgs e)
         {
             DataRow oldRow = ((DataRowView)this.PlantLogList.Source.Current).Row;
-            DataRow newRow = this.PlantLogList.DataTable.Rows[this.PlantLogList.DataTable.Rows.IndexOf(oldRow) + 1];
+            DataRow newRow = ((DataRowView)this.grid.Rows[this.grid.Rows.IndexOf(this.grid.SelectedRows[0]) + 1].DataBoundItem).Row;
             DbSyncPagePlantCompare syncComparePage = new DbSyncPagePlantCompare();
             syncComparePage.Init(oldRow, newRow);
             base.SetNextPage(syncComparePage);
