@@ -325,7 +325,7 @@ namespace GalleRex.BrowserOne.DatabaseSync
             {
                 if (grid.Rows[index].Cells[i].Visible)
                 {
-                    grid.Rows[index].Cells[i].Selected = true;
+                    grid.CurrentCell = grid.Rows[index].Cells[i];
                     break;
                 }
             }
