@@ -280,7 +280,7 @@ namespace GalleRex.BrowserOne.DatabaseSync
 			//
 			// Recupero contenuti del confronto
 			//
-			DataRow dRowComp = this.SetupLogList.DataTable.Rows[this.SetupLogList.DataTable.Rows.IndexOf(dRowBase)-1];
+			DataRow dRowComp = ( (DataRowView)this.grid.Rows[this.grid.Rows.IndexOf(this.grid.SelectedRows[0])-1].DataBoundItem ).Row;
 			//
 			// Avviso confronto sulla tabella del setup
 			//
@@ -305,7 +305,7 @@ namespace GalleRex.BrowserOne.DatabaseSync
 			//
 			// Recupero contenuti del confronto
 			//
-			DataRow dRowComp = this.SetupLogList.DataTable.Rows[this.SetupLogList.DataTable.Rows.IndexOf(dRowBase)+1];
+			DataRow dRowComp = ( (DataRowView)this.grid.Rows[this.grid.Rows.IndexOf(this.grid.SelectedRows[0])+1].DataBoundItem ).Row;
 			//
 			// Avviso confronto sulla tabella del setup
 			//
