@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.Windows.Forms;
 using GalleRex.Localization;
@@ -125,8 +126,15 @@ namespace GalleRex.BrowserOne
 
         private void defaultButton_Click(object sender, EventArgs e)
         {
-            _settings.Reset();
-            LoadSettings();
+            CompareAdditionalInfo = (bool)GetDefaultSetting("CompareInfo");
+            EasyReadingPrint = (bool)GetDefaultSetting("EasyReadingPrint");
+            PrintTitle = (string)GetDefaultSetting("PrintTitle");
+            PrintInfo = (string)GetDefaultSetting("PrintInfo");
+        }
+
+        private object GetDefaultSetting(string name)
+        {
+            return new SettingsPropertyValue(_settings.Properties[name]).PropertyValue;
         }
     }
 }
