@@ -141,6 +141,7 @@ namespace GalleRex.BrowserOne.PlantManagement
             {
                 if (grid.Rows[index].Cells[i].Visible)
                 {
+                    grid.CurrentCell = grid.Rows[index].Cells[i];
                     grid.Rows[index].Cells[i].Selected = true;
                     break;
                 }
