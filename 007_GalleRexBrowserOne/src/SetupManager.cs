@@ -675,6 +675,7 @@ namespace GalleRex.BrowserOne
 					stream.Read(data, 0, data.Length);
 					stream.Close();
 					ModulesManager.Manager.CurrentModule.Setup = new DeviceSetup(data);
+					CurrentFilename = String.Empty;
 				}
 				else
 				{
