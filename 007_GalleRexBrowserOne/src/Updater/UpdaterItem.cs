@@ -319,11 +319,13 @@ namespace GalleRex.BrowserOne.Updater
 					document.Load(dataStream);
 				}
 				catch (Exception ex) {
+					response.Close();
 					UpdateFailed(ex);
 					return;
 				}
 			}
 			else {
+				response.Close();
 				UpdateFailed(null);
 				return;
 			}
