@@ -125,12 +125,10 @@ namespace GalleRex.BrowserOne.Updater {
             // These handlers are removed with new delegate instances. This works because C#
             // delegates compare equal by target and method.
             foreach (UpdaterItem item in _modules) {
-                if (item != _appItem) {
-                    item.MouseEnter -= new EventHandler(item_MouseEnter);
-                    item.SelectedChanged -= new EventHandler(item_SelectedChanged);
-                    item.UpdateCompleted -= new EventHandler<AsyncCompletedEventArgs>(item_UpdateCompleted);
-                    item.DownloadCompleted -= new EventHandler<AsyncCompletedEventArgs>(item_DownloadCompleted);
-                }
+                item.MouseEnter -= new EventHandler(item_MouseEnter);
+                item.SelectedChanged -= new EventHandler(item_SelectedChanged);
+                item.UpdateCompleted -= new EventHandler<AsyncCompletedEventArgs>(item_UpdateCompleted);
+                item.DownloadCompleted -= new EventHandler<AsyncCompletedEventArgs>(item_DownloadCompleted);
             }
             _modules.Clear();
 
