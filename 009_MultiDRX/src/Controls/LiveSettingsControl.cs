@@ -170,6 +170,7 @@ namespace MultiDRX.Controls
 
 			// Goes through the Settings setter, which reloads the controls from the accepted copy.
 			this.Settings = dialog.Settings;
+			OnSettingsChanged();
 		}
 
 		void dialog_OnDefault(object sender, EventArgs e)
