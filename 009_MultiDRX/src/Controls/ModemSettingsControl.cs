@@ -174,7 +174,8 @@ namespace MultiDRX.Controls
         {
             // Stores the item's data, the bare port name, rather than its display text, which may
             // carry " - description".
-            Settings.COMPort = (string)((StringItem)cmbCOMPorts.SelectedItem).Data;
+            if (cmbCOMPorts.SelectedItem != null)
+                Settings.COMPort = (string)((StringItem)cmbCOMPorts.SelectedItem).Data;
             RefreshModemDescription();
             OnSettingsChanged();
         }
@@ -185,7 +186,11 @@ namespace MultiDRX.Controls
         /// </summary>
         private void cmbCOMPorts_TextChanged(object sender, EventArgs e)
         {
-            Settings.COMPort = cmbCOMPorts.Text;
+            object selected = cmbCOMPorts.SelectedItem;
+            if (selected != null && cmbCOMPorts.GetItemText(selected) == cmbCOMPorts.Text)
+                Settings.COMPort = (string)((StringItem)selected).Data;
+            else
+                Settings.COMPort = cmbCOMPorts.Text;
             OnSettingsChanged();
         }
 
