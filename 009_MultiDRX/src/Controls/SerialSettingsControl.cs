@@ -71,17 +71,19 @@ namespace MultiDRX.Controls
             ShowAdvancedButton = false;
             Settings = new SerialSettings();
         }
+        private bool _simpleMode;
         /// <summary>
-        /// Simple mode is read back from the extended panel's visibility.
+        /// Simple mode is kept in its own field, since the panel's visibility also depends on the parent.
         /// </summary>
         public bool SimpleMode
         {
             get
             {
-                return !extendedPanel.Visible;
+                return _simpleMode;
             }
             set
             {
+                _simpleMode = value;
                 extendedPanel.Visible = !value;
                 extendedPanel.Enabled = !value;
                 // The advanced button shows only in simple mode and only when ShowAdvancedButton
@@ -206,7 +208,7 @@ namespace MultiDRX.Controls
         /// </summary>
         private void cmbCOMPorts_TextChanged(object sender, EventArgs e)
         {
-            Settings.COMPort = cmbCOMPorts.Text;
+            Settings.COMPort = cmbCOMPorts.SelectedData != null && cmbCOMPorts.GetItemText(cmbCOMPorts.SelectedItem) == cmbCOMPorts.Text ? (string)cmbCOMPorts.SelectedData : cmbCOMPorts.Text;
             OnSettingsChanged();
         }
         private void cmbBaudRates_SelectedIndexChanged(object sender, EventArgs e)
