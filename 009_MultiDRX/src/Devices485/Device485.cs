@@ -13,6 +13,7 @@ namespace MultiDRX.Devices485
 		/// Static and shared by every device: maps product name to concrete device type.
 		/// </summary>
 		private static Dictionary<string, Type> _deviceTypes = new Dictionary<string, Type>();
+		private static bool _builtInDevicesRegistered;
 		private uint _class;
 		private uint _address;
 		private uint _epromLength;
@@ -311,10 +312,11 @@ namespace MultiDRX.Devices485
 		
 		public static Device485 CreateDevice(string product, uint devAddress)
 		{
-			// The built-in models are registered lazily, on the first creation, while the registry
-			// is still empty.
-			if (_deviceTypes.Count <= 0)
+			// The built-in models are registered lazily, on the first creation.
+			if (!_builtInDevicesRegistered) {
+				_builtInDevicesRegistered = true;
 				RegisterDLLDevice485();
+			}
 			if (Device485.IsSupportedProduct(product)) {
 				// Each registered type needs a public constructor taking a single uint, which
 				// receives the bus address.
