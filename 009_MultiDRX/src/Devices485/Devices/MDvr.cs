@@ -282,8 +282,8 @@ namespace MultiDRX.Devices485.Devices
             }
             catch
             {
-                // Retry creating the buffer array if the allocation fails.
-                return SubArray<T>(data, index, length);
+                // An allocation failure is passed on to the caller.
+                throw;
             }
 
             Array.Copy(data, index, result, 0, length);
