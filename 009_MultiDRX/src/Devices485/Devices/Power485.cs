@@ -136,9 +136,9 @@ namespace MultiDRX.Devices485.Devices
 
 			protected override void OnEPROMReadCompleted(CommunicationErrors result)
 			{
-				// On an old-class unit any setup read error is reported as Ok; only the newer
-				// class passes its real result on.
-				if(Class == DEVICE_CLASS)
+				// On an old-class unit that answered the version query any setup read error is
+				// reported as Ok; otherwise the real result is passed on.
+				if(Class == DEVICE_CLASS || _lastCommunicationError != CommunicationErrors.Ok)
 					base.OnEPROMReadCompleted(result);
 				else
 					base.OnEPROMReadCompleted(CommunicationErrors.Ok);
@@ -153,8 +153,8 @@ namespace MultiDRX.Devices485.Devices
 
 			protected override void OnEPROMWriteCompleted(CommunicationErrors result)
 			{
-				// Same rule for writes: old-class units always report Ok.
-				if(Class == DEVICE_CLASS)
+				// Same rule for writes: old-class units that answered the version query report Ok.
+				if(Class == DEVICE_CLASS || _lastCommunicationError != CommunicationErrors.Ok)
 					base.OnEPROMWriteCompleted(result);
 				else
 					base.OnEPROMWriteCompleted(CommunicationErrors.Ok);
