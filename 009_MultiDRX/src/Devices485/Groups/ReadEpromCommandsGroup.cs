@@ -12,17 +12,20 @@ namespace MultiDRX.Devices485.Groups
 	{
 		private byte[] _data;	
 
+		private uint _epromOffset;
+
 		public ReadEpromCommandsGroup(Device485 device) : this(device.EpromLength, device.EpromIsExtended, device)
 		{
 		}
 		
-		public ReadEpromCommandsGroup(uint length, bool extended, Device485 device) : this(device.EpromLength, device.EpromOffset, device.EpromIsExtended, device)
+		public ReadEpromCommandsGroup(uint length, bool extended, Device485 device) : this(length, device.EpromOffset, extended, device)
 		{
 		}
 		
 		public ReadEpromCommandsGroup(uint length, uint epromOffset, bool extended, Device485 device)
 		{
 			List<Command485> tmp = new List<Command485>();			
+			_epromOffset = epromOffset;
 			uint offset = 0;
 			byte size = 0;
 			// Unsigned arithmetic: the loop ends exactly when offset reaches length. A zero length
@@ -60,9 +63,9 @@ namespace MultiDRX.Devices485.Groups
 		private void command_CommandExecuted(object sender, DataEventArgs e) {
 			ReadEpromCommand command = (ReadEpromCommand)sender;
 			if (e.IsSuccessful) {
-				// Command offsets include the device's EPROM base, so that base is subtracted to
-				// get the buffer index.
-				Array.Copy(e.Data, 0, ReadData, command.Offset - command.Device.EpromOffset, e.Data.Length);				
+				// Command offsets include the EPROM base given at construction, so that base is
+				// subtracted to get the buffer index.
+				Array.Copy(e.Data, 0, ReadData, command.Offset - _epromOffset, e.Data.Length);				
 			}			
 		}
 		
