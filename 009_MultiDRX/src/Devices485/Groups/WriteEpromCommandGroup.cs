@@ -20,7 +20,7 @@ namespace MultiDRX.Devices485.Groups
         }
 
         public WriteEpromCommandGroup(byte[] data, bool extended, Device485 device)
-            : this(data, device.EpromOffset, device.EpromIsExtended, device)
+            : this(data, device.EpromOffset, extended, device)
         {
         }
 
