@@ -126,7 +126,12 @@ namespace MultiDRX.Groups
                                                                             _requestID);
 
                 if (!CommunicationSession.ResultIsSuccessful(result))
-                    throw new CommunicationException(result);
+                {
+                    _session.ComControl.ReadExtendedMemoryComplete -= new AxMultiDRXLib._DMultiDRXEvents_ReadExtendedMemoryCompleteEventHandler(ComControl_ReadExtendedMemoryComplete);
+
+                    if (OnReadExtendedMemory != null)
+                        this.OnReadExtendedMemory(this, new DataEventArgs((CommunicationErrors)result, this.Data));
+                }
             }
             else
             {
@@ -245,7 +250,12 @@ namespace MultiDRX.Groups
                                                                              ref massData,
                                                                              _requestID);
                 if (!CommunicationSession.ResultIsSuccessful(result))
-                    throw new CommunicationException(result);
+                {
+                    _session.ComControl.WriteExtendedMemoryComplete -= new AxMultiDRXLib._DMultiDRXEvents_WriteExtendedMemoryCompleteEventHandler(ComControl_WriteExtendedMemoryComplete);
+
+                    if (OnWriteExtendedMemory != null)
+                        this.OnWriteExtendedMemory(this, new CommunicationEventArgs((CommunicationErrors)result));
+                }
             }
             else
             {
