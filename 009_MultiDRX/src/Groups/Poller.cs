@@ -309,12 +309,14 @@ namespace MultiDRX.Groups
         /// </summary>
         public void RemoveAllOperations()
         {
-            // The progress counter is not reset here, so GeneratingProgressEvents can still read
-            // true after every operation is removed.
+            // The progress counter is reset only after a successful removal, so
+            // GeneratingProgressEvents reads false once every operation is removed.
             int result = _session.ComControl.RemoveAllPollerOperations(_session.ResourceID);
 
             if (!CommunicationSession.ResultIsSuccessful(result))
                 throw new CommunicationException(result);
+
+            PollingProgress = 0;
         }
 
         /// <summary>
