@@ -36,6 +36,7 @@ namespace MultiDRX.Groups
 			// Opening or closing the resource drops pending groups, since completions for them
 			// will no longer arrive.
 			_groups.Clear();
+			_sentResults.Clear();
 		}
 
 		void ComControl_CloseResourceComplete(object sender, AxMultiDRXLib._DMultiDRXEvents_CloseResourceCompleteEvent e)
@@ -44,6 +45,7 @@ namespace MultiDRX.Groups
 				return;
 
 			_groups.Clear();
+			_sentResults.Clear();
 		}
 
 		void ComControl_ReadStringComplete(object sender, AxMultiDRXLib._DMultiDRXEvents_ReadStringCompleteEvent e)
@@ -77,11 +79,14 @@ namespace MultiDRX.Groups
 				return;
 
 			RemoteCommandGroup cg = _groups.Peek();
+			int expected;
+			if (!_sentResults.TryGetValue(cg, out expected))
+				expected = cg.Count;
 
 			// The group leaves the queue once the batch being reported is its last one. With 12
 			// commands and 10 results already in, 10 + 5 >= 12, so it is dequeued; with 5 results
 			// in, 5 + 5 < 12, so it stays at the head.
-			if (cg.ResultsCount + MAX_COMMANDS >= cg.Count)
+			if (cg.ResultsCount + MAX_COMMANDS >= expected)
 				cg = _groups.Dequeue();
 
 			if (CommunicationSession.ResultIsSuccessful((CommunicationErrors)e.result))
@@ -104,6 +109,11 @@ namespace MultiDRX.Groups
 				for (int i = 0; i < MAX_COMMANDS; i++)
 					cg.AddResult(RemoteCommandResult.NotAvailable);
 			}
+
+			// The batches that were never sent count as not available.
+			if (cg.ResultsCount >= expected && _sentResults.Remove(cg))
+				while (!cg.Completed)
+					cg.AddResult(RemoteCommandResult.NotAvailable);
 			
 			// The event fires once per group, only after its last result is in.
 			if (cg.Completed && OnCommandExecuted != null)
@@ -113,6 +123,8 @@ namespace MultiDRX.Groups
 
 		internal const int MAX_COMMANDS = 5;
 		private Queue<RemoteCommandGroup> _groups = new Queue<RemoteCommandGroup>();
+		// Results awaited by the groups whose sending stopped at a failed batch.
+		private Dictionary<RemoteCommandGroup, int> _sentResults = new Dictionary<RemoteCommandGroup, int>();
 
 		#region Public methods
 
@@ -146,7 +158,7 @@ namespace MultiDRX.Groups
 				throw new CommunicationException(CommunicationErrors.RemoteAssistanceCommandIsDisabled);
 
 			// The group is queued before sending because completions are matched in queue order;
-			// an exception mid-loop leaves it queued.
+			// a failed request removes it, or has the batches it did not send count as not available.
 			_groups.Enqueue(group);
 
 			// Each request carries MAX_COMMANDS commands and its batch index i, so group[i * 5 ..
@@ -165,8 +177,23 @@ namespace MultiDRX.Groups
 						ref command1, ref command2, ref command3, ref command4, ref command5, i);
 				
 				if (!CommunicationSession.ResultIsSuccessful(result))
+				{
+					if (i == 0)
+						RemoveGroup(group);
+					else
+						_sentResults[group] = i * MAX_COMMANDS;
 					throw new CommunicationException(result);
+				}
 			}
+		}
+
+		private void RemoveGroup(RemoteCommandGroup group)
+		{
+			Queue<RemoteCommandGroup> kept = new Queue<RemoteCommandGroup>();
+			foreach (RemoteCommandGroup g in _groups)
+				if (!object.ReferenceEquals(g, group))
+					kept.Enqueue(g);
+			_groups = kept;
 		}
 		
 
