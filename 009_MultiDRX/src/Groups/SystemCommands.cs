@@ -185,11 +185,14 @@ namespace MultiDRX.Groups
             }
 
             /// <summary>
-            /// Unlike the other handlers, this one checks no resource ID, so a firmware update
-            /// completing on any session raises FirmwareUpdated here.
+            /// Like the other handlers, this one checks the resource ID, so only a firmware update
+            /// completing on this session raises FirmwareUpdated here.
             /// </summary>
             private void ComControl_FirmwareUpdateComplete(object sender, AxMultiDRXLib._DMultiDRXEvents_FirmwareUpdateCompleteEvent e)
             {
+                if ( !IsCurrentSession( e.resourceID ) )
+                    return;
+
                 if (_firmwareUpdateEvent != null)
                     _firmwareUpdateEvent(new CommunicationEventArgs((CommunicationErrors)e.result));
             }
