@@ -137,7 +137,10 @@ namespace MultiDRX
 
     public override int GetHashCode()
     {
-      return base.GetHashCode();
+      int hash = 17;
+      for (int i = 0; i < _data.Length; i++)
+        hash = unchecked(hash * 31 + _data[i]);
+      return hash;
     }
     #endregion
 
