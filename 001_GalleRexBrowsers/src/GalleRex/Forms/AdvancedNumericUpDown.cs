@@ -94,6 +94,10 @@ namespace GalleRex.Forms
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                BSLocalization.getInstance().StringManager.LanguadeIDChanged -= new EventHandler(StringManager_LanguadeIDChanged);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
