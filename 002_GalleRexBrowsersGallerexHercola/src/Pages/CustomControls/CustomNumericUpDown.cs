@@ -15,6 +15,10 @@ namespace GalleRex.Browsers.GallerexHercola.Pages.CustomControls
         #region Overridden Virtual Methods
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                HercolaLocalization.getInstance().StringManager.LanguadeIDChanged -= new EventHandler(StringManager_LanguadeIDChanged);
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
