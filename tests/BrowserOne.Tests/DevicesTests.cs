@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using GalleRex.Browsers.Devices;
+using GalleRex.Browsers.Devices.Bindings;
 using GalleRex.Browsers.Devices.ByteArraySections;
 using GalleRex.Browsers.Devices.Device485History;
 using GalleRex.Browsers.Devices.Device485Setup;
@@ -29,6 +30,17 @@ namespace BrowserOne.Tests
             mdvr.SetBytes(1152, new byte[] { 0xFF });
             Assert.Equal(0xFF02, output.Value);
             Assert.Throws<OutOfSectionException>(() => output.GetBytes(1, 2));
+        }
+
+        [Fact]
+        public void AnMDvr485OutputsEventMarksTheRiversOfItsOutput()
+        {
+            MDvr485Setup mdvr = new MDvr485Setup(new byte[MDvr485Setup.SETUP_SIZE]);
+            mdvr.RiverType.Value = (byte)MDvr485Type.River8;
+            mdvr.OutToCmd[0].NumeroUscitaCentrale.Value = 600;
+            new MDvr485SetupOutput(mdvr, null, 0).Event = MDvr485CommandListEnum.CMD_ALARM_1;
+            Assert.True(mdvr.River8Bmp[75]);
+            Assert.Equal((byte)MDvr485CommandListEnum.CMD_ALARM_1, mdvr.OutToCmd[0].Evento.Value);
         }
 
         [Fact]
