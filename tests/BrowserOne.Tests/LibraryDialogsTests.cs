@@ -121,6 +121,25 @@ namespace BrowserOne.Tests
             });
         }
 
+        /// <summary>With no RiverTH on the bus the grid holds only the inputs' names; selecting one shows no address.</summary>
+        [Fact]
+        public void TheAnalogValuesWithoutRiverTHSelectAnInputsName()
+        {
+            Devices485Manager devices = new Devices485Manager(false);
+            devices.Collection = new Devices485Collection();
+            Device485AnalogValues values = new Device485AnalogValues();
+            values.DevicesManager = devices;
+            using (Form form = new Form())
+            {
+                form.Controls.Add(values);
+                form.Show();
+                DataGridView grid = Find<DataGridView>(values, "dataGridViewDiagnostic");
+                grid.Rows.Add("Input 1");
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                Assert.False(Find<GroupBox>(values, "groupBoxAddress").Visible);
+            }
+        }
+
         [Fact]
         public void TheDiagnosticsWaitingFormShowsItsProgressAndItsAbortStopsTheDiagnosticAndClosesIt()
         {
