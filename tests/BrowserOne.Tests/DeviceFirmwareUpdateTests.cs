@@ -1,6 +1,11 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
+using GalleRex.Browsers.FirmwareUpdate;
 using GalleRex.Browsers.FirmwareDevUpdater;
 using GalleRex.Browsers.FirmwareDevUpdater.Pages;
+using GalleRex.Browsers.FwDevUpdater;
 using MultiDRX;
 using Xunit;
 
@@ -21,6 +26,38 @@ namespace BrowserOne.Tests
                 if (found != null) return found;
             }
             return null;
+        }
+
+        class ArchivePage : SelectFwDevPage
+        {
+            public string Folder;
+            protected override string GetFwArchiveLocalFolder() { return Folder; }
+        }
+
+        /// <summary>Syncing with the online archive keeps a local file still listed online, not chosen for download.</summary>
+        [Fact]
+        public void TheArchiveSyncKeepsALocalFirmwareStillOnline()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string file = Path.Combine(folder, "NGTRX_1_0.prgd");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(file, "firmware");
+            try
+            {
+                using (ArchivePage page = new ArchivePage())
+                {
+                    page.Folder = folder;
+                    FwUpdaterItem online = new FwUpdaterItem();
+                    online.Filename = "NGTRX_1_0.prgd";
+                    MethodInfo purge = typeof(SelectFwPage).GetMethod("PurgeLocalArchive", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Assert.False((bool)purge.Invoke(page, new object[] { new List<FwUpdaterItem> { online }, new List<FwUpdaterItem>() }));
+                }
+                Assert.True(File.Exists(file));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]
