@@ -114,6 +114,11 @@ namespace GalleRex.Browsers.Forms
         /// </summary>
         private void RequestClose()
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(this.RequestClose));
+                return;
+            }
             if (_item != null) // offline mode, do not close...
             {
                 ledPolling.Visible = false;
