@@ -208,6 +208,11 @@ namespace GalleRex.Browsers.Forms
         {
             // With an item the window stays open in offline view. Without one, for example after
             // an old device is detected, it closes, using Invoke when called off the UI thread.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(this.RequestClose));
+                return;
+            }
             if (_item != null)
             {
                 Status = Power485FormPanelStatus.NormalMode;
