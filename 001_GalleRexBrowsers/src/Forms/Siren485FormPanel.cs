@@ -423,6 +423,11 @@ namespace GalleRex.Browsers.Forms
         {
             // A window bound to a project item is not closed on connection loss. It switches to
             // offline mode so the user can keep editing the setup.
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(RequestClose));
+                return;
+            }
             if (_item != null)
             {
                 Status = Siren485FormPanelStatus.NormalMode;
