@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using GalleRex.Browsers.Forms;
 using GalleRex.Browsers.Modules.Pages;
 using Xunit;
 
@@ -29,6 +30,16 @@ namespace BrowserOne.Tests
                 Assert.NotEqual("Custom", range.SelectedItem.ToString());
                 Assert.NotEqual("Custom", sensitivity.SelectedItem.ToString());
             }
+        }
+
+        /// <summary>The recorder is placed at its start while empty, as the Sensorone form's recorder is.</summary>
+        [Fact]
+        public void SamplesStoredInARecorderPlacedWhileEmptyAreShownFromTheStart()
+        {
+            SampleRecorder recorder = new SampleRecorder(2);
+            recorder.SampleIndex = 0;
+            recorder.StoreSamples(new double[] { 1, 2, 3 }, new double[] { 4, 5, 6 }, new double[] { 7, 8, 9 });
+            Assert.Equal(new double[] { 1, 2 }, recorder.GetSampleBurst(2).Data1);
         }
     }
 }
