@@ -207,5 +207,28 @@ namespace BrowserOne.Tests
                 Assert.Equal(profiles.Items.Count, Settings.Default.SimBalanceCheckProfiles.StringItemListWithoutObsolete.Length);
             }
         }
+
+        /// <summary>
+        /// A panel's profile that the list lacks shows as not supported; the custom entry, the last
+        /// one once the list is open, is picked over it.
+        /// </summary>
+        [Fact]
+        public void TheCustomProfilePickedOverOneNotSupportedIsTaken()
+        {
+            using (Form form = new Form())
+            {
+                SimBalanceCustomProfileCombo combo = new SimBalanceCustomProfileCombo();
+                form.Controls.Add(combo);
+                form.Show();
+                SimBalanceExtendedComboBox profiles = Find<SimBalanceExtendedComboBox>(combo, "cmbDialerSimBalanceCheckProfile");
+                profiles.SelectedData = SimBalanceExtendedComboBox.INVALID_PROFILE_ID;
+                typeof(ComboBox).GetMethod("OnDropDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(profiles, new object[] { EventArgs.Empty });
+                int custom = profiles.Items.Count - 1;
+                profiles.SelectedIndex = custom;
+                typeof(ComboBox).GetMethod("OnDropDownClosed", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(profiles, new object[] { EventArgs.Empty });
+                Assert.True(Find<Button>(combo, "btnDialerSimBalanceCustomProfile").Visible);
+                Assert.Equal(custom + 1, profiles.Items.Count);
+            }
+        }
     }
 }
