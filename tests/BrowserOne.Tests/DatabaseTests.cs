@@ -286,7 +286,8 @@ namespace BrowserOne.Tests
                 plants.Write(new byte[] { (byte)'e', 13, 10 }, 0, 3);
             }
             File.WriteAllText(Path.Combine(export, "storico.b1"),
-                "1," + "0000420000000001" + "history".PadRight(32) + "01/02/2020 10:00:00".PadRight(32) + "EVENTS\r\n");
+                "1," + "0000420000000001" + "history".PadRight(32) + "01/02/2020 10:00:00".PadRight(32) + "EVENTS\r\n"
+                + "2," + "0000420000000002" + "history".PadRight(32) + "01/03/2020 10:00:00".PadRight(32) + "ALARMS");
             string zip = Path.Combine(_folder, "winassist.zip");
             new FastZip().CreateZip(zip, export, false, null);
 
@@ -303,6 +304,10 @@ namespace BrowserOne.Tests
             DataRow history = connection.GetHistoryFromID(plantId).DataTable.Rows[0];
             Assert.Equal(new DateTime(2020, 1, 2, 10, 0, 0), history["date_created"]);
             Assert.Equal(Encoding.ASCII.GetBytes("EVENTS"), (byte[])history["history_data"]);
+            // The file's last record, not ended by CR LF, keeps its last character.
+            DataRow last = connection.GetHistoryFromID(plantId).DataTable.Rows[1];
+            Assert.Equal(new DateTime(2020, 1, 3, 10, 0, 0), last["date_created"]);
+            Assert.Equal(Encoding.ASCII.GetBytes("ALARMS"), (byte[])last["history_data"]);
         }
     }
 }
