@@ -735,11 +735,11 @@ namespace GalleRex.Browsers.VoiceSynthesisLeda
             for (int i = 0; i < _sourceList.Length; ++i)
             {
                 // An empty slot gives an empty name and leaves 32 zero bytes, which GetNames reads
-                // back as "". Names are not cut to 32 bytes, so a longer one runs into the next
-                // slot. Characters outside ASCII are written as '?'.
+                // back as "". Names are cut to 32 bytes, so a longer one stays in its own slot.
+                // Characters outside ASCII are written as '?'.
                 date = Path.GetFileNameWithoutExtension(_sourceList[i]);
                 b = Encoding.ASCII.GetBytes(date);
-                Buffer.BlockCopy(b, 0, datamem, c, b.Length);
+                Buffer.BlockCopy(b, 0, datamem, c, Math.Min(b.Length, TRACKNAME_MAXDIMENSION));
                 c += 32; //metto 32 di distanza
             }
 
