@@ -264,5 +264,18 @@ namespace BrowserOne.Tests
                 Assert.Equal(3, grid.Rows.Count);
             });
         }
+
+        [Fact]
+        public void TheOnboardKeypadOffersTheAreasOfATwoAreaSplit()
+        {
+            WithPages((module, welcome) =>
+            {
+                ComboBox split = (ComboBox)module.Pages[0].Controls.Find("cmbSectorPerArea", true)[0];
+                ComboBox keypad = (ComboBox)module.Pages[3].Controls.Find("cmbControlDeviceOnboardKeypad", true)[0];
+                split.SelectedIndex = 1;
+                Assert.Equal(3, keypad.Items.Count);
+                Assert.Equal(0, keypad.SelectedIndex);
+            });
+        }
     }
 }
