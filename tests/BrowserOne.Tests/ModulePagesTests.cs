@@ -277,5 +277,16 @@ namespace BrowserOne.Tests
                 Assert.Equal(0, keypad.SelectedIndex);
             });
         }
+
+        [Fact]
+        public void TextPastedIntoTheServerPortThatIsNoNumberIsKeptWithNoError()
+        {
+            WithPages((module, welcome) =>
+            {
+                Control port = module.Pages[0].Controls.Find("txtSysOptConnectServerPort", true)[0];
+                port.Text = "port";
+                Assert.Equal("port", port.Text);
+            });
+        }
     }
 }
