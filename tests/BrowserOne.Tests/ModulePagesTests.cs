@@ -288,5 +288,16 @@ namespace BrowserOne.Tests
                 Assert.Equal("port", port.Text);
             });
         }
+
+        [Fact]
+        public void AnOutputTimeOfOneHourIsShownAsOneHour()
+        {
+            WithPages((module, welcome) =>
+            {
+                NumericUpDown timer = (NumericUpDown)module.Pages[2].Controls.Find("numOutputTimer", true)[0];
+                timer.Value = 414;
+                Assert.Equal("01:00:00", timer.Text);
+            });
+        }
     }
 }
