@@ -305,12 +305,19 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
         public override void OnStatusChanged()
         {
             base.OnStatusChanged();
+            Status.InsertStatus.OnSectionModified -= new SectionModifiedEventHandler(Status_OnSectionModified);
             Status.InsertStatus.OnSectionModified += new SectionModifiedEventHandler(Status_OnSectionModified);
+            Status.AreaStatus.OnSectionModified -= new SectionModifiedEventHandler(Status_OnSectionModified);
             Status.AreaStatus.OnSectionModified += new SectionModifiedEventHandler(Status_OnSectionModified);
+            Status.AreaStatusMemory.OnSectionModified -= new SectionModifiedEventHandler(Status_OnSectionModified);
             Status.AreaStatusMemory.OnSectionModified += new SectionModifiedEventHandler(Status_OnSectionModified);
+            Status.AreaAnomalies.OnSectionModified -= new SectionModifiedEventHandler(Status_OnSectionModified);
             Status.AreaAnomalies.OnSectionModified += new SectionModifiedEventHandler(Status_OnSectionModified);
+            Status.AreaAnomaliesMemory.OnSectionModified -= new SectionModifiedEventHandler(Status_OnSectionModified);
             Status.AreaAnomaliesMemory.OnSectionModified += new SectionModifiedEventHandler(Status_OnSectionModified);
+            Status.MaxSecurityUser.OnSectionModified -= new SectionModifiedEventHandler(Status_OnSectionModified);
             Status.MaxSecurityUser.OnSectionModified += new SectionModifiedEventHandler(Status_OnSectionModified);
+            Status.MaxSecurityCalendar.OnSectionModified -= new SectionModifiedEventHandler(Status_OnSectionModified);
             Status.MaxSecurityCalendar.OnSectionModified += new SectionModifiedEventHandler(Status_OnSectionModified);
             if (AreaStatusChanged != null) { AreaStatusChanged(this, EventArgs.Empty); }
         }
@@ -376,9 +383,13 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
         public override void OnStatusChanged()
         {
             base.OnStatusChanged();
+            Status.SirenTamperMemory.OnSectionModified -= new SectionModifiedEventHandler(Siren_OnSectionModified);
             Status.SirenTamperMemory.OnSectionModified += new SectionModifiedEventHandler(Siren_OnSectionModified);
+            Status.SirenLowBattery.OnSectionModified -= new SectionModifiedEventHandler(Siren_OnSectionModified);
             Status.SirenLowBattery.OnSectionModified += new SectionModifiedEventHandler(Siren_OnSectionModified);
+            Status.SirenLowBatteryMemory.OnSectionModified -= new SectionModifiedEventHandler(Siren_OnSectionModified);
             Status.SirenLowBatteryMemory.OnSectionModified += new SectionModifiedEventHandler(Siren_OnSectionModified);
+            Status.SirenNoSupervisionMemory.OnSectionModified -= new SectionModifiedEventHandler(Siren_OnSectionModified);
             Status.SirenNoSupervisionMemory.OnSectionModified += new SectionModifiedEventHandler(Siren_OnSectionModified);
             if (SirenStatusChanged != null) { SirenStatusChanged(this, EventArgs.Empty); }
         }
@@ -446,6 +457,7 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
         public override void OnStatusChanged()
         {
             base.OnStatusChanged();
+            Status.RemoteLowBattery.OnSectionModified -= new SectionModifiedEventHandler(RemoteLowBattery_OnSectionModified);
             Status.RemoteLowBattery.OnSectionModified += new SectionModifiedEventHandler(RemoteLowBattery_OnSectionModified);
             if (KeypadStatusChanged != null) { KeypadStatusChanged(this, EventArgs.Empty); }
         }
