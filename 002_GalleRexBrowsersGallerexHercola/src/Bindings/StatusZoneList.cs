@@ -38,9 +38,13 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
             base.OnStatusChanged();
             // Handlers are attached on every status change; the base call runs first so the new
             // status object is the one subscribed to.
+            this.Status.InputStatus.OnElementModified -= new IndexedElementModifiedEventHandler(InputStatus_OnElementModified);
             this.Status.InputStatus.OnElementModified += new IndexedElementModifiedEventHandler(InputStatus_OnElementModified);
+            this.Status.InputMemory.OnElementModified -= new IndexedElementModifiedEventHandler(InputMemory_OnElementModified);
             this.Status.InputMemory.OnElementModified += new IndexedElementModifiedEventHandler(InputMemory_OnElementModified);
+            this.Status.NoSupervisionMemory.OnSectionModified -= new SectionModifiedEventHandler(NoSupervisionMemory_OnSectionModified);
             this.Status.NoSupervisionMemory.OnSectionModified += new SectionModifiedEventHandler(NoSupervisionMemory_OnSectionModified);
+            this.Status.InputExclusion.OnSectionModified -= new SectionModifiedEventHandler(InputExclusion_OnSectionModified);
             this.Status.InputExclusion.OnSectionModified += new SectionModifiedEventHandler(InputExclusion_OnSectionModified);
             if (this.InputStatusChanged != null) { InputStatusChanged(this, new EventArgs()); }
         }
