@@ -68,8 +68,9 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings {
 
         public override void OnStatusChanged () {
             base.OnStatusChanged ();
-            // Subscribes each time status changes, so a repeated call on the same status object
-            // adds the handler again.
+            // Unsubscribes first, so a repeated call on the same status object does not add the
+            // handler again.
+            Status.OutputStatus.OnSectionModified -= OutputStatus_OnSectionModified;
             Status.OutputStatus.OnSectionModified += OutputStatus_OnSectionModified;
             OutputStatusChanged (this, new EventArgs ());
         }
