@@ -15,11 +15,17 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings {
         /// </summary>
         public override void OnStatusChanged() {
             base.OnStatusChanged();
+            Status.SystemAnomalies.OnSectionModified -= new SectionModifiedEventHandler(SystemAnomalies_OnSectionModified);
             Status.SystemAnomalies.OnSectionModified += new SectionModifiedEventHandler(SystemAnomalies_OnSectionModified);
+            Status.Temperature.OnSectionModified -= new SectionModifiedEventHandler(Temperature_OnSectionModified);
             Status.Temperature.OnSectionModified += new SectionModifiedEventHandler(Temperature_OnSectionModified);
+            Status.GsmBalance.OnSectionModified -= new SectionModifiedEventHandler(GsmBalance_OnSectionModified);
             Status.GsmBalance.OnSectionModified += new SectionModifiedEventHandler(GsmBalance_OnSectionModified);
+            Status.AnalogSensor.OnSectionModified -= new SectionModifiedEventHandler(AnalogSensor_OnSectionModified);
             Status.AnalogSensor.OnSectionModified += new SectionModifiedEventHandler(AnalogSensor_OnSectionModified);
+            Status.GsmSignal.OnSectionModified -= new SectionModifiedEventHandler(GsmSignal_OnSectionModified);
             Status.GsmSignal.OnSectionModified += new SectionModifiedEventHandler(GsmSignal_OnSectionModified);
+            Status.RssiRxRadio.OnSectionModified -= new SectionModifiedEventHandler(RssiRxRadio_OnSectionModified);
             Status.RssiRxRadio.OnSectionModified += new SectionModifiedEventHandler(RssiRxRadio_OnSectionModified);
         }
 
