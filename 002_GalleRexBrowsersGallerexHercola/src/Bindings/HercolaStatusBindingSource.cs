@@ -42,6 +42,16 @@ namespace GalleRex.Browsers.GallerexHercola.Bindings
             base.ResetBindings(false);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this._page != null))
+            {
+                this._page.StatusChanged -= new EventHandler(this.Page_StatusChanged);
+                this._page.Module.SetupChanged -= new EventHandler(this.Module_SetupChanged);
+            }
+            base.Dispose(disposing);
+        }
+
         // Properties
         protected GalleRex.Browsers.Modules.BrowserModule Module
         {
