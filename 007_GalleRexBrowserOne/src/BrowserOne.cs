@@ -1566,8 +1566,10 @@ namespace GalleRex.BrowserOne
 
             DbSyncPageContainer.UserMode = userMode;
 
-            DatabaseSyncMainForm form = new DatabaseSyncMainForm();
-            form.ShowDialog(this);
+            using (DatabaseSyncMainForm form = new DatabaseSyncMainForm())
+            {
+                form.ShowDialog(this);
+            }
 
             if (userMode)
             {
