@@ -421,6 +421,41 @@ namespace BrowserOne.Tests
         }
 
         /// <summary>
+        /// Save for supervisor with the panel's 16 sectors split in two areas of eight: each sector
+        /// is written with its own name.
+        /// </summary>
+        [Fact]
+        public void SupervisorIniNamesEachSectorOfTwoAreasOfEight()
+        {
+            WithModule(module =>
+            {
+                object data = module.Setup.Setup;
+                Func<string, object> get = name => data.GetType().GetProperty(name).GetValue(data, null);
+                ((GalleRex.Browsers.Devices.ByteArraySections.ByteElement)get("SectorPerArea")).Value = 1; // two areas of eight
+                var names = (GalleRex.Browsers.Devices.ByteArraySections.StringNameSectionCollection)get("SectorName");
+                var permissions = (GalleRex.Browsers.Devices.ByteArraySections.BitmapSectionCollection)get("UserPermissionGroup");
+                for (int i = 0; i < 16; i++)
+                {
+                    names[i].Value = "Sec" + (i + 1).ToString("00");
+                    permissions[0][i] = true;
+                }
+                string file = Path.GetTempFileName();
+                try
+                {
+                    module.Setup.SaveINIFile(file);
+                    string[] lines = File.ReadAllLines(file);
+                    Assert.Contains("ZONA1=Sec01", lines);
+                    Assert.Contains("ZONA9=Sec09", lines);
+                    Assert.Contains("ZONA16=Sec16", lines);
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+            });
+        }
+
+        /// <summary>
         /// A panel firmware package: header, firmware as Intel HEX records and voice file, in a zip
         /// under the package's password (the code's own constant).
         /// </summary>
@@ -494,6 +529,11 @@ namespace BrowserOne.Tests
                     Assert.Equal(firmware, packageType.GetMethod("DeviceFirmwareData").Invoke(package, null));
                     Assert.True((bool)get("IsDeviceFileCrcCorrect"));
                     Assert.True((bool)get("IsAudioFileCrcCorrect"));
+
+                    // A firmware line whose own checksum is wrong fails the package's check.
+                    string packageDir = (string)packageType.GetField("_updatePackageDir", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(package);
+                    File.WriteAllText(Path.Combine(packageDir, "PANEL.HEX"), ":0100000001FF\r\n:00000001FF\r\n");
+                    Assert.False((bool)get("IsDeviceFileCrcCorrect"));
                 }
                 finally
                 {
