@@ -166,6 +166,30 @@ namespace BrowserOne.Tests
             Assert.Equal(3, decoder.GetSupportedEvents().Length);
         }
 
+        /// <summary>
+        /// A decode file with a pattern on the lines below its key and a blank line after it, a
+        /// 1-based event name reference, and a constant whose name begins with a shorter one's.
+        /// </summary>
+        [Fact]
+        public void DecoderLoadsMultiLinePatternsEventNamesAndConstants()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "wizhist" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "Panel_en.lang"), "<Language ID=\"en\" Name=\"English\">" +
+                "<String Key=\"EV_ALARM\">Alarm</String><String Key=\"EV_TAMPER\">Tamper</String>" +
+                "<String Key=\"EV_ZONE\">Zone</String><String Key=\"AFTER\">After {0}</String></Language>");
+            string hdt = Path.Combine(dir, "Panel.hdt");
+            File.WriteAllText(hdt, "[Constants]\nOFFSETAREA=16\nOFFSET=1\n[ParamClasses]\n" +
+                "PCP0=\n  &\"AFTER\",$E1>P$&\n\nPCE0=1,2\nPCP1=[P+OFFSET]\nPCE1=3\n[Events]\n1=EV_ALARM\n2=EV_TAMPER\n3=EV_ZONE\n");
+            HistoryEventDecoder decoder = new HistoryEventDecoder(hdt, new StringManager("Panel", dir));
+            byte[] data = new byte[20];
+            Record(2, 2, 12, 8).CopyTo(data, 0);
+            Record(3, 4, 12, 9).CopyTo(data, 10);
+
+            Assert.Equal("After Alarm", new HistoryEvent(data, 0, decoder).Details);
+            Assert.Equal("5", new HistoryEvent(data, 1, decoder).Details);
+        }
+
         [Fact]
         public void FilterKeepsOnlyTheEventsOfItsIdsAndDates()
         {
