@@ -126,6 +126,25 @@ namespace BrowserOne.Tests
             }
         }
 
+        /// <summary>
+        /// The wizard's header panel paints when its image, scaled to its height, is as wide as
+        /// the panel.
+        /// </summary>
+        [Fact]
+        public void GradientPanelPaintsAnImageAsWideAsItself()
+        {
+            using (GradientPanel panel = new GradientPanel())
+            using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(100, 60))
+            using (System.Drawing.Bitmap target = new System.Drawing.Bitmap(100, 60))
+            {
+                panel.Size = new System.Drawing.Size(100, 60);
+                panel.GradientColor = System.Drawing.Color.Gray;
+                panel.Image = image;
+                panel.ImagePosition = WizardImagePosition.Right;
+                panel.DrawToBitmap(target, new System.Drawing.Rectangle(0, 0, 100, 60));
+            }
+        }
+
         private static HistoryEventDecoder CreateDecoder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "wizhist" + Guid.NewGuid().ToString("N"));
