@@ -543,8 +543,14 @@ namespace GalleRex.BrowserOne.DatabaseSync
         {
             WaitThread.Start();
             DbSyncPageManageData pageData = new DbSyncPageManageData();
-            pageData.Init();
-            WaitThread.Stop();
+            try
+            {
+                pageData.Init();
+            }
+            finally
+            {
+                WaitThread.Stop();
+            }
             SetNextPage(pageData);
         }
         #endregion
