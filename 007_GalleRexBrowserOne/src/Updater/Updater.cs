@@ -84,6 +84,7 @@ namespace GalleRex.BrowserOne.Updater
             }
             catch
             {
+                response.Close();
                 return;
             }
             // Frees the connection for the items' requests, which Mono otherwise holds.
