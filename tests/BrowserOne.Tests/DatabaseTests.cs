@@ -232,6 +232,7 @@ namespace BrowserOne.Tests
             old.ExecuteNonQuery("ALTER TABLE _sys_localuser DROP COLUMN server_id");
             old.ExecuteNonQuery("ALTER TABLE _sys_plant_ref DROP COLUMN customer_note");
             old.ExecuteNonQuery("ALTER TABLE _sys_plant_ref ADD COLUMN customer_note Text(255)");
+            old.ExecuteNonQuery("INSERT INTO _sys_plant_ref (plant_name, customer_note) VALUES ('Old plant', 'Call before visiting')");
             old.ExecuteNonQuery("INSERT INTO plant (plant_name) VALUES ('Old plant')");
 
             PlantConnection oldDb = new PlantConnection(oldPath);
@@ -244,6 +245,8 @@ namespace BrowserOne.Tests
             Assert.True(updater.TableExists("profiles", oldDb));
             Assert.True(updater.ColumnExists("_sys_localuser", "server_id", oldDb));
             Assert.True(updater.ColumnMaxLength("_sys_plant_ref", "customer_note", 0, oldDb));
+            // The column made a memo keeps the notes stored in it.
+            Assert.Equal("Call before visiting", oldDb.GetPlantRef().DataTable.Rows[0]["customer_note"]);
             Assert.Equal(32, oldDb.GetPlantList().DataTable.Rows[0]["sync_guid"].ToString().Length);
 
             // The copied table works as the default's: its key is given by the database.
