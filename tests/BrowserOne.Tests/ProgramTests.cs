@@ -103,6 +103,15 @@ namespace BrowserOne.Tests
                 ((Button)form.Controls.Find("defaultButton", true)[0]).PerformClick();
                 Assert.Equal(defaultTitle, title.Text);
             }
+            // Closed without OK: the stored title stays.
+            Assert.Equal("Plant 12", new Settings().PrintTitle);
+
+            using (OptionsForm form = new OptionsForm())
+            {
+                form.Show();
+                ((Button)form.Controls.Find("defaultButton", true)[0]).PerformClick();
+                ((Button)form.Controls.Find("okButton", true)[0]).PerformClick();
+            }
             Assert.Equal(Settings.Default.PrintTitle, new Settings().PrintTitle);
         }
 
