@@ -43,5 +43,32 @@ namespace BrowserOne.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void OpeningABinarySetupLeavesNoFileForSaveToWriteOver()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "setupC_" + Guid.NewGuid().ToString("N") + ".stp");
+            string bin = Path.Combine(Path.GetTempPath(), "setupC_" + Guid.NewGuid().ToString("N") + ".bin");
+            try
+            {
+                VoiceMenuTests.WithPanelModule((main, opened) =>
+                {
+                    SetupManager setups = (SetupManager)typeof(GalleRex.BrowserOne.BrowserOne).GetField("_setupCache", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+                    Assert.True(setups.SaveSetup(file));
+                    Assert.Equal(file, setups.CurrentFilename);
+                    byte[] data = ModulesManager.Manager.CurrentModule.Setup.Setup.Data;
+                    File.WriteAllBytes(bin, data);
+
+                    setups.LoadSetup(bin, true);
+                    Assert.Equal(data, ModulesManager.Manager.CurrentModule.Setup.Setup.Data);
+                    Assert.Equal(string.Empty, setups.CurrentFilename);
+                });
+            }
+            finally
+            {
+                File.Delete(file);
+                File.Delete(bin);
+            }
+        }
     }
 }
