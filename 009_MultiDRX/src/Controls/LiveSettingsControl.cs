@@ -137,7 +137,8 @@ namespace MultiDRX.Controls
 		{
 			// Picking from the list stores the item's data, the bare port name, rather than the
 			// displayed text with its description.
-			this.Settings.COMPort = (string)((GalleRex.Localization.StringItem)cmbCOMPorts.SelectedItem).Data;
+			if (cmbCOMPorts.SelectedItem != null)
+				this.Settings.COMPort = (string)((GalleRex.Localization.StringItem)cmbCOMPorts.SelectedItem).Data;
 			RefreshModemDescription();
 			
 			OnSettingsChanged();
@@ -146,7 +147,11 @@ namespace MultiDRX.Controls
 		private void cmbCOMPorts_TextChanged(object sender, EventArgs e)
 		{
 			// Typed text is stored as is, so a port not in the list can still be entered by hand.
-			this.Settings.COMPort = cmbCOMPorts.Text;
+			object selected = cmbCOMPorts.SelectedItem;
+			if (selected != null && cmbCOMPorts.GetItemText(selected) == cmbCOMPorts.Text)
+				this.Settings.COMPort = (string)((GalleRex.Localization.StringItem)selected).Data;
+			else
+				this.Settings.COMPort = cmbCOMPorts.Text;
 
 			OnSettingsChanged();
 		}
