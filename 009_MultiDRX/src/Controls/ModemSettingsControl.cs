@@ -214,6 +214,7 @@ namespace MultiDRX.Controls
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
                 Settings = (ModemSettings)dialog.Settings;
+                OnSettingsChanged();
             }
         }
 
