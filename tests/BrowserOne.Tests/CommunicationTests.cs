@@ -210,6 +210,24 @@ namespace BrowserOne.Tests
         }
 
         [Fact]
+        public void SetupOfAnAbsentPowerSupplyIsNeitherReadNorWritten()
+        {
+            Power485 device = new Power485(9);
+            device.Session = Connect(new CommunicationControl());
+            CommunicationEventArgs read = null;
+            device.EPROMReadCompleted += delegate(object sender, CommunicationEventArgs args) { read = args; };
+            device.ReadEprom();
+            WaitFor(() => read != null);
+            Assert.False(read.IsSuccessful);
+
+            CommunicationEventArgs written = null;
+            device.EPROMWriteCompleted += delegate(object sender, CommunicationEventArgs args) { written = args; };
+            device.WriteEprom(new byte[Power485.SETUP_SIZE]);
+            WaitFor(() => written != null);
+            Assert.False(written.IsSuccessful);
+        }
+
+        [Fact]
         public void RiverTHAnswersItsStatusAndItsSetupIsRead()
         {
             RiverTH device = new RiverTH(1);
