@@ -224,5 +224,15 @@ namespace BrowserOne.Tests
                 Assert.Equal("00h 30m 00s", timer.Text);
             }
         }
+
+        [Fact]
+        public void IniReaderKeepsValuesWithBracketsAndWithACommentRightAfterThem()
+        {
+            // As winass.ini lists an external browser whose folder name holds brackets.
+            string file = Path.Combine(TempFolder(), "winass.ini");
+            File.WriteAllText(file, "[Browsers]\nExt=C:\\Browsers [old]\\Ext,ext.exe,,Ext,1;installed\n");
+            INIReader reader = new INIReader(file, false);
+            Assert.Equal("C:\\Browsers [old]\\Ext,ext.exe,,Ext,1", reader.GetFieldValue("Browsers", "Ext"));
+        }
     }
 }
