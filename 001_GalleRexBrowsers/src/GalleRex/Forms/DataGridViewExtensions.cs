@@ -38,6 +38,18 @@ namespace GalleRex.Forms
             this.CellTemplate = new DataGridViewTimerCell();
         }
 
+        /// <summary>
+        /// Creates a copy of this column, including the timer limits.
+        /// </summary>
+        public override object Clone()
+        {
+            DataGridViewTimerColumn column = (DataGridViewTimerColumn)base.Clone();
+            column.Maximum = Maximum;
+            column.Minimum = Minimum;
+            column.Step = Step;
+            return column;
+        }
+
         #endregion
 
         #region Properties
