@@ -116,7 +116,8 @@ namespace GalleRex.Forms.DataGridViewColumns
             ctl.Mode = BcdMode;
 
             // Set the value of the editing control to the current cell value.
-            ctl.BCDValue = (byte[])GetValue(rowIndex);
+            object value = GetValue(rowIndex);
+            ctl.BCDValue = value is DBNull ? null : (byte[])value;
         }
         /// <summary>
         /// Max length of cell input.
