@@ -127,11 +127,6 @@ namespace GalleRex.Browsers.Forms
                 return;
             }
 
-            if (this.InvokeRequired)
-            {
-                this.Invoke(new MethodInvoker(Close));
-                return;
-            }
             Close();
         }
 

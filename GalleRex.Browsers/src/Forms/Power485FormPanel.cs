@@ -224,9 +224,7 @@ namespace GalleRex.Browsers.Forms
             }
             else
             {
-                if (this.InvokeRequired)
-                    this.Invoke(new MethodInvoker(this.Close));
-                else this.Close();
+                this.Close();
             }
         }
 

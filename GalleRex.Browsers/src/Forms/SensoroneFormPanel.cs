@@ -206,14 +206,6 @@ namespace GalleRex.Browsers.Forms
 
                 return;
             }
-            else
-            {
-                if (this.InvokeRequired)
-                {
-                    this.Invoke(new MethodInvoker(this.Close));
-                    return;
-                }
-            }
 
             this.Close();
         }

@@ -475,16 +475,8 @@ namespace GalleRex.Browsers.Forms
             }
             else
             {
-                // Without a project item there is nothing to edit offline, so the form closes, on
-                // the UI thread if called from another one.
-                if (InvokeRequired)
-                {
-                    Invoke(new MethodInvoker(Close));
-                }
-                else
-                {
-                    Close();
-                }
+                // Without a project item there is nothing to edit offline, so the form closes.
+                Close();
             }
         }
 
