@@ -114,31 +114,14 @@ namespace GalleRex.Browsers.Forms
 			get { return _temperature; }
 			set
 			{
-				// Readings outside MinTemp..MaxTemp are clamped to the end of the scale for the
-				// bar only. _temperature keeps the real value, so the text still shows it. At
-				// Height 300 with the default range, 20 °C gives 15 + 45 + 45 = 105 px.
-				if (value < MinTemp)
-				{
-					TemperaturePx = _marginBottom + ZeroTempPx + (Int32)(TotalHeight * MinTemp * 1.0 / (MaxTemp - MinTemp));
-				}
-				else if (value > MaxTemp)
-				{
-					TemperaturePx = _marginBottom + ZeroTempPx + (Int32)(TotalHeight * MaxTemp * 1.0 / (MaxTemp - MinTemp));
-				}
-				else
-				{
-					TemperaturePx = _marginBottom + ZeroTempPx + (Int32)(TotalHeight * value * 1.0 / (MaxTemp - MinTemp));
-				}
-
 				_temperature = value;
 				Refresh();
 			}
 		}
 
 		/// <summary>
-		/// Bar height in pixels from the inner frame bottom, margin included. It is set by the
-		/// Temperature setter and recomputed on every paint, so it follows the current size and
-		/// range.
+		/// Bar height in pixels from the inner frame bottom, margin included. It is computed on
+		/// every paint, so it follows the current temperature, size and range.
 		/// </summary>
 		private Int32 TemperaturePx
 		{
@@ -437,6 +420,9 @@ namespace GalleRex.Browsers.Forms
 			{
 				// The bar is 40 px narrower than the inner frame and centred 20 px from each side;
 				// its bottom stays at y + h and it grows upward.
+				// Readings outside MinTemp..MaxTemp are clamped to the end of the scale for the
+				// bar only. _temperature keeps the real value, so the text still shows it. At
+				// Height 300 with the default range, 20 °C gives 15 + 45 + 45 = 105 px.
 				Single clampedTemp = Math.Max(MinTemp, Math.Min(MaxTemp, _temperature));
 				TemperaturePx = _marginBottom + ZeroTempPx + (Int32)(TotalHeight * clampedTemp * 1.0 / (MaxTemp - MinTemp));
 				Int32 indW = w - 40;
