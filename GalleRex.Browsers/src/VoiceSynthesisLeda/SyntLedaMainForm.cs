@@ -1398,7 +1398,7 @@ namespace GalleRex.Browsers.VoiceSynthesisLeda
 			for (int x = 0; x < trackList.Length; x++ )
 			{
 				if(string.IsNullOrEmpty(trackList[x])) trackPath[x] = string.Empty;
-				else trackPath[x] = Path.Combine(x < 5 ? Path.Combine(_syntManager.ProjectFolder, "defaults") : _syntManager.ProjectFolder, trackList[x] + ".wav");
+				else trackPath[x] = Path.Combine(x < GALLEREX_MESSAGE_NUM ? Path.Combine(_syntManager.ProjectFolder, "defaults") : _syntManager.ProjectFolder, trackList[x] + ".wav");
 			}
 
 			return AudioRecDriver.GetTotalAudioTracksLength(trackPath);
