@@ -5,6 +5,7 @@ using GalleRex.Browsers.Devices.ByteArraySections;
 using GalleRex.Browsers.Devices.Device485History;
 using GalleRex.Browsers.Devices.Device485Setup;
 using GalleRex.Browsers.Devices.Device485Status;
+using GalleRex.Browsers.Filesystem;
 using Xunit;
 
 namespace BrowserOne.Tests
@@ -140,6 +141,19 @@ namespace BrowserOne.Tests
             Assert.Equal(0x1234, setup.Magic);
             Assert.False(setup.IsModified);
             Assert.Single(steps);
+        }
+
+        [Fact]
+        public void ACopiedSetupKeepsItsOwnAdditionalInfo()
+        {
+            DeviceSetup setup = new DeviceSetup(new byte[] { 1, 2, 0x12, 0x34 });
+            setup.AdditionalInfo.SetString("InfoIngresso01", "Door");
+            FileDeviceSetup copy = new FileDeviceSetup(setup, new Device());
+            Assert.Equal("Door", copy.AdditionalInfo.GetString("InfoIngresso01"));
+            Assert.False(copy.IsModified);
+
+            copy.AdditionalInfo.SetString("InfoIngresso01", "Window");
+            Assert.Equal("Door", setup.AdditionalInfo.GetString("InfoIngresso01"));
         }
     }
 }

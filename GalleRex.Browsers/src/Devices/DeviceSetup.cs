@@ -21,10 +21,15 @@ namespace GalleRex.Browsers.Devices
 
 		protected DeviceSetup(DeviceSetup setup)
 		{
-			// Setup and devices are rebuilt through the factory methods. AdditionalInfo is
-			// assigned from the source instead of being created.
+			// Setup, additional info and devices are rebuilt through the factory methods, so the
+			// copy shares none of them with the source. Like its bytes and devices, its info starts
+			// unmodified.
 			Setup = CreateSetup(setup.Setup.Data);
-            AdditionalInfo = setup.AdditionalInfo;
+            AdditionalInfo = CreateAdditionalInfo();
+			foreach ( AdditionalInfo info in setup.AdditionalInfo ) {
+				AdditionalInfo.Add(info.IsString ? new AdditionalInfo(info.Key, info.StringValue) : new AdditionalInfo(info.Key, info.ArrayValue));
+			}
+			AdditionalInfo.IsModified = false;
 			Devices485 = CreateDevices485();
 			foreach ( Device485Item item in setup.Devices485.Devices ) {
 				Devices485.Add(item.Device, item.Setup.Data, item.IsPresent);
