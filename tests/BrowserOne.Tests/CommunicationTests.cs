@@ -259,5 +259,12 @@ namespace BrowserOne.Tests
                 Assert.False((bool)mnemonic.Invoke(form, new object[] { 't' }));
             }
         }
+
+        [Fact]
+        public void ARiverRadioAnomaliesReplyShorterThanNineBytesIsRefused()
+        {
+            Assert.Throws<ArgumentOutOfRangeException>(() => new RiverRadioAnomalies(new byte[8]));
+            Assert.True(new RiverRadioAnomalies(new byte[] { 0, 0, 0, 0, 0, 0, 0, 0, 0x08 }).Attenuation);
+        }
     }
 }

@@ -23,10 +23,9 @@ namespace MultiDRX.Devices485
     /// <param name="length">Lunghezza minima della risposta</param>
     public Reply485(byte[] data, int length)
     {
-      // Data is assigned before MinimumLength, so the length check in the Data setter runs against
-      // the value MinimumLength holds at that moment.
-      Data = data;
+      // MinimumLength is assigned first, so the Data setter checks the reply against it.
       MinimumLength = length;
+      Data = data;
     }
 
     /// <summary>
