@@ -50,11 +50,11 @@ namespace GalleRex.BrowserOne.DatabaseSync
                 if ( CheckDateTime( pg ) )
                 {
                     SetNextButton( true, true );
-                }
-                if ( UserMode )
-                {
-                    OnNext();
-                    return;
+                    if ( UserMode )
+                    {
+                        OnNext();
+                        return;
+                    }
                 }
             }
             else
