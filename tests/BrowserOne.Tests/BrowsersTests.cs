@@ -85,7 +85,7 @@ namespace BrowserOne.Tests
         }
         const string FW_PACKAGE_PASSWORD = "ZIP_PASSWORD_PLACEHOLDER";
 
-        static string HexRecord(int address, byte[] data)
+        internal static string HexRecord(int address, byte[] data)
         {
             List<byte> bytes = new List<byte> { (byte)data.Length, (byte)(address >> 8), (byte)address, 0 };
             bytes.AddRange(data);
@@ -95,7 +95,7 @@ namespace BrowserOne.Tests
             return ":" + BitConverter.ToString(bytes.ToArray()).Replace("-", "");
         }
 
-        static string FirmwarePackage(string hex, uint crc)
+        internal static string FirmwarePackage(string hex, uint crc)
         {
             string path = Path.Combine(Path.GetTempPath(), "dev" + Guid.NewGuid().ToString("N") + ".prgd");
             string header = "[UpdateCommonData]\r\nUpdateVersion=1.2.0.0\r\nReleaseDate=2026-01-01\r\nDeviceName=NGTRX\r\nDeviceType=1\r\nDeviceClass=81\r\n"

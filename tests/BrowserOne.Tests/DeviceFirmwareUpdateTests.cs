@@ -5,8 +5,10 @@ using System.Windows.Forms;
 using GalleRex.Browsers.FirmwareUpdate;
 using GalleRex.Browsers.FirmwareDevUpdater;
 using GalleRex.Browsers.FirmwareDevUpdater.Pages;
+using GalleRex.Browsers.FirmwareDevUpdater.Pages.Usb;
 using GalleRex.Browsers.FwDevUpdater;
 using MultiDRX;
+using MultiDRX.Settings;
 using Xunit;
 
 namespace BrowserOne.Tests
@@ -82,6 +84,30 @@ namespace BrowserOne.Tests
                 module.OnDisconnect();
                 session.Disconnect();
             });
+        }
+
+        /// <summary>A USB update of a package for another device class ends with the update error, without sending the update.</summary>
+        [Fact]
+        public void TheUsbUpdateOfAnotherDeviceClassEndsWithTheError()
+        {
+            string path = BrowsersTests.FirmwarePackage(BrowsersTests.HexRecord(0, new byte[] { 0x10 }) + "\r\n:00000001FF\r\n", 0x10);
+            ModuleTests.WithModule(module =>
+            {
+                using (FirmwareDevUpdateWizardForm wizard = new FirmwareDevUpdateWizardForm(module, new CommunicationControl()))
+                {
+                    // No device class chosen: the package's class stays 0xFF, not the gateway's 0x51.
+                    Assert.True(wizard.UpdatePackage.LoadUpdatePackage(path));
+                    wizard.ConnectionSettings.COMPort = SerialSettings.GetSystemSerialPorts()[0];
+                    PerformDevUpdateUsbOperations operation = new PerformDevUpdateUsbOperations(wizard);
+                    bool aborted = false;
+                    operation.Aborted += delegate { aborted = true; };
+                    operation.Start();
+                    ModuleTests.WaitFor(() => aborted);
+                    Assert.Equal(wizard.StringManager.GetString("WIZ_ERROR_UPDATING_DEVICE"), operation.Message);
+                    wizard.UpdatePackage.DeletePackageDir();
+                }
+            });
+            File.Delete(path);
         }
     }
 }

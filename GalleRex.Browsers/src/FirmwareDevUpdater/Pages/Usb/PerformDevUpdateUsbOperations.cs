@@ -166,15 +166,18 @@ namespace GalleRex.Browsers.FirmwareDevUpdater.Pages.Usb
 
             _wizard.Session.System.FirmwareUpdated += new CommunicationEvent(System_FirmwareUpdated);
             byte[] flag = null;
-            // Only device class 81 gets a flag. For any other class the error message is set, and
-            // the update call still runs with a null flag.
+            // Only device class 81 gets a flag. For any other class the error message is set and
+            // the operation ends with the error, with no update call.
             if (_wizard.UpdatePackage.DeviceClass == 81)
             {
                 flag = new byte[] { 0x4d, 0x00, 0x00, 0x40, 0x00 };
             }
             else
             {
+                _wizard.Session.System.FirmwareUpdated -= new CommunicationEvent(System_FirmwareUpdated);
                 Message = _wizard.StringManager.GetString("WIZ_ERROR_UPDATING_DEVICE");
+                EndWithError();
+                return;
             }
             try
             {
