@@ -67,6 +67,12 @@ namespace BrowserOne.Tests
         }
 
         [Fact]
+        public void ATableWithNoRowsPrintsWithoutFailing()
+        {
+            Assert.Equal(1, PrintedPages(PageData("Door", 0)));
+        }
+
+        [Fact]
         public void MddvrManagementStartsFromTheDefaultSetup()
         {
             // As Tools > MDDVR485 management opens it the first time: no module, no setup read yet.

@@ -83,9 +83,12 @@ namespace GalleRex.Browsers.Printing
 
 
 
+        /// <summary>
+        /// A table with no rows is finished at once, so only its section title is printed.
+        /// </summary>
         public override bool PrintFinished()
         {
-            return stepIndex >= printArrangement.PrintSteps;
+            return stepIndex >= printArrangement.PrintSteps || printSection.ItemCount == 0;
         }
 
         public override void PrintNextElement()
