@@ -279,6 +279,17 @@ namespace BrowserOne.Tests
         }
 
         [Fact]
+        public void TheAreaBoxesListOfNoValuesReadsBackAsNoValues()
+        {
+            WithPages((module, welcome) =>
+            {
+                Type boxes = module.Pages[2].Controls.Find("chkOutputArea1", true)[0].GetType();
+                object text = boxes.GetMethod("GetListAsString", new[] { typeof(bool[]) }).Invoke(null, new object[] { new bool[0] });
+                Assert.Empty((bool[])boxes.GetMethod("GetListAsBool").Invoke(null, new[] { text }));
+            });
+        }
+
+        [Fact]
         public void TextPastedIntoTheServerPortThatIsNoNumberIsKeptWithNoError()
         {
             WithPages((module, welcome) =>

@@ -373,10 +373,15 @@ namespace GalleRex.Browsers.GallerexHercola.Pages.CustomControls
         }
         public static bool[] GetListAsBool(string list)
 	{
-            // Null or empty input throws ArgumentException rather than returning an empty array.
-            if (string.IsNullOrEmpty(list))
+            // Null input throws ArgumentException; an empty string, the list of no values, reads
+            // back as an empty array.
+            if (list == null)
             {
                 throw new ArgumentException("Stringa non valida");
+            }
+            if (list.Length == 0)
+            {
+                return new bool[0];
             }
             // create an array of stirng that contains "_" or not _ 
             string[] a = list.Split(' ');            
