@@ -69,6 +69,18 @@ namespace BrowserOne.Tests
             Assert.Equal(2, AudioRecDriver.GetAudioTrackLength(Path.Combine(loaded.ProjectFolder, "door.wav")));
         }
 
+        [Fact]
+        public void AProjectWithATrackThatIsNoWaveIsNotSaved()
+        {
+            SyntProjectManager project = SyntProjectManager.CreateProject(SyntProjectType.VilleggioV5, Path.Combine(TempFolder(), "house.synt"));
+            File.WriteAllText(Path.Combine(project.ProjectFolder, "door.wav"), "not a wave");
+            string[] tracks = new string[project.MaxTrackNumber];
+            for (int i = 0; i < tracks.Length; i++) { tracks[i] = string.Empty; }
+            tracks[2] = "door";
+
+            Assert.False(project.SaveProject(tracks));
+        }
+
         /// <summary>
         /// The "Please wait" window of a write to the panel, as the module's WriteSyntData starts and
         /// stops it around the write: it is closed when Stop returns.

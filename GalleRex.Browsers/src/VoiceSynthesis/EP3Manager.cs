@@ -145,6 +145,8 @@ namespace GalleRex.Browsers.VoiceSynthesis
 
             szAppConfig = Marshal.SizeOf(appConfig);
             int result = EP3.EP3Init(ptrMem, ref appConfig);
+            if (result < 0)
+                throw new System.Exception("Problema di libreria EP3 (" + result.ToString() + ")");
             //</metodi>
 
             //<tono>
@@ -168,6 +170,8 @@ namespace GalleRex.Browsers.VoiceSynthesis
             uint szFileCompr = 0;
 
             result = EP3.EP3CompressVoice(appVPEntryTone.WavFile, strComWavOut, strComCompName, ref szFileCompr, appVPEntryTone.SRCode, appVPEntryTone.CompType);
+            if (result < 0)
+                throw new System.Exception("Problema di libreria EP3 (" + result.ToString() + ")");
 
             appVPEntryTone.WavOut = strComWavOut.ToString();
             appVPEntryTone.CompName = strComCompName.ToString();
@@ -233,6 +237,8 @@ namespace GalleRex.Browsers.VoiceSynthesis
 
                     uint szFileComprTrack = 0;
                     result = EP3.EP3CompressVoice(appVPEntryDatTrack.WavFile, strComWavOutTrack, strComCompNameTrack, ref szFileComprTrack, appVPEntryDatTrack.SRCode, appVPEntryDatTrack.CompType);
+                    if (result < 0)
+                        throw new System.Exception("Problema di libreria EP3 (" + result.ToString() + ")");
                     appVPEntryDatTrack.WavOut = strComWavOutTrack.ToString();
                     appVPEntryDatTrack.CompName = strComCompNameTrack.ToString();
                     appVPEntryDatTrack.Size = szFileComprTrack;
