@@ -67,17 +67,9 @@ namespace BrowserOne.Tests
             Assert.NotEqual(project.ProjectFolder, loaded.ProjectFolder);
             Assert.Equal(tracks, loaded.GetTrackListFromInfoFile());
             Assert.Equal(2, AudioRecDriver.GetAudioTrackLength(Path.Combine(loaded.ProjectFolder, "door.wav")));
-        }
 
-        [Fact]
-        public void AProjectWithATrackThatIsNoWaveIsNotSaved()
-        {
-            SyntProjectManager project = SyntProjectManager.CreateProject(SyntProjectType.VilleggioV5, Path.Combine(TempFolder(), "house.synt"));
+            // A track that is no wave: the library refuses it, and the save is reported as failed.
             File.WriteAllText(Path.Combine(project.ProjectFolder, "door.wav"), "not a wave");
-            string[] tracks = new string[project.MaxTrackNumber];
-            for (int i = 0; i < tracks.Length; i++) { tracks[i] = string.Empty; }
-            tracks[2] = "door";
-
             Assert.False(project.SaveProject(tracks));
         }
 
